@@ -1,0 +1,83 @@
+namespace TimeBiller
+{
+	internal class ExpenseDateField : IRptField
+	{
+		private bool bShown = true;
+
+		public ExpenseDateField() : base()
+		{
+		}
+
+		#region IRptField Members
+
+		public virtual int GetID()
+		{
+			int currentID;
+
+			currentID = 1;
+
+			return currentID;
+		}
+
+		public virtual string GetDisplayName()
+		{
+			AppRes appRes;
+
+			appRes = new AppRes();
+
+			return appRes.GetString("EntryDate");
+		}
+
+		public virtual string GetFieldXsl()
+		{
+			return "<xsl:value-of select=\"FmtObj:FormatDate(DATE,'d')\" />";
+		}
+
+		public virtual string GetFieldName()
+		{
+			return "DATE";
+		}
+
+		public virtual string GetDbFieldName()
+		{
+			return "DateOfEntry";
+		}
+
+		public virtual bool IsShown()
+		{
+			return bShown;
+		}
+
+		public virtual void ShowField(bool Value)
+		{
+			bShown = Value;
+		}
+
+		public virtual bool IsRequired()
+		{
+			return false;
+		}
+
+		public virtual bool CanTotal()
+		{
+			return false;
+		}
+
+		public virtual bool ShouldTotal()
+		{
+			return false;
+		}
+
+		public virtual void SetShouldTotal(bool Value)
+		{
+			// Not Needed, CanTotal is always false
+		}
+
+		public virtual string GetFormatAlign()
+		{
+			return "left";
+		}
+
+		#endregion
+	}
+}
