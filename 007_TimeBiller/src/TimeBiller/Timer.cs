@@ -32,6 +32,7 @@ namespace TimeBiller
 			Entry = new DataRec();
 		}
 	}
+#if false // twin of NoteOrigin in TimeBiller-Code/TimeBiller.cs, which is built
 	public enum NoteOrigin 
 	{
 		NoNote = 0,
@@ -40,6 +41,7 @@ namespace TimeBiller
 		InNote,
 		OutNote
 	}
+#endif
 	internal class NoteEdit
 	{ 
 		public NoteOrigin	Origin;

@@ -8,6 +8,7 @@ namespace TimeBiller
 		public Configs AppConf;
 	}
 
+#if false // twins of the enums in 007_TimeBiller/src/TimeBiller-Code/TimeBiller.cs, which is built
 	public enum CalLineStyle
 	{
 		TaskPrjClient = 0, 
@@ -58,4 +59,5 @@ namespace TimeBiller
 		Billed,
 		Paid
 	}
+#endif
 }

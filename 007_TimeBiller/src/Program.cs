@@ -1,0 +1,12 @@
+using System;
+
+namespace TimeBiller
+{
+	internal static class Program
+	{
+		[STAThread]
+		private static void Main()
+		{
+		}
+	}
+}
