@@ -104,6 +104,22 @@ namespace FileDlgSupport {
                 mFilterIndex = value;
             }
         }
+
+        public DialogResult ShowDialog(IWin32Window owner) {
+            System.Windows.Forms.OpenFileDialog dlg = new System.Windows.Forms.OpenFileDialog();
+            dlg.DefaultExt = mDefaultExt;
+            dlg.InitialDirectory = mInitialDirectory;
+            dlg.Filter = mFilter;
+            dlg.CheckFileExists = mCheckFileExists;
+            dlg.CheckPathExists = mCheckPathExists;
+            dlg.FileName = mFileName;
+            dlg.FilterIndex = mFilterIndex;
+            dlg.ShowReadOnly = mShowReadOnly;
+            DialogResult result = dlg.ShowDialog(owner);
+            mFileName = dlg.FileName;
+            mFilterIndex = dlg.FilterIndex;
+            return result;
+        }
     }
 
     public class SaveFileDialog {
@@ -219,6 +235,22 @@ namespace FileDlgSupport {
             set {
                 mFilterIndex = value;
             }
+        }
+
+        public DialogResult ShowDialog(IWin32Window owner) {
+            System.Windows.Forms.SaveFileDialog dlg = new System.Windows.Forms.SaveFileDialog();
+            dlg.DefaultExt = mDefaultExt;
+            dlg.InitialDirectory = mInitialDirectory;
+            dlg.Filter = mFilter;
+            dlg.CheckPathExists = mCheckPathExists;
+            dlg.FileName = mFileName;
+            dlg.FilterIndex = mFilterIndex;
+            dlg.OverwritePrompt = mOverwritePrompt;
+            dlg.CreatePrompt = mCreatePrompt;
+            DialogResult result = dlg.ShowDialog(owner);
+            mFileName = dlg.FileName;
+            mFilterIndex = dlg.FilterIndex;
+            return result;
         }
     }
 }

@@ -390,7 +390,7 @@ namespace TimeBiller
 
 			switch (AppData.AppConf.GetListStyle())
 			{
-				case ListStyle.ListStyle:
+				case ListStyle.DefaultStyle:
 				{
 					if (this.MainGrid.ActiveRow == null)
 						return null;

@@ -406,8 +406,9 @@ namespace TimeBiller
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		public SetRateForm()
+		public SetRateForm(CommonData AppDataIn)
 		{
+			AppData = AppDataIn;
 			InitializeComponent();
 		}
 		#endregion

@@ -69,8 +69,9 @@ namespace TimeBiller
         const string KEY_FILTERPAID = "PaidSt";
         const string KEY_FILTERNONBILL = "NonBillSt";
 
-        [DllImport("user32.dll")]
-        static extern bool PostMessageW(IntPtr hWnd, uint Msg, UIntPtr wParam, IntPtr lParam);
+        // user32's PostMessageW has no Mono counterpart: the message goes to WndProc from the message loop all the same
+        static bool PostMessageW(IntPtr hWnd, uint Msg, UIntPtr wParam, IntPtr lParam)
+        { Control f = Control.FromHandle(hWnd); f.BeginInvoke((MethodInvoker)delegate { Message m = Message.Create(hWnd, (int)Msg, (IntPtr)(long)wParam.ToUInt64(), lParam); ((ExpenseViewForm)f).WndProc(ref m); }); return true; }
 
         #region Functions
         void SetViewStyle(ViewStyle eType, IDateAction APrd)

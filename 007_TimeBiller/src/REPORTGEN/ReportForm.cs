@@ -113,7 +113,7 @@ namespace TimeBiller
 						Filter.StartDate	= CurPrd.GetStart();
 						Filter.EndDate		= CurPrd.GetEnd();
 					}
-					FrmFilter.Filter = Filter;
+					FrmFilter.Filter = (DataFilter)Filter;
 					Result = FrmFilter.ShowDialog(this);
 					if(Result == DialogResult.OK)
 						Filter = FrmFilter.Filter;
@@ -135,7 +135,7 @@ namespace TimeBiller
 						Filter.StartDate	= CurPrd.GetStart();
 						Filter.EndDate		= CurPrd.GetEnd();
 					}
-					ExForm.Filter = Filter;
+					ExForm.Filter = (ExpenseFilter)Filter;
 					Result = ExForm.ShowDialog(this);
 					if(Result == DialogResult.OK)
 						Filter = ExForm.Filter;

@@ -54,7 +54,8 @@ namespace TimeBiller
   public enum BreakTimeStyle
   {
     Manual = 0,
-    Count
+    Count,
+    Always
   }
 
   public enum ExpenseType

@@ -645,7 +645,7 @@ namespace TimeBiller
             Client = RateTree.Nodes[1];
             Now = RateTree.Nodes[2];
 
-            if (EntryRec.Status == EntryStatus.NotBillable)
+            if (EntryRec.Status == EntryStatus.NonBillable)
             {
                 NoBill.EnsureVisible();
                 RateTree.SelectedNode = NoBill;

@@ -22,7 +22,6 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using UiSupport;
 using FileDlgSupport;
-using TaskDialog;
 using FormHeader; 
 
 namespace TimeBiller

@@ -281,7 +281,7 @@ namespace TimeBiller
             SetDuration(Convert.ToDouble(ARow["Duration"]));
             Status = (EntryStatus)Convert.ToInt32(ARow["Status"]);
 
-            if (Status >= EntryStatus.Unpaid)
+            if (Status >= EntryStatus.Billable)
             {
                 obj = ARow["DatePaid"];
 

@@ -201,7 +201,7 @@ namespace TimeBiller
 			Receipt = Convert.ToBoolean(ARow["Receipt"]);
 			Status = (EntryStatus)Convert.ToInt32(ARow["Status"]);
 
-			if (Status >= EntryStatus.Unbillable) {
+			if (Status >= EntryStatus.NonBillable) {
 				oVal = ARow["DatePaid"];
 				if (Convert.IsDBNull(oVal) == false) {
 					DateTime dt = Convert.ToDateTime(oVal);
@@ -214,7 +214,7 @@ namespace TimeBiller
 				} else {
 					SetRate(Convert.ToDouble(ARow["RateAmt"]));
 				}
-			} else if (Type == ExpenseType.Miscellaneous) {
+			} else if (Type == ExpenseType.General) {
 				if (Convert.IsDBNull(ARow["Amount"]) == false) {
 					SetRate(Convert.ToDouble(ARow["Amount"]));
 				} else {
@@ -236,7 +236,7 @@ namespace TimeBiller
 
 		public ExpenseRec()
 		{
-			mExpenseType = (short)ExpenseType.Miscellaneous;
+			mExpenseType = (short)ExpenseType.General;
 			mStatus = EntryStatus.Billable;
 			mDatePaid = DateTime.MinValue;
 			mEntryDate = DateTime.Today;
@@ -489,7 +489,7 @@ namespace TimeBiller
 			}
 			oBld.AppendFormat(",\"{0}\"", strClient);
 
-			if (mStatus == EntryStatus.Invoiced) {
+			if (mStatus == EntryStatus.Billed) {
 				strInvoice = "Y";
 			} else {
 				strInvoice = "N";

@@ -15,7 +15,7 @@ namespace TimeBiller
   {
     public RptGen2() {}
 
-		public static DataSet GetData(CommonData AppData, DataFilter Filter)
+		public static DataSet GetData(CommonData AppData, FilterIntf Filter)
 		{
       AppRes AppStrings = null;
       DataSet FilledData = null;
@@ -133,23 +133,23 @@ namespace TimeBiller
           {
             switch ((byte)dr["RateType"])
             {
-              case (int)DataRec.RateTypes.Norm:
+              case (int)RateRec.RateType.NormalRate:
                 dr["TextRateType"] = AppStrings.GetString("NormRate");
                 break;
 
-              case (int)DataRec.RateTypes.OT:
+              case (int)RateRec.RateType.OvertimeRate:
                 dr["TextRateType"] = AppStrings.GetString("OverRate");
                 break;
 
-              case (int)DataRec.RateTypes.Weekend:
+              case (int)RateRec.RateType.WeekendRate:
                 dr["TextRateType"] = AppStrings.GetString("WkEndRate");
                 break;
 
-              case (int)DataRec.RateTypes.Fixed:
+              case (int)RateRec.RateType.FixedRate:
                 dr["TextRateType"] = AppStrings.GetString("FixedRate");
                 break;
 
-              case (int)DataRec.RateTypes.Discount:
+              case (int)RateRec.RateType.DiscountRate:
                 dr["TextRateType"] = AppStrings.GetString("DisRate");
                 break;
                 
@@ -169,7 +169,7 @@ namespace TimeBiller
       return FilledData;
 		}
 
-		public static DataSet GetExpenseData(CommonData AppData, ExpenseFilter Filter)
+		public static DataSet GetExpenseData(CommonData AppData, FilterIntf Filter)
 		{
       DataSet FilledData;
       DataRow dr;
@@ -293,7 +293,7 @@ namespace TimeBiller
       return newText;
     }
 
-    public static string SetupGrandTotals(CommonData AppData, DataFilter Filter)
+    public static string SetupGrandTotals(CommonData AppData, FilterIntf Filter)
     {
       double[] Totals = null;
       object[] Params;

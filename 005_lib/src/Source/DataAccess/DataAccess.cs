@@ -3,7 +3,7 @@ namespace TimeBiller
   using System;
   using System.Collections.Generic;
   using System.Data;
-  using System.Data.SqlClient;
+  using System.Data.SqlServerCe;
   using System.Data.SqlTypes;
   using System.Text;
 
@@ -68,10 +68,20 @@ namespace TimeBiller
     /// <param name="Rec">The rate record to fill in.</param>
     public delegate void GetRateItem(RateRec Rec);
 
-    private SqlConnection Con;    // database connection
+    private SqlCeConnection Con;    // database connection
 
     private unsafe void* hEntriesEvent;    // entries sync event
     private unsafe void* hRatesEvent;      // rates sync event
+
+    /// <summary>
+    /// Create the database interface and its sync events.
+    /// </summary>
+    public unsafe DataAccess()
+    {
+      Con = new SqlCeConnection();
+      hEntriesEvent = Win32.CreateEvent();
+      hRatesEvent = Win32.CreateEvent();
+    }
 
     /// <summary>
     /// Store the entry data in the command.
@@ -79,10 +89,10 @@ namespace TimeBiller
     /// <param name="Cmd">The command to add data too.</param>
     /// <param name="Rec">A valid data record.</param>
     /// <returns>True on success, false on failure.</returns>
-    private bool SetEntryRecord(SqlCommand Cmd,DataRec Rec)
+    private bool SetEntryRecord(SqlCeCommand Cmd,DataRec Rec)
     {
-      SqlParameter param;
-      SqlException ex = null;
+      SqlCeParameter param;
+      SqlCeException ex = null;
 
       // convert the entry data into the database form
 
@@ -110,17 +120,17 @@ namespace TimeBiller
         param = Cmd.Parameters.Add("@Duration",SqlDbType.Decimal);
         param.Value = Convert.ToDecimal(Rec.GetDuration());
         param = Cmd.Parameters.Add("@Currency",SqlDbType.NVarChar,16);
-        if((Rec.Status>EntryStatus.Unattended)&&(Rec.Currency!=null)&&(Rec.Currency.Length>0))
+        if((Rec.Status>EntryStatus.NonBillable)&&(Rec.Currency!=null)&&(Rec.Currency.Length>0))
           param.Value = Rec.Currency;
         else
           param.Value = System.DBNull.Value;
         param = Cmd.Parameters.Add("@Rate",SqlDbType.Decimal);
-        if(Rec.Status>EntryStatus.Unattended)
+        if(Rec.Status>EntryStatus.NonBillable)
           param.Value = Convert.ToDecimal(Rec.GetRate());
         else
           param.Value = System.DBNull.Value;
         param = Cmd.Parameters.Add("@RateType",SqlDbType.Int);
-        if(Rec.Status>EntryStatus.Unattended)
+        if(Rec.Status>EntryStatus.NonBillable)
           param.Value = (int)Rec.RateType;
         else
           param.Value = System.DBNull.Value;
@@ -135,7 +145,7 @@ namespace TimeBiller
         else
           param.Value = System.DBNull.Value;
         param = Cmd.Parameters.Add("@BillTo",SqlDbType.NVarChar,128);
-        if ((Rec.Status>EntryStatus.Unattended)&&(Rec.BillTo!=null)&&(Rec.BillTo.Length>0))
+        if ((Rec.Status>EntryStatus.NonBillable)&&(Rec.BillTo!=null)&&(Rec.BillTo.Length>0))
           param.Value = Rec.BillTo;
         else
           param.Value = System.DBNull.Value;
@@ -162,9 +172,11 @@ namespace TimeBiller
           SqlBinary Val = new SqlBinary(Rec.GetNote());
           param.Value = Val;
         }
+        param = Cmd.Parameters.Add("@BreakTime",SqlDbType.Decimal);
+        param.Value = Convert.ToDecimal(Rec.BreakTime);
         return true;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -181,11 +193,11 @@ namespace TimeBiller
     /// <returns>True on success, false on failure.</returns>
     private unsafe bool AddEntriesChgNotify(long iEntryID,DateTime ADate,ChangeType iType)
     {
-      SqlCommand cmd = null;
+      SqlCeCommand cmd = null;
       StringBuilder Strn = null;
       bool bRet = true;
-      SqlException ex = null;
-      SqlParameter param;
+      SqlCeException ex = null;
+      SqlCeParameter param;
 
       Strn = new StringBuilder();
 
@@ -193,7 +205,7 @@ namespace TimeBiller
 
       try
       {
-        cmd = new SqlCommand(Strn.ToString(),Con);
+        cmd = new SqlCeCommand(Strn.ToString(),Con);
         param = cmd.Parameters.Add("@A",SqlDbType.BigInt);
         param.Value = iEntryID;
         param = cmd.Parameters.Add("@B",SqlDbType.DateTime);
@@ -205,7 +217,7 @@ namespace TimeBiller
         // let everyone know about it
         Win32.SetEvent(hEntriesEvent);
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -224,11 +236,11 @@ namespace TimeBiller
     /// <returns>True on success, false on failure.</returns>
     private unsafe bool AddRatesChgNotify(long iEntryID,DateTime ADate,ChangeType iType)
     {
-      SqlCommand cmd = null;
+      SqlCeCommand cmd = null;
       StringBuilder Strn = null;
       bool bRet = true;
-      SqlException ex = null;
-      SqlParameter param;
+      SqlCeException ex = null;
+      SqlCeParameter param;
 
       Strn = new StringBuilder();
 
@@ -236,7 +248,7 @@ namespace TimeBiller
 
       try
       {
-        cmd = new SqlCommand(Strn.ToString(),Con);
+        cmd = new SqlCeCommand(Strn.ToString(),Con);
         param = cmd.Parameters.Add("@A",SqlDbType.BigInt);
         param.Value = iEntryID;
         param = cmd.Parameters.Add("@B",SqlDbType.DateTime);
@@ -248,7 +260,7 @@ namespace TimeBiller
         // let everyone know about it
         Win32.SetEvent(hRatesEvent);
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -329,7 +341,7 @@ namespace TimeBiller
     /// Get the conection.
     /// </summary>
     /// <returns>The SQL connection.</returns>
-    public SqlConnection GetConnection()
+    public SqlCeConnection GetConnection()
     {
       return Con;
     }
@@ -341,18 +353,18 @@ namespace TimeBiller
     public bool Connect()
     {
       StringBuilder Conn = null;
-      SqlException ex = null;
+      SqlCeException ex = null;
       
-      Conn = new StringBuilder("packet size=4096;Integrated Security=SSPI;data source=\"");
-      Conn.Append(System.Environment.MachineName);
-      Conn.Append("\";persist security info=False;initial catalog=TimeBiller");
+      Conn = new StringBuilder("Data Source='");
+      Conn.Append(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)+"\\TimeBiller\\TimeBillerData.sdf");
+      Conn.Append("';Password='DB_PASSWORD_PLACEHOLDER'");
       Con.ConnectionString = Conn.ToString();
       
       try
       {
         Con.Open();
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -371,6 +383,7 @@ namespace TimeBiller
         Win32.CloseHandle(hEntriesEvent);
       if(hRatesEvent!=null)
         Win32.CloseHandle(hRatesEvent);
+      hEntriesEvent = hRatesEvent = null;
       if(Con.State==System.Data.ConnectionState.Open)
         Con.Close();
     }
@@ -382,11 +395,11 @@ namespace TimeBiller
     /// <param name="pCall">The callback function to pass the name too.</param>
     public void LoadClients(GetClientItem pCall)
     {
-      SqlDataReader reader = null;
-      SqlCommand command;
-      SqlException ex = null;
+      SqlCeDataReader reader = null;
+      SqlCeCommand command;
+      SqlCeException ex = null;
 
-      command = new SqlCommand("SELECT ClientID,Name FROM Clients WHERE ClientID > 0 ORDER BY Name",Con);
+      command = new SqlCeCommand("SELECT ClientID,Name FROM Clients WHERE ClientID > 0 ORDER BY Name",Con);
 
       try
       {
@@ -395,7 +408,7 @@ namespace TimeBiller
           pCall(reader.GetInt32(0),reader.GetString(1));
         reader.Close();
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -408,10 +421,10 @@ namespace TimeBiller
     /// <param name="pCall">Callback per project found.</param>
     public void LoadProjects(GetPrjItem pCall)
     {
-      SqlDataReader reader = null;
-      SqlException ex=null;
+      SqlCeDataReader reader = null;
+      SqlCeException ex=null;
       string Task;
-      SqlCommand cmd = null;
+      SqlCeCommand cmd = null;
       StringBuilder Sql = null;
 
       cmd = null;
@@ -419,7 +432,7 @@ namespace TimeBiller
       Task = null;
 
       Sql = new StringBuilder("SELECT DISTINCT ClientID,Project FROM Projects ORDER BY Project");
-      cmd = new SqlCommand(Sql.ToString(),Con);
+      cmd = new SqlCeCommand(Sql.ToString(),Con);
 
       try
       {
@@ -431,7 +444,7 @@ namespace TimeBiller
         }
         reader.Close();
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -445,11 +458,11 @@ namespace TimeBiller
     /// <param name="iClientID">Limit the prjects to this client.</param>
     public void LoadProjects(GetPrjItem pCall,int iClientID)
     {
-      SqlDataReader reader = null;
+      SqlCeDataReader reader = null;
       String Task;
       StringBuilder Sql = null;
-      SqlException ex = null;
-      SqlCommand cmd = null;
+      SqlCeException ex = null;
+      SqlCeCommand cmd = null;
 
       reader = null;
       Task = null;
@@ -457,7 +470,7 @@ namespace TimeBiller
 
       Sql = new StringBuilder();
       Sql.AppendFormat("SELECT ClientID,RecID,Project,Task FROM Projects WHERE ClientID = {0} ORDER BY Project,Task",iClientID);
-      cmd = new SqlCommand(Sql.ToString(),Con);
+      cmd = new SqlCeCommand(Sql.ToString(),Con);
 
       try
       {
@@ -471,7 +484,7 @@ namespace TimeBiller
         }
         reader.Close();
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -485,11 +498,11 @@ namespace TimeBiller
     /// <param name="iClientID">The client index.</param>
     public void LoadClientProjects(GetPrjItem pCall,int iClientID)
     {
-      SqlDataReader reader = null;
+      SqlCeDataReader reader = null;
       StringBuilder Sql = null;
-      SqlException ex = null;
+      SqlCeException ex = null;
       String Task;
-      SqlCommand cmd = null;
+      SqlCeCommand cmd = null;
 
       reader = null;
       Task = null;
@@ -497,7 +510,7 @@ namespace TimeBiller
 
       Sql = new StringBuilder();
       Sql.AppendFormat("SELECT DISTINCT ClientID,Project FROM Projects WHERE ClientID = {0} ORDER BY Project",iClientID);
-      cmd = new SqlCommand(Sql.ToString(),Con);
+      cmd = new SqlCeCommand(Sql.ToString(),Con);
 
       try
       {
@@ -509,7 +522,7 @@ namespace TimeBiller
         }
         reader.Close();
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -522,9 +535,9 @@ namespace TimeBiller
     /// <param name="pCall">Handler per task found.</param>
     public void LoadTasks(GetClientItem pCall)
     {
-      SqlDataReader reader;
-      SqlException ex;
-      SqlCommand cmd;
+      SqlCeDataReader reader;
+      SqlCeException ex;
+      SqlCeCommand cmd;
       StringBuilder Sql=null;
 
       cmd = null;
@@ -535,13 +548,13 @@ namespace TimeBiller
 
       try
       {
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         reader = cmd.ExecuteReader();
         while(reader.Read())
           pCall(0,reader.GetString(0));
         reader.Close();
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -555,10 +568,10 @@ namespace TimeBiller
     /// <param name="iClientID">Tasks for this client only.</param>
     public void LoadTasks(GetClientItem pCall,int iClientID)
     {
-      SqlDataReader reader = null;
+      SqlCeDataReader reader = null;
       StringBuilder Sql = null;
-      SqlException ex = null;
-      SqlCommand cmd = null;
+      SqlCeException ex = null;
+      SqlCeCommand cmd = null;
 
       reader = null;
       ex = null;
@@ -568,13 +581,13 @@ namespace TimeBiller
 
       try
       {
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         reader = cmd.ExecuteReader();
         while(reader.Read())
           pCall(reader.GetInt32(0),reader.GetString(1));
         reader.Close();
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -587,10 +600,10 @@ namespace TimeBiller
     /// <param name="pCall">The callback per item found.</param>
     public void LoadContacts(GetClientItem pCall)
     {
-      SqlDataReader reader;
+      SqlCeDataReader reader;
       StringBuilder Sql=null;
-      SqlException ex=null;
-      SqlCommand cmd=null;
+      SqlCeException ex=null;
+      SqlCeCommand cmd=null;
 
       reader = null;
 
@@ -599,13 +612,13 @@ namespace TimeBiller
 
       try
       {
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         reader = cmd.ExecuteReader();
         while(reader.Read())
           pCall(reader.GetInt32(0),reader.GetString(1));
         reader.Close();
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -619,10 +632,10 @@ namespace TimeBiller
     /// <param name="iClientID">The client index.</param>
     public void LoadContacts(GetClientItem pCall,int iClientID)
     {
-      SqlDataReader reader = null;
+      SqlCeDataReader reader = null;
       StringBuilder Sql = null;
-      SqlException ex = null;
-      SqlCommand cmd = null;
+      SqlCeException ex = null;
+      SqlCeCommand cmd = null;
 
       reader = null;
 
@@ -631,13 +644,13 @@ namespace TimeBiller
 
       try
       {
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         reader = cmd.ExecuteReader();
         while (reader.Read())
           pCall(reader.GetInt32(0),reader.GetString(1));
         reader.Close();
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -654,8 +667,8 @@ namespace TimeBiller
     {
       StringBuilder Sql=null;
       bool Ret;
-      SqlException ex=null;
-      SqlCommand cmd=null;
+      SqlCeException ex=null;
+      SqlCeCommand cmd=null;
       int iRet;
 
       ex = null;
@@ -666,13 +679,13 @@ namespace TimeBiller
       Sql.Append("',EntryUpdated = GETDATE() WHERE ClientID = ");
       Sql.Append(RecID);
 
-      cmd = new SqlCommand(Sql.ToString(),Con);
+      cmd = new SqlCeCommand(Sql.ToString(),Con);
       try
       {
         iRet = cmd.ExecuteNonQuery();
         Ret = iRet==1?true:false;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -690,7 +703,7 @@ namespace TimeBiller
     public int AddClient(String Name)
     {
       StringBuilder Sql;
-      SqlCommand cmd;
+      SqlCeCommand cmd;
       int iRet;
       int iClientID;
       Object Ret;
@@ -698,7 +711,7 @@ namespace TimeBiller
       cmd = null;
       Ret = null;
       Sql = null;
-      SqlException ex = null;
+      SqlCeException ex = null;
 
       iClientID = 0;
 
@@ -706,7 +719,7 @@ namespace TimeBiller
       {
         Sql = new StringBuilder();
         Sql.AppendFormat("SELECT 1 FROM Clients WHERE Name = '{0}'",GetSqlString(Name));
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         if(cmd.ExecuteScalar()!=null)
           return -2;  // duplicate
         cmd.CommandText = "SELECT MAX(ClientID) FROM Clients";
@@ -725,7 +738,7 @@ namespace TimeBiller
         if(iRet!=1)
           return -1;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -744,9 +757,9 @@ namespace TimeBiller
     public int AddProject(int iClientID,String Project)
     {
       StringBuilder Strn = null;
-      SqlCommand cmd = null;
+      SqlCeCommand cmd = null;
       StringBuilder Sql = null;
-      SqlException ex = null;
+      SqlCeException ex = null;
 
       if(Project.Length==0)
         return -3;
@@ -761,7 +774,7 @@ namespace TimeBiller
       {
         Sql = new StringBuilder();
         Sql.AppendFormat("SELECT 1 FROM Projects WHERE Project = '{0}' AND ClientID = {1}",GetSqlString(Project),iClientID);
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         if(cmd.ExecuteScalar()!=null)
           return -2;    // duplicate
         cmd.CommandText = Strn.ToString();
@@ -769,7 +782,7 @@ namespace TimeBiller
           return -1;    // error
         return iClientID;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -788,8 +801,8 @@ namespace TimeBiller
     {
       StringBuilder Sql = null;
       bool Ret;
-      SqlException ex = null;
-      SqlCommand cmd = null;
+      SqlCeException ex = null;
+      SqlCeCommand cmd = null;
       int iRet;
 
       ex = null;
@@ -803,11 +816,11 @@ namespace TimeBiller
 
       try
       {
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         iRet = cmd.ExecuteNonQuery();
         Ret = iRet>=1?true:false;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -826,9 +839,9 @@ namespace TimeBiller
     /// <returns>New record id on success, negative value on failure.</returns>
     public int AddProjectTask(int iClientID,String Project,String Task)
     {
-      SqlCommand cmd = null;
+      SqlCeCommand cmd = null;
       StringBuilder Sql = null;
-      SqlException ex = null;
+      SqlCeException ex = null;
       StringBuilder Strn;
       object Ret;
       int iRet;
@@ -851,7 +864,7 @@ namespace TimeBiller
           GetSqlString(Project),
           GetSqlString(Task),
           iClientID);
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         if(cmd.ExecuteScalar()!=null)
           return -2;    // duplicate
 
@@ -861,13 +874,13 @@ namespace TimeBiller
         if(iRet!=1)
           return -1;
         // return the generated ID
-        cmd.CommandText = "SELECT IDENT_CURRENT('Projects')";
+        cmd.CommandText = "SELECT @@IDENTITY";
         Ret = cmd.ExecuteScalar();
         if(Convert.IsDBNull(Ret))
           return -1;
         return Convert.ToInt32(Ret);
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -885,8 +898,8 @@ namespace TimeBiller
     {
       StringBuilder Sql = null;
       bool Ret;
-      SqlException ex = null;
-      SqlCommand cmd = null;
+      SqlCeException ex = null;
+      SqlCeCommand cmd = null;
       int iRet;
 
       ex = null;
@@ -899,11 +912,11 @@ namespace TimeBiller
 
       try
       {
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         iRet = cmd.ExecuteNonQuery();
         Ret = iRet==1?true:false;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -921,9 +934,9 @@ namespace TimeBiller
     /// <returns>The new id number, negative value on failure.</returns>
     public int AddTask(int iClientID,String Task)
     {
-      SqlCommand cmd = null;
+      SqlCeCommand cmd = null;
       StringBuilder Sql = null;
-      SqlException ex = null;
+      SqlCeException ex = null;
       StringBuilder Strn;
       object Ret;
       int iRet;
@@ -942,7 +955,7 @@ namespace TimeBiller
         // first check for duplicates
         Sql = new StringBuilder();
         Sql.AppendFormat("SELECT 1 FROM Tasks WHERE Task = '{0}' AND ClientID = {1}",GetSqlString(Task),iClientID);
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         if(cmd.ExecuteScalar()!=null)
           return -2;    // duplicate
 
@@ -952,13 +965,13 @@ namespace TimeBiller
         if(iRet!=1)
           return -1;
         // generated id
-        cmd.CommandText = "SELECT IDENT_CURRENT('Tasks')";
+        cmd.CommandText = "SELECT @@IDENTITY";
         Ret = cmd.ExecuteScalar();
         if(Convert.IsDBNull(Ret))
           return -1;
         return Convert.ToInt32(Ret);
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -976,8 +989,8 @@ namespace TimeBiller
     {
       StringBuilder Sql = null;
       bool Ret;
-      SqlException ex = null;
-      SqlCommand cmd = null;
+      SqlCeException ex = null;
+      SqlCeCommand cmd = null;
       int iRet;
 
       ex = null;
@@ -990,11 +1003,11 @@ namespace TimeBiller
 
       try
       {
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         iRet = cmd.ExecuteNonQuery();
         Ret = iRet==1?true:false;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -1012,9 +1025,9 @@ namespace TimeBiller
     /// <returns>The new record id, negative value on failure.</returns>
     public int AddContact(int iClientID,String Name)
     {
-      SqlCommand cmd = null;
+      SqlCeCommand cmd = null;
       StringBuilder Sql = null;
-      SqlException ex = null;
+      SqlCeException ex = null;
       StringBuilder Strn;
       object Ret;
       int iRet;
@@ -1036,7 +1049,7 @@ namespace TimeBiller
         // first check for duplicates
         Sql = new StringBuilder();
         Sql.AppendFormat("SELECT 1 FROM Contacts WHERE Contact = '{0}' AND ClientID = {1}",GetSqlString(Name),iClientID);
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         if(cmd.ExecuteScalar()!=null)
           return -2;    // duplicate
 
@@ -1047,13 +1060,13 @@ namespace TimeBiller
           return -1;
 
         // return the generated ID
-        cmd.CommandText = "SELECT IDENT_CURRENT('Contacts')";
+        cmd.CommandText = "SELECT @@IDENTITY";
         Ret = cmd.ExecuteScalar();
         if(Convert.IsDBNull(Ret))
           return -1;
         return Convert.ToInt32(Ret);
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -1071,8 +1084,8 @@ namespace TimeBiller
     {
       StringBuilder Sql = null;
       bool Ret;
-      SqlException ex = null;
-      SqlCommand cmd = null;
+      SqlCeException ex = null;
+      SqlCeCommand cmd = null;
       int iRet;
 
       ex = null;
@@ -1085,11 +1098,11 @@ namespace TimeBiller
 
       try
       {
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         iRet = cmd.ExecuteNonQuery();
         Ret = iRet==1?true:false;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -1108,17 +1121,17 @@ namespace TimeBiller
     {
       StringBuilder Sql = null;
       bool Ret=false;
-      SqlCommand cmd = null;
+      SqlCeCommand cmd = null;
       int iRet=0;
 
-      SqlException ex = null;
+      SqlCeException ex = null;
 
       Sql = new StringBuilder();
       try
       {
         // record the rates deletion notifications
         Sql.AppendFormat("INSERT INTO RatesChanges (RecID,EntryUpdated,ChgType) SELECT RecID,EntryUpdated,3 FROM Rates WHERE ClientID = {0}", iClientID);
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         
         iRet = cmd.ExecuteNonQuery();
         if(iRet<0)
@@ -1137,7 +1150,7 @@ namespace TimeBiller
         Win32.SetEvent(hRatesEvent);
         Ret = true;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -1157,8 +1170,8 @@ namespace TimeBiller
     {
       StringBuilder Sql = null;
       bool Ret;
-      SqlException ex = null;
-      SqlCommand cmd = null;
+      SqlCeException ex = null;
+      SqlCeCommand cmd = null;
       int iRet;
 
       ex = null;
@@ -1169,11 +1182,11 @@ namespace TimeBiller
 
       try
       {
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         iRet = cmd.ExecuteNonQuery();
         Ret = iRet>0?true:false;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -1194,8 +1207,8 @@ namespace TimeBiller
     {
       StringBuilder Sql = null;
       bool Ret;
-      SqlException ex = null;
-      SqlCommand cmd = null;
+      SqlCeException ex = null;
+      SqlCeCommand cmd = null;
       int iRet;
 
       ex = null;
@@ -1206,11 +1219,11 @@ namespace TimeBiller
 
       try
       {
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         iRet = cmd.ExecuteNonQuery();
         Ret = iRet==1?true:false;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -1230,8 +1243,8 @@ namespace TimeBiller
     {
       StringBuilder Sql = null;
       bool Ret;
-      SqlException ex = null;
-      SqlCommand cmd = null;
+      SqlCeException ex = null;
+      SqlCeCommand cmd = null;
       int iRet;
 
       ex = null;
@@ -1242,11 +1255,11 @@ namespace TimeBiller
 
       try
       {
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         iRet = cmd.ExecuteNonQuery();
         Ret = iRet==1?true:false;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -1263,19 +1276,19 @@ namespace TimeBiller
     /// <param name="iClientID">The client ID.</param>
     public void Load1ClientRates(GetRateItem pCall,int iClientID)
     {
-      SqlDataReader reader = null;
+      SqlCeDataReader reader = null;
       StringBuilder Sql = null;
-      SqlException ex = null;
+      SqlCeException ex = null;
       RateRec Rec;
-      SqlCommand cmd = null;
+      SqlCeCommand cmd = null;
 
       reader = null;
       Rec = null;
       ex = null;
 
       Sql = new StringBuilder();
-      Sql.AppendFormat("SELECT RecID, ClientID, Name, Rate, RateType, DefaultRate FROM Rates WHERE ClientID = {0} ORDER BY RateType",iClientID);
-      cmd = new SqlCommand(Sql.ToString(),Con);
+      Sql.AppendFormat("SELECT RecID, ClientID, Name, Rate, RateType, DefaultRate, EntryUpdated FROM Rates WHERE ClientID = {0} ORDER BY RateType",iClientID);
+      cmd = new SqlCeCommand(Sql.ToString(),Con);
       
       try
       {
@@ -1286,7 +1299,7 @@ namespace TimeBiller
           pCall(Rec);
         }
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -1305,17 +1318,17 @@ namespace TimeBiller
     /// <returns>New record index on success, -1 on failure.</returns>
     public int AddRate(RateRec Rec)
     {
-      SqlCommand cmd = null;
+      SqlCeCommand cmd = null;
       object Ret;
       int iNewRec;
       DateTime Now;
       int Def;
-      SqlException ex=null;
-      SqlParameter param;
+      SqlCeException ex=null;
+      SqlCeParameter param;
       String Strn = null;
 
       Strn = "INSERT INTO Rates (ClientID, Name, Rate, RateType, DefaultRate, EntryUpdated) VALUES (@ClientID, @Name, @Rate, @RateType, @DefaultRate, @EntryUpdated)";
-      cmd = new SqlCommand(Strn,Con);
+      cmd = new SqlCeCommand(Strn,Con);
 
       try
       {
@@ -1337,7 +1350,7 @@ namespace TimeBiller
         if(cmd.ExecuteNonQuery()!=1)
           return -1;
 
-        cmd.CommandText = "SELECT IDENT_CURRENT('Rates')";
+        cmd.CommandText = "SELECT @@IDENTITY";
         Ret = cmd.ExecuteScalar();
         if(Convert.IsDBNull(Ret))
           return -1;
@@ -1347,7 +1360,7 @@ namespace TimeBiller
         
         return iNewRec;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -1362,16 +1375,16 @@ namespace TimeBiller
     /// <returns>True on success.</returns>
     public bool UpdateRate(RateRec Rec)
     {
-      SqlCommand cmd = null;
+      SqlCeCommand cmd = null;
       bool Ret=true;
       DateTime Now;
       int Def;
-      SqlException ex=null;
-      SqlParameter param;
+      SqlCeException ex=null;
+      SqlCeParameter param;
       String Strn = null;
 
       Strn = "UPDATE Rates SET ClientID = @ClientID,Name = @Name,Rate = @Rate, RateType = @RateType,DefaultRate = @DefaultRate,EntryUPdated = @EntryUpdated WHERE RecID = @RecID";
-      cmd = new SqlCommand(Strn,Con);
+      cmd = new SqlCeCommand(Strn,Con);
 
       try
       {
@@ -1397,7 +1410,7 @@ namespace TimeBiller
 
         AddRatesChgNotify(Rec.RecID,Now,ChangeType.Modified);
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -1415,11 +1428,11 @@ namespace TimeBiller
     public unsafe bool DeleteRate(int iRecID)
     {
       StringBuilder Sql = null;
-      SqlCommand cmd = null;
+      SqlCeCommand cmd = null;
       bool Ret;
       int iRet;
 
-      SqlException ex = null;
+      SqlCeException ex = null;
       Ret = false;
 
       Sql = new StringBuilder();
@@ -1427,7 +1440,7 @@ namespace TimeBiller
       {
         // record the rates deletion notifications
         Sql.AppendFormat("INSERT INTO RatesChanges (RecID,EntryUpdated,ChgType) SELECT RecID,EntryUpdated,3 FROM Rates WHERE RecID = {0}", iRecID);
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         
         iRet = cmd.ExecuteNonQuery();
         if(iRet<0)
@@ -1442,7 +1455,7 @@ namespace TimeBiller
         Win32.SetEvent(hRatesEvent);
         return iRet>=0?true:false;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -1457,10 +1470,10 @@ namespace TimeBiller
     /// <param name="eType">The list type.</param>
     public void LoadListData(GetListItem pCall,ListDataType eType)
     {
-      SqlDataReader reader=null;
+      SqlCeDataReader reader=null;
       StringBuilder Sql=null;
-      SqlException ex=null;
-      SqlCommand cmd=null;
+      SqlCeException ex=null;
+      SqlCeCommand cmd=null;
       
       ex = null;
 
@@ -1470,12 +1483,12 @@ namespace TimeBiller
 
       try
       {
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         reader = cmd.ExecuteReader();
         while(reader.Read())
           pCall(reader.GetInt16(0),reader.GetString(1));
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -1495,11 +1508,11 @@ namespace TimeBiller
     /// <param name="Project">The project name.</param>
     public void LoadProjectTasks(GetPrjItem pCall,int iClientID,string Project)
     {
-      SqlDataReader reader = null;
+      SqlCeDataReader reader = null;
       StringBuilder Sql = null;
-      SqlException ex = null;
+      SqlCeException ex = null;
       string Task;
-      SqlCommand cmd = null;
+      SqlCeCommand cmd = null;
 
       reader = null;
       Task = null;
@@ -1507,7 +1520,7 @@ namespace TimeBiller
 
       Sql = new StringBuilder();
       Sql.AppendFormat("SELECT ClientID,RecID,Project,Task FROM Projects WHERE ClientID = {0} AND Project = '{1}' ORDER BY Project,Task",iClientID,GetSqlString(Project));
-      cmd = new SqlCommand(Sql.ToString(),Con);
+      cmd = new SqlCeCommand(Sql.ToString(),Con);
 
       try
       {
@@ -1520,7 +1533,7 @@ namespace TimeBiller
           pCall(reader.GetInt32(1),reader.GetInt32(0),reader.GetString(2),Task);
         }
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -1539,18 +1552,18 @@ namespace TimeBiller
     /// <returns>The records id on success, -1 on failure.</returns>
     public long AddEntry(DataRec Rec)
     {
-      SqlCommand cmd = null;
+      SqlCeCommand cmd = null;
       object Ret;
       long iNewRec;
       DateTime Now;
-      SqlException ex = null;
-      SqlParameter param;
+      SqlCeException ex = null;
+      SqlCeParameter param;
       String Strn = null;
 
-      Strn = "INSERT INTO Entries(EntryDate, Client, Project, Phase, Task, " + "Duration, Currency, " + "Rate, RateType, Status, DatePaid, " + "BillTo, Custom1, Custom2, Custom3, " + "Notes, EntryUpdated) VALUES (@EntryDate, @Client, @Project, @Phase, @Task, " + "@Duration, @Currency, " + "@Rate, @RateType, @Status,  @DatePaid, " + "@BillTo, @Custom1, @Custom2, @Custom3, " + "@Notes, @EntryUpdated)";
+      Strn = "INSERT INTO Entries(EntryDate, Client, Project, Phase, Task, " + "Duration, Currency, " + "Rate, RateType, Status, DatePaid, " + "BillTo, Custom1, Custom2, Custom3, " + "Notes, BreakTime, EntryUpdated) VALUES (@EntryDate, @Client, @Project, @Phase, @Task, " + "@Duration, @Currency, " + "@Rate, @RateType, @Status,  @DatePaid, " + "@BillTo, @Custom1, @Custom2, @Custom3, " + "@Notes, @BreakTime, @EntryUpdated)";
       try
       {
-        cmd = new SqlCommand(Strn,Con);
+        cmd = new SqlCeCommand(Strn,Con);
         if(!SetEntryRecord(cmd,Rec))
           return -1;
         Now = DateTime.Now;
@@ -1560,7 +1573,7 @@ namespace TimeBiller
         if(cmd.ExecuteNonQuery()!=1)
           return -1;
 
-        cmd.CommandText = "SELECT IDENT_CURRENT('Entries')";
+        cmd.CommandText = "SELECT @@IDENTITY";
         Ret = cmd.ExecuteScalar();
         if(Convert.IsDBNull(Ret))
           return -1;
@@ -1569,7 +1582,7 @@ namespace TimeBiller
         AddEntriesChgNotify(iNewRec,Now,ChangeType.Created);
         return iNewRec;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -1585,12 +1598,12 @@ namespace TimeBiller
     /// <returns>True on success.</returns>
     public bool UpdateEntry(DataRec Rec,long iRecID)
     {
-      SqlCommand cmd = null;
+      SqlCeCommand cmd = null;
       StringBuilder Sql = null;
       DateTime Now;
       bool Succeed = true;
-      SqlException ex = null;
-      SqlParameter param = null;
+      SqlCeException ex = null;
+      SqlCeParameter param = null;
 
       Sql = new StringBuilder();
 
@@ -1598,11 +1611,11 @@ namespace TimeBiller
             "Phase = @Phase,Task = @Task,Duration = @Duration,Currency = @Currency,"+
             "Rate = @Rate,RateType = @RateType,Status = @Status,DatePaid = @DatePaid,"+
             "BillTo = @BillTo,Custom1 = @Custom1,Custom2 = @Custom2, Custom3 = @Custom3,"+
-            "Notes = @Notes, EntryUpdated = @EntryUpdated WHERE EntryID = {0}",iRecID);
+            "Notes = @Notes, BreakTime = @BreakTime, EntryUpdated = @EntryUpdated WHERE EntryID = {0}",iRecID);
 
       try
       {
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         if(!SetEntryRecord(cmd,Rec))
           return false;
         Now = DateTime.Now;
@@ -1614,7 +1627,7 @@ namespace TimeBiller
 
         AddEntriesChgNotify(iRecID,Now,ChangeType.Modified);
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -1631,13 +1644,13 @@ namespace TimeBiller
     /// <returns>0 if added, 1 if it already exists or is blank, -1 on failure.</returns>
     public int AddListData(ListDataType eType,String StrText)
     {
-      SqlCommand cmd = null;
+      SqlCeCommand cmd = null;
       int iRet;
       StringBuilder Sql=null;
       StringBuilder Check=null;
-      SqlException ex=null;
-      SqlParameter param = null;
-      SqlParameter param2 = null;
+      SqlCeException ex=null;
+      SqlCeParameter param = null;
+      SqlCeParameter param2 = null;
 
       if(StrText.Length==0)
         return 1;  // pretend already exists
@@ -1656,7 +1669,7 @@ namespace TimeBiller
         // first check for duplicates
         Check = new StringBuilder();
         Check.Append("SELECT 1 FROM ListData WHERE TypeID = @p1 AND ListText = @p2");
-        cmd = new SqlCommand(Check.ToString(),Con);
+        cmd = new SqlCeCommand(Check.ToString(),Con);
         param = cmd.Parameters.Add("@p1",SqlDbType.SmallInt);
         param.Value = (short)eType;
         param2 = cmd.Parameters.Add("@p2",SqlDbType.NVarChar,128);
@@ -1672,7 +1685,7 @@ namespace TimeBiller
           return -1;
         return 0;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -1689,8 +1702,8 @@ namespace TimeBiller
     {
       StringBuilder Sql = null;
       object Ret;
-      SqlException ex = null;
-      SqlCommand cmd = null;
+      SqlCeException ex = null;
+      SqlCeCommand cmd = null;
 
       Ret = null;
       ex = null;
@@ -1700,13 +1713,13 @@ namespace TimeBiller
         Sql = new StringBuilder();
 
         Sql.AppendFormat("SELECT ClientID FROM Clients WHERE Name = '{0}'",GetSqlString(Name));
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         Ret = cmd.ExecuteScalar();
         if(Convert.IsDBNull(Ret))
           return -1;
         return Convert.ToInt32(Ret);
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -1723,17 +1736,17 @@ namespace TimeBiller
     /// <returns>Always zero.</returns>
     public long GetEntryList(GetEntryID Call,DateTime SetStart,DateTime SetEnd)
     {
-      SqlDataReader reader = null;
-      SqlCommand cmd = null;
-      SqlException ex = null;
-      SqlParameter param2,param1;
+      SqlCeDataReader reader = null;
+      SqlCeCommand cmd = null;
+      SqlCeException ex = null;
+      SqlCeParameter param2,param1;
       String Sql = null;
 
       Sql = "SELECT RecID FROM Entries WHERE EntryDate BETWEEN @p1 AND @p2";
 
       try
       {
-        cmd = new SqlCommand(Sql,Con);
+        cmd = new SqlCeCommand(Sql,Con);
         param1 = cmd.Parameters.Add("@p1",SqlDbType.DateTime);
         param1.Value = SetStart;
         param2 = cmd.Parameters.Add("@p2",SqlDbType.DateTime);
@@ -1744,7 +1757,7 @@ namespace TimeBiller
         reader.Close();
         return 0;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex=dberr;
         Console.WriteLine(ex.Message);
@@ -1760,14 +1773,14 @@ namespace TimeBiller
     /// <returns>True on success.</returns>
     public bool UpdateEntryNote(long iRecID,byte[] ANote)
     {
-      SqlCommand cmd = null;
-      SqlParameter param;
+      SqlCeCommand cmd = null;
+      SqlCeParameter param;
       StringBuilder Sql = null;
 
       DateTime Now;
       bool Succeed = true;
-      SqlException ex = null;
-      SqlParameter rparam;
+      SqlCeException ex = null;
+      SqlCeParameter rparam;
 
       Sql = new StringBuilder();
 
@@ -1775,7 +1788,7 @@ namespace TimeBiller
 
       try
       {
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         param = cmd.Parameters.Add("@Notes",SqlDbType.Image);
         if(ANote!=null)
         {
@@ -1794,7 +1807,7 @@ namespace TimeBiller
 
         AddEntriesChgNotify(iRecID,Now,ChangeType.Modified);
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -1811,17 +1824,17 @@ namespace TimeBiller
     public unsafe bool DeleteEntry(long iRecID)
     {
       StringBuilder Sql = null;
-      SqlCommand cmd = null;
+      SqlCeCommand cmd = null;
 
       bool Succeed = true;
-      SqlException ex = null;
+      SqlCeException ex = null;
 
       Sql = new StringBuilder();
       try
       {
         // first record the change
         Sql.AppendFormat("INSERT INTO EntriesChanges (EntryID,EntryUpdated,ChgType) SELECT EntryID,EntryUpdated,3 FROM Entries WHERE EntryID = {0}",iRecID);
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         if(cmd.ExecuteNonQuery()!=1)
           return false; // failed
         // now delete it
@@ -1833,7 +1846,7 @@ namespace TimeBiller
 
         Win32.SetEvent(hEntriesEvent);
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -1851,18 +1864,18 @@ namespace TimeBiller
     {
       StringBuilder Sql=null;
       bool Succeed=true;
-      SqlCommand cmd=null;
-      SqlException ex=null;
+      SqlCeCommand cmd=null;
+      SqlCeException ex=null;
 
       Sql = new StringBuilder();
       Sql.AppendFormat("DELETE FROM ListData WHERE TypeID = {0}",iType);
       try
       {
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         if(cmd.ExecuteNonQuery()<=0)
           return false;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -1881,18 +1894,18 @@ namespace TimeBiller
     {
       StringBuilder Sql=null;
       bool Succeed=true;
-      SqlCommand cmd=null;
-      SqlException ex=null;
+      SqlCeCommand cmd=null;
+      SqlCeException ex=null;
 
       Sql = new StringBuilder();
       Sql.AppendFormat("DELETE FROM ListData WHERE TypeID = {0} AND ListText = '{1}'",iType,GetSqlString(Data));
       try
       {
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         if(cmd.ExecuteNonQuery()!=1)
           return false;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -1909,15 +1922,15 @@ namespace TimeBiller
     /// <param name="Sort">Sort order clause without the 'sort by'.</param>
     /// <param name="bDistinct">The rows to be distinct.</param>
     /// <returns>Data reader on success, null on failure.</returns>
-    public SqlDataReader GetEntries(String Fields,String Where,String Sort,bool bDistinct)
+    public SqlCeDataReader GetEntries(String Fields,String Where,String Sort,bool bDistinct)
     {
       StringBuilder Sql = null;
       object[] Args;
       StringBuilder Order = null;
-      SqlDataReader reader = null;
+      SqlCeDataReader reader = null;
       string Unique;
-      SqlException ex = null;
-      SqlCommand cmd = null;
+      SqlCeException ex = null;
+      SqlCeCommand cmd = null;
 
       reader = null;
       ex = null;
@@ -1942,11 +1955,11 @@ namespace TimeBiller
       
       try
       {
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         reader = cmd.ExecuteReader();
         return reader;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -1959,16 +1972,16 @@ namespace TimeBiller
     /// </summary>
     /// <param name="Where">SQL where clause without the 'where'.</param>
     /// <returns>Data reader on success, null on failure.</returns>
-    public SqlDataReader GetEntries(String Where)
+    public SqlCeDataReader GetEntries(String Where)
     {
       StringBuilder Sql = null;
-      SqlDataReader reader;
-      SqlException ex = null;
-      SqlCommand cmd = null;
+      SqlCeDataReader reader;
+      SqlCeException ex = null;
+      SqlCeCommand cmd = null;
 
       ex = null;
 
-      Sql = new StringBuilder("SELECT EntryID, EntryDate, Client, Project, Phase, Task, Duration, Currency, Rate, RateType, Status, DatePaid, BillTo, Custom1, Custom2, Custom3,Notes,EntryUpdated FROM Entries");
+      Sql = new StringBuilder("SELECT EntryID, EntryDate, Client, Project, Phase, Task, Duration, Currency, Rate, RateType, Status, DatePaid, BillTo, Custom1, Custom2, Custom3,Notes,EntryUpdated,BreakTime FROM Entries");
       if(Where!=null)
         Sql.AppendFormat(" WHERE {0}",Where);
 
@@ -1976,11 +1989,11 @@ namespace TimeBiller
 
       try
       {
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         reader = cmd.ExecuteReader();
         return reader;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -1997,12 +2010,12 @@ namespace TimeBiller
     public unsafe bool UpdateStatus(EntryStatus Value,String Where)
     {
       StringBuilder Sql = null;
-      SqlCommand cmd = null;
+      SqlCeCommand cmd = null;
 
       String DateField;
       bool Succeed = true;
-      SqlException ex = null;
-      SqlParameter param = null;
+      SqlCeException ex = null;
+      SqlCeParameter param = null;
 
       Sql = new StringBuilder();
       try
@@ -2014,7 +2027,7 @@ namespace TimeBiller
 
         Sql.AppendFormat("UPDATE Entries SET Status = {0},DatePaid = {2},EntryUpdated = @EntryUpdated WHERE {1}",(byte)Value,Where,DateField);
 
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         DateTime Now = DateTime.Now;
         param = cmd.Parameters.Add("@EntryUpdated",SqlDbType.DateTime);
         param.Value = Now;
@@ -2031,7 +2044,7 @@ namespace TimeBiller
 
         Win32.SetEvent(hEntriesEvent);
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -2049,8 +2062,8 @@ namespace TimeBiller
     {
       StringBuilder Sql = null;
       object Ret;
-      SqlException ex = null;
-      SqlCommand cmd = null;
+      SqlCeException ex = null;
+      SqlCeCommand cmd = null;
 
       Ret = null;
       ex = null;
@@ -2060,13 +2073,13 @@ namespace TimeBiller
         Sql = new StringBuilder();
 
         Sql.AppendFormat("SELECT Name FROM Clients WHERE ClientID = {0}",iClientID);
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         Ret = cmd.ExecuteScalar();
         if(Convert.IsDBNull(Ret))
           return null;
         return Convert.ToString(Ret);
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -2082,10 +2095,10 @@ namespace TimeBiller
     public unsafe bool DeleteEntries(String Where)
     {
       StringBuilder Sql = null;
-      SqlCommand cmd = null;
+      SqlCeCommand cmd = null;
 
       bool Succeed = true;
-      SqlException ex = null;
+      SqlCeException ex = null;
 
       Sql = new StringBuilder();
 
@@ -2093,7 +2106,7 @@ namespace TimeBiller
       {
         // first record the change
         Sql.AppendFormat("INSERT INTO EntriesChanges (EntryID,EntryUpdated,ChgType) SELECT EntryID,EntryUpdated,3 FROM Entries WHERE {0}",Where);
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         if(cmd.ExecuteNonQuery()<0)
           return false;
 
@@ -2106,7 +2119,7 @@ namespace TimeBiller
 
         Win32.SetEvent(hEntriesEvent);
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -2119,12 +2132,12 @@ namespace TimeBiller
     /// Load the current owner information.
     /// </summary>
     /// <returns>Data reader on success, null on failure.</returns>
-    public SqlDataReader GetOwnerInfo()
+    public SqlCeDataReader GetOwnerInfo()
     {
-      SqlDataReader reader;
+      SqlCeDataReader reader;
       StringBuilder Sql = null;
-      SqlException ex = null;
-      SqlCommand cmd = null;
+      SqlCeException ex = null;
+      SqlCeCommand cmd = null;
 
       ex = null;
       cmd = null;
@@ -2133,11 +2146,11 @@ namespace TimeBiller
 
       try
       {
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         reader = cmd.ExecuteReader();
         return reader;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -2156,9 +2169,9 @@ namespace TimeBiller
       int i;
       IEnumerator<string> Enumerator;
       bool Succeed = true;
-      SqlParameter param = null;
-      SqlException ex = null;
-      SqlCommand cmd = null;
+      SqlCeParameter param = null;
+      SqlCeException ex = null;
+      SqlCeCommand cmd = null;
       StringBuilder Sql = null;
 
       Sizes = null;
@@ -2181,7 +2194,7 @@ namespace TimeBiller
           50
         };
 
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
 
         Enumerator = Info.GetEnumerator();
         i = 1;
@@ -2198,7 +2211,7 @@ namespace TimeBiller
         if(cmd.ExecuteNonQuery()!=1)
           return false;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -2214,10 +2227,10 @@ namespace TimeBiller
     /// <returns>True on success.</returns>
     public bool GetReportNames(FetchReportName Call)
     {
-      SqlDataReader reader = null;
+      SqlCeDataReader reader = null;
       StringBuilder Sql = null;
-      SqlException ex = null;
-      SqlCommand cmd = null;
+      SqlCeException ex = null;
+      SqlCeCommand cmd = null;
       bool Ret = true;
 
       ex = null;
@@ -2226,12 +2239,12 @@ namespace TimeBiller
 
       try
       {
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         reader = cmd.ExecuteReader();
         while(reader.Read())
           Call(reader.GetInt32(0),reader.GetString(1),(int)reader.GetByte(2));
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -2251,18 +2264,22 @@ namespace TimeBiller
     /// <returns>True if success.</returns>
     public bool RemoveAllData()
     {
-      SqlCommand cmd = null;
+      SqlCeCommand cmd = null;
       bool Ret;
-      SqlException ex = null;
+      SqlCeException ex = null;
 
       Ret = true;
       try
       {
-        cmd = new SqlCommand("RemoveAllData",Con);
-        cmd.CommandType = CommandType.StoredProcedure;
+        cmd = new SqlCeCommand("DELETE FROM Entries",Con);
         cmd.ExecuteNonQuery();
+        foreach(String Table in new String[] {"Expenses","Rates","Contacts","Tasks","Projects","Clients","ListData"})
+        {
+          cmd.CommandText = "DELETE FROM "+Table;
+          cmd.ExecuteNonQuery();
+        }
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -2280,7 +2297,7 @@ namespace TimeBiller
     {
       String SqlQuery = null;
       DataSet Ds = null;
-      SqlDataAdapter Sql = null;
+      SqlCeDataAdapter Sql = null;
 
       SqlQuery = "SELECT TypeID,ListText FROM ListData";
       if(eType==ListDataType.AllText)
@@ -2290,7 +2307,7 @@ namespace TimeBiller
         SqlQuery+= " WHERE LEN(ListText) > 0 AND TypeID = "+(int)eType;
       }
 
-      Sql = new SqlDataAdapter(SqlQuery,Con);
+      Sql = new SqlCeDataAdapter(SqlQuery,Con);
       Ds = new DataSet();
       Sql.Fill(Ds,"ListData");
       return Ds;
@@ -2303,10 +2320,10 @@ namespace TimeBiller
     public DataSet GetClientData()
     {
       DataSet Ds=null;
-      SqlDataAdapter Sql=null;
+      SqlCeDataAdapter Sql=null;
 
       Ds = null;
-      Sql = new SqlDataAdapter("SELECT ClientID,Name FROM Clients WHERE ClientID > 0 ORDER BY Name",Con);
+      Sql = new SqlCeDataAdapter("SELECT ClientID,Name FROM Clients WHERE ClientID > 0 ORDER BY Name",Con);
 
       Ds = new DataSet();
       Sql.Fill(Ds,"Clients");
@@ -2324,7 +2341,7 @@ namespace TimeBiller
     {
       String SqlQuery = null;
       DataSet Ds = null;
-      SqlDataAdapter Sql = null;
+      SqlCeDataAdapter Sql = null;
 
       Ds = null;
       SqlQuery = "SELECT DISTINCT Project FROM Projects";
@@ -2334,7 +2351,7 @@ namespace TimeBiller
         SqlQuery += " WHERE ClientID = "+iClientID;
       SqlQuery += " ORDER BY Project";
       
-      Sql = new SqlDataAdapter(SqlQuery,Con);
+      Sql = new SqlCeDataAdapter(SqlQuery,Con);
       Ds = new DataSet();
       Sql.Fill(Ds,"Projects");
       return Ds;
@@ -2350,7 +2367,7 @@ namespace TimeBiller
     {
       string SqlQuery = null;
       DataSet Ds = null;
-      SqlDataAdapter Sql = null;
+      SqlCeDataAdapter Sql = null;
 
       Ds = null;
       SqlQuery = "SELECT DISTINCT Task FROM Tasks";
@@ -2360,7 +2377,7 @@ namespace TimeBiller
         SqlQuery += " WHERE ClientID = "+iClientID;
       SqlQuery += " ORDER BY Task";
 
-      Sql = new SqlDataAdapter(SqlQuery,Con);
+      Sql = new SqlCeDataAdapter(SqlQuery,Con);
       Ds = new DataSet();
       Sql.Fill(Ds,"Tasks");
       return Ds;
@@ -2376,7 +2393,7 @@ namespace TimeBiller
     {
       string SqlQuery = null;
       DataSet Ds = null;
-      SqlDataAdapter Sql = null;
+      SqlCeDataAdapter Sql = null;
 
       Ds = null;
       SqlQuery = "SELECT DISTINCT Contact FROM Contacts";
@@ -2386,7 +2403,7 @@ namespace TimeBiller
         SqlQuery += " WHERE ClientID = "+iClientID;
       SqlQuery += " ORDER BY Contact";
 
-      Sql = new SqlDataAdapter(SqlQuery,Con);
+      Sql = new SqlCeDataAdapter(SqlQuery,Con);
       Ds = new DataSet();
       Sql.Fill(Ds,"Contacts");
       return Ds;
@@ -2403,7 +2420,7 @@ namespace TimeBiller
       string[] Args = null;
       string SqlQuery = null;
       DataSet Ds = null;
-      SqlDataAdapter Sql = null;
+      SqlCeDataAdapter Sql = null;
 
       Ds = null;
       SqlQuery = "SELECT DISTINCT Task FROM Projects";
@@ -2419,7 +2436,7 @@ namespace TimeBiller
       Args[5] = "' AND Task IS NOT NULL ORDER BY Task";
 
       SqlQuery = String.Concat(Args);
-      Sql = new SqlDataAdapter(SqlQuery,Con);
+      Sql = new SqlCeDataAdapter(SqlQuery,Con);
       Ds = new DataSet();
       Sql.Fill(Ds,"Projects");
       return Ds;
@@ -2433,10 +2450,10 @@ namespace TimeBiller
     public bool IsCsvDefExists(string Name)
     {
       bool Ret;
-      SqlCommand cmd = null;
-      SqlException ex = null;
+      SqlCeCommand cmd = null;
+      SqlCeException ex = null;
       Object Data;
-      SqlParameter param = null;
+      SqlCeParameter param = null;
 
       ex = null;
       Data = null;
@@ -2444,14 +2461,14 @@ namespace TimeBiller
       Ret = true;
       try
       {
-        cmd = new SqlCommand("SELECT 1 FROM CsvDefs WHERE Name = @p1",Con);
+        cmd = new SqlCeCommand("SELECT 1 FROM CsvDefs WHERE Name = @p1",Con);
         param = cmd.Parameters.Add("@p1",SqlDbType.NVarChar,128);
         param.Value = Name;
         Data = cmd.ExecuteScalar();
         if(Data==null)
           Ret = false;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -2468,13 +2485,13 @@ namespace TimeBiller
     /// <returns>True on success, false on failure.</returns>
     public bool SaveCsvDef(string Name,string Def)
     {
-      SqlCommand cmd = null;
+      SqlCeCommand cmd = null;
       bool Ret;
       string Strn;
-      SqlException ex = null;
-      SqlParameter param;
+      SqlCeException ex = null;
+      SqlCeParameter param;
       Object Data;
-      SqlParameter param2 = null;
+      SqlCeParameter param2 = null;
 
       ex = null;
       Data = null;
@@ -2486,7 +2503,7 @@ namespace TimeBiller
       try
       {
         // first see if we need to insert or update
-        cmd = new SqlCommand("SELECT 1 FROM CsvDefs WHERE Name = @p1",Con);
+        cmd = new SqlCeCommand("SELECT 1 FROM CsvDefs WHERE Name = @p1",Con);
         param2 = cmd.Parameters.Add("@p1",SqlDbType.NVarChar,128);
         param2.Value = Name;
         Data = cmd.ExecuteScalar();
@@ -2503,7 +2520,7 @@ namespace TimeBiller
         if(cmd.ExecuteNonQuery()<=0)
           Ret = false;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -2520,22 +2537,22 @@ namespace TimeBiller
     public bool DeleteCsvDef(string Name)
     {
       bool Ret;
-      SqlCommand cmd = null;
-      SqlException ex = null;
-      SqlParameter param = null;
+      SqlCeCommand cmd = null;
+      SqlCeException ex = null;
+      SqlCeParameter param = null;
 
       ex = null;
 
       Ret = true;
       try
       {
-        cmd = new SqlCommand("DELETE FROM CsvDefs WHERE Name = @p1",Con);
+        cmd = new SqlCeCommand("DELETE FROM CsvDefs WHERE Name = @p1",Con);
         param = cmd.Parameters.Add("@p1",SqlDbType.NVarChar,128);
         param.Value = Name;
         if(cmd.ExecuteNonQuery()<=0)
           Ret = false;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -2552,15 +2569,15 @@ namespace TimeBiller
     public string LoadCsvDef(string Name)
     {
       Object Sql;
-      SqlCommand cmd = null;
-      SqlException ex = null;
-      SqlParameter param = null;
+      SqlCeCommand cmd = null;
+      SqlCeException ex = null;
+      SqlCeParameter param = null;
 
       Sql = null;
       ex = null;
       try
       {
-        cmd = new SqlCommand("SELECT Fields FROM CsvDefs WHERE Name = @p1",Con);
+        cmd = new SqlCeCommand("SELECT Fields FROM CsvDefs WHERE Name = @p1",Con);
         param = cmd.Parameters.Add("@p1",SqlDbType.NVarChar,128);
         param.Value = Name;
         Sql = cmd.ExecuteScalar();
@@ -2569,7 +2586,7 @@ namespace TimeBiller
           return null;
         return Convert.ToString(Sql);
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -2584,13 +2601,13 @@ namespace TimeBiller
     public DataSet GetCsvDefData()
     {
       DataSet Ds;
-      SqlDataAdapter Sql = null;
+      SqlCeDataAdapter Sql = null;
       String SqlQuery = null;
 
       Sql = null;
       Ds = null;
       SqlQuery = "SELECT Name FROM CsvDefs ORDER BY Name";
-      Sql = new SqlDataAdapter(SqlQuery,Con);
+      Sql = new SqlCeDataAdapter(SqlQuery,Con);
       Ds = new DataSet();
       Sql.Fill(Ds,"CsvDefs");
       return Ds;
@@ -2602,12 +2619,12 @@ namespace TimeBiller
     /// </summary>
     /// <param name="Where">The SQL where clause without the 'where'.</param>
     /// <returns>Data reader on success, null on failure.</returns>
-    public SqlDataReader CalcEntriesSubTotals(String Where)
+    public SqlCeDataReader CalcEntriesSubTotals(String Where)
     {
       StringBuilder Sql = null;
-      SqlDataReader reader = null;
-      SqlException ex = null;
-      SqlCommand cmd = null;
+      SqlCeDataReader reader = null;
+      SqlCeException ex = null;
+      SqlCeCommand cmd = null;
 
       ex = null;
 
@@ -2624,11 +2641,11 @@ namespace TimeBiller
 
       try
       {
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         reader = cmd.ExecuteReader();
         return reader;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -2642,12 +2659,12 @@ namespace TimeBiller
     /// </summary>
     /// <param name="Where">The SQL where clause without the 'where'.</param>
     /// <returns>Data reader on success, null on failure.</returns>
-    public SqlDataReader CalcEntriesTotals(String Where)
+    public SqlCeDataReader CalcEntriesTotals(String Where)
     {
       StringBuilder Sql = null;
-      SqlDataReader reader = null;
-      SqlException ex = null;
-      SqlCommand cmd = null;
+      SqlCeDataReader reader = null;
+      SqlCeException ex = null;
+      SqlCeCommand cmd = null;
 
       ex = null;
 
@@ -2666,11 +2683,11 @@ namespace TimeBiller
 
       try
       {
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         reader = cmd.ExecuteReader();
         return reader;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -2685,12 +2702,12 @@ namespace TimeBiller
     /// <param name="GrpField">The field to group the totals by.</param>
     /// <param name="Where">The SQL where clause without the 'where'.</param>
     /// <returns>Data reader on success, null on failure.</returns>
-    public SqlDataReader CalcEntriesGroupByTotals(String GrpField,String Where)
+    public SqlCeDataReader CalcEntriesGroupByTotals(String GrpField,String Where)
     {
       StringBuilder Sql = null;
-      SqlDataReader reader = null;
-      SqlException ex = null;
-      SqlCommand cmd = null;
+      SqlCeDataReader reader = null;
+      SqlCeException ex = null;
+      SqlCeCommand cmd = null;
 
       ex = null;
 
@@ -2709,11 +2726,11 @@ namespace TimeBiller
 
       try
       {
-        cmd = new SqlCommand(Sql.ToString(),Con);
+        cmd = new SqlCeCommand(Sql.ToString(),Con);
         reader = cmd.ExecuteReader();
         return reader;
       }
-      catch(SqlException dberr)
+      catch(SqlCeException dberr)
       {
         ex = dberr;
         Console.WriteLine(ex.Message);
@@ -2730,7 +2747,7 @@ namespace TimeBiller
     public DataSet GetReportData(String Where)
     {
       DataSet Ds;
-      SqlDataAdapter Sql;
+      SqlCeDataAdapter Sql;
       String SqlQuery = null;
 
       Sql = null;
@@ -2739,14 +2756,396 @@ namespace TimeBiller
       SqlQuery = "SELECT EntryID, EntryDate,"+
         "CONVERT(datetime,CONVERT(nvarchar, EntryDate, 101)) AS \"DateOfEntry\", " + 
         "Client, Project, Phase, Task, Duration, EntryDate AS \"Start\", "+
-        "Currency, Rate,RateType, Status, DatePaid, BillTo, Custom1, Custom2, Custom3, Notes "+ 
+        "Currency, Rate,RateType, Status, DatePaid, BillTo, Custom1, Custom2, Custom3, Notes, BreakTime "+ 
         "FROM Entries WHERE "+
         Where+" ORDER BY EntryDate";
 
-      Sql = new SqlDataAdapter(SqlQuery,Con);
+      Sql = new SqlCeDataAdapter(SqlQuery,Con);
       Ds = new DataSet();
       Sql.Fill(Ds,"Entries");
       return Ds;
+    }
+
+    /// <summary>
+    /// The expense fields in the order <code>ExpenseRec</code> reads them.
+    /// </summary>
+    private const String ExpenseFields = "ExpenseID, Type, EntryDate, Description, Client, Project, StartOdo, Distance, "+
+      "Currency, RateAmt, Status, Receipt, DatePaid, BillTo, Custom1, Custom2, Category, Notes, EntryUpdated";
+
+    /// <summary>
+    /// Store the expense data in the command.
+    /// </summary>
+    /// <param name="Cmd">The command to add data too.</param>
+    /// <param name="Rec">A valid expense record.</param>
+    private void SetExpenseRecord(SqlCeCommand Cmd,ExpenseRec Rec)
+    {
+      SqlCeParameter param;
+
+      param = Cmd.Parameters.Add("@Type",SqlDbType.TinyInt);
+      param.Value = (byte)Rec.Type;
+      param = Cmd.Parameters.Add("@Description",SqlDbType.NVarChar,128);
+      param.Value = String.IsNullOrEmpty(Rec.Description) ? (object)DBNull.Value : Rec.Description;
+      param = Cmd.Parameters.Add("@EntryDate",SqlDbType.DateTime);
+      param.Value = Rec.EntryDate;
+      param = Cmd.Parameters.Add("@Client",SqlDbType.NVarChar,128);
+      param.Value = Rec.Client;
+      param = Cmd.Parameters.Add("@Project",SqlDbType.NVarChar,128);
+      param.Value = String.IsNullOrEmpty(Rec.Project) ? (object)DBNull.Value : Rec.Project;
+      param = Cmd.Parameters.Add("@StartOdo",SqlDbType.Int);
+      param.Value = Rec.Type==ExpenseType.Mileage ? (object)Rec.StartOdo : DBNull.Value;
+      param = Cmd.Parameters.Add("@Distance",SqlDbType.Int);
+      param.Value = Rec.Type==ExpenseType.Mileage ? (object)Rec.Distance : DBNull.Value;
+      param = Cmd.Parameters.Add("@Currency",SqlDbType.NVarChar,16);
+      param.Value = String.IsNullOrEmpty(Rec.Currency) ? (object)DBNull.Value : Rec.Currency;
+      param = Cmd.Parameters.Add("@RateAmt",SqlDbType.Decimal);
+      param.Value = Convert.ToDecimal(Rec.GetRate());
+      param = Cmd.Parameters.Add("@Status",SqlDbType.TinyInt);
+      param.Value = (byte)Rec.Status;
+      param = Cmd.Parameters.Add("@Receipt",SqlDbType.Bit);
+      param.Value = Rec.Receipt;
+      param = Cmd.Parameters.Add("@DatePaid",SqlDbType.DateTime);
+      param.Value = Rec.Status==EntryStatus.Paid ? (object)Rec.GetPaidOn() : DBNull.Value;
+      param = Cmd.Parameters.Add("@BillTo",SqlDbType.NVarChar,128);
+      param.Value = String.IsNullOrEmpty(Rec.BillTo) ? (object)DBNull.Value : Rec.BillTo;
+      param = Cmd.Parameters.Add("@Custom1",SqlDbType.NVarChar,128);
+      param.Value = String.IsNullOrEmpty(Rec.Custom1) ? (object)DBNull.Value : Rec.Custom1;
+      param = Cmd.Parameters.Add("@Custom2",SqlDbType.NVarChar,128);
+      param.Value = String.IsNullOrEmpty(Rec.Custom2) ? (object)DBNull.Value : Rec.Custom2;
+      param = Cmd.Parameters.Add("@Category",SqlDbType.NVarChar,128);
+      param.Value = String.IsNullOrEmpty(Rec.Category) ? (object)DBNull.Value : Rec.Category;
+      param = Cmd.Parameters.Add("@Notes",SqlDbType.NText);
+      param.Value = String.IsNullOrEmpty(Rec.Note) ? (object)DBNull.Value : Rec.Note;
+      param = Cmd.Parameters.Add("@EntryUpdated",SqlDbType.DateTime);
+      param.Value = DateTime.Now;
+    }
+
+    /// <summary>
+    /// Record expense changes for the device sync.
+    /// </summary>
+    /// <param name="Where">The SQL where clause of the expenses changed.</param>
+    /// <param name="iType">The data modification type.</param>
+    private unsafe void AddExpensesChgNotify(String Where,ChangeType iType)
+    {
+      SqlCeCommand cmd = new SqlCeCommand("INSERT INTO ExpensesChanges (ExpenseID,EntryUpdated,ChgType) SELECT ExpenseID,EntryUpdated,"+
+        (int)iType+" FROM Expenses WHERE "+Where,Con);
+      cmd.ExecuteNonQuery();
+      Win32.SetEvent(hEntriesEvent);
+    }
+
+    /// <summary>
+    /// Store a new expense record.
+    /// </summary>
+    /// <param name="Rec">The record to store.</param>
+    /// <returns>The expense id on success, -1 on failure.</returns>
+    public long AddExpense(ExpenseRec Rec)
+    {
+      SqlCeCommand cmd = null;
+      long iNewRec;
+
+      try
+      {
+        cmd = new SqlCeCommand("INSERT INTO Expenses (Type, Description, EntryDate, Client, Project, StartOdo, Distance, "+
+          "Currency, RateAmt, Status, Receipt, DatePaid, BillTo, Custom1, Custom2, Category, Notes, EntryUpdated) VALUES "+
+          "(@Type, @Description, @EntryDate, @Client, @Project, @StartOdo, @Distance, @Currency, @RateAmt, @Status, "+
+          "@Receipt, @DatePaid, @BillTo, @Custom1, @Custom2, @Category, @Notes, @EntryUpdated)",Con);
+        SetExpenseRecord(cmd,Rec);
+        if(cmd.ExecuteNonQuery()!=1)
+          return -1;
+        cmd.CommandText = "SELECT @@IDENTITY";
+        iNewRec = Convert.ToInt64(cmd.ExecuteScalar());
+        AddExpensesChgNotify("ExpenseID = "+iNewRec,ChangeType.Created);
+        return iNewRec;
+      }
+      catch(SqlCeException dberr)
+      {
+        Console.WriteLine(dberr.Message);
+        return -1;
+      }
+    }
+
+    /// <summary>
+    /// Update an expense record.
+    /// </summary>
+    /// <param name="Rec">The expense record.</param>
+    /// <param name="iRecID">The expense id.</param>
+    /// <returns>True on success.</returns>
+    public bool UpdateExpense(ExpenseRec Rec,long iRecID)
+    {
+      SqlCeCommand cmd = null;
+
+      try
+      {
+        cmd = new SqlCeCommand("UPDATE Expenses SET Type = @Type, Description = @Description, EntryDate = @EntryDate, "+
+          "Client = @Client, Project = @Project, StartOdo = @StartOdo, Distance = @Distance, Currency = @Currency, "+
+          "RateAmt = @RateAmt, Status = @Status, Receipt = @Receipt, DatePaid = @DatePaid, BillTo = @BillTo, "+
+          "Custom1 = @Custom1, Custom2 = @Custom2, Category = @Category, Notes = @Notes, EntryUpdated = @EntryUpdated "+
+          "WHERE ExpenseID = "+iRecID,Con);
+        SetExpenseRecord(cmd,Rec);
+        if(cmd.ExecuteNonQuery()!=1)
+          return false;
+        AddExpensesChgNotify("ExpenseID = "+iRecID,ChangeType.Modified);
+      }
+      catch(SqlCeException dberr)
+      {
+        Console.WriteLine(dberr.Message);
+        return false;
+      }
+      return true;
+    }
+
+    /// <summary>
+    /// Update the status of the selected expenses.
+    /// </summary>
+    /// <param name="Value">The new status.</param>
+    /// <param name="Where">The SQL where clause.</param>
+    /// <param name="DatePaid">The SQL value of the paid date, used when paid.</param>
+    /// <returns>True on success.</returns>
+    public bool UpdateExpenseStatus(EntryStatus Value,String Where,String DatePaid)
+    {
+      SqlCeCommand cmd = null;
+
+      try
+      {
+        cmd = new SqlCeCommand(String.Format("UPDATE Expenses SET Status = {0},DatePaid = {1},EntryUpdated = GETDATE() WHERE {2}",
+          (byte)Value,Value==EntryStatus.Paid ? DatePaid : "NULL",Where),Con);
+        if(cmd.ExecuteNonQuery()<0)
+          return false;
+        AddExpensesChgNotify(Where,ChangeType.Modified);
+      }
+      catch(SqlCeException dberr)
+      {
+        Console.WriteLine(dberr.Message);
+        return false;
+      }
+      return true;
+    }
+
+    /// <summary>
+    /// Update the note of an expense.
+    /// </summary>
+    /// <param name="iRecID">The expense id.</param>
+    /// <param name="Note">The note, or null for none.</param>
+    /// <returns>True on success.</returns>
+    public bool UpdateExpenseNote(long iRecID,String Note)
+    {
+      SqlCeCommand cmd = null;
+      SqlCeParameter param;
+
+      try
+      {
+        cmd = new SqlCeCommand("UPDATE Expenses SET Notes = @Notes,EntryUpdated = GETDATE() WHERE ExpenseID = "+iRecID,Con);
+        param = cmd.Parameters.Add("@Notes",SqlDbType.NText);
+        param.Value = Note==null ? (object)DBNull.Value : Note;
+        if(cmd.ExecuteNonQuery()!=1)
+          return false;
+        AddExpensesChgNotify("ExpenseID = "+iRecID,ChangeType.Modified);
+      }
+      catch(SqlCeException dberr)
+      {
+        Console.WriteLine(dberr.Message);
+        return false;
+      }
+      return true;
+    }
+
+    /// <summary>
+    /// Delete one expense.
+    /// </summary>
+    /// <param name="iRecID">The expense id.</param>
+    /// <returns>True if deleted.</returns>
+    public bool DeleteExpense(long iRecID)
+    {
+      return DeleteExpenses("ExpenseID = "+iRecID);
+    }
+
+    /// <summary>
+    /// Delete the expenses included by query.
+    /// </summary>
+    /// <param name="Where">The SQL where clause.</param>
+    /// <returns>True if deleted.</returns>
+    public bool DeleteExpenses(String Where)
+    {
+      SqlCeCommand cmd = null;
+
+      try
+      {
+        AddExpensesChgNotify(Where,ChangeType.Deleted);
+        cmd = new SqlCeCommand("DELETE FROM Expenses WHERE "+Where,Con);
+        if(cmd.ExecuteNonQuery()<0)
+          return false;
+      }
+      catch(SqlCeException dberr)
+      {
+        Console.WriteLine(dberr.Message);
+        return false;
+      }
+      return true;
+    }
+
+    /// <summary>
+    /// Parse the database for expense records.
+    /// </summary>
+    /// <param name="Where">SQL where clause without the 'where', or null for all.</param>
+    /// <returns>Data reader on success, null on failure.</returns>
+    public SqlCeDataReader GetExpenses(String Where)
+    {
+      try
+      {
+        return new SqlCeCommand("SELECT "+ExpenseFields+" FROM Expenses"+(Where!=null ? " WHERE "+Where : "")+
+          " ORDER BY EntryDate",Con).ExecuteReader();
+      }
+      catch(SqlCeException dberr)
+      {
+        Console.WriteLine(dberr.Message);
+      }
+      return null;
+    }
+
+    /// <summary>
+    /// Get a data set of the expenses in a date range.
+    /// </summary>
+    /// <param name="Start">The SQL start date.</param>
+    /// <param name="End">The SQL end date.</param>
+    /// <returns>Data set with the table Expenses.</returns>
+    public DataSet GetExpenseGridData(String Start,String End)
+    {
+      return GetExpenseReportData("EntryDate BETWEEN '"+Start+"' AND '"+End+"'");
+    }
+
+    /// <summary>
+    /// Get a data set of the expenses for the given query.
+    /// </summary>
+    /// <param name="Where">The SQL where clause without the 'where'.</param>
+    /// <returns>Data set with the table Expenses.</returns>
+    public DataSet GetExpenseReportData(String Where)
+    {
+      DataSet Ds = new DataSet();
+      new SqlCeDataAdapter("SELECT "+ExpenseFields+" FROM Expenses WHERE "+Where+" ORDER BY EntryDate",Con).Fill(Ds,"Expenses");
+      return Ds;
+    }
+
+    /// <summary>
+    /// Get a data set of the entries in a date range, to be edited in place.
+    /// </summary>
+    /// <param name="Start">The SQL start date.</param>
+    /// <param name="End">The SQL end date.</param>
+    /// <returns>Data set with the table Entries.</returns>
+    public DataSet GetUpdatableEntries(String Start,String End)
+    {
+      DataSet Ds = new DataSet();
+      new SqlCeDataAdapter("SELECT EntryID, EntryDate, Client, Project, Phase, Task, Duration, Currency, Rate, RateType, "+
+        "Status, DatePaid, BillTo, Custom1, Custom2, Custom3, BreakTime FROM Entries WHERE EntryDate BETWEEN '"+
+        Start+"' AND '"+End+"' ORDER BY EntryDate",Con).Fill(Ds,"Entries");
+      return Ds;
+    }
+
+    /// <summary>
+    /// Fill a value list with the rate types.
+    /// </summary>
+    /// <param name="VL">The value list to fill.</param>
+    public void LoadRateTypeValueList(Infragistics.Win.ValueList VL)
+    {
+      AppRes S = new AppRes();
+
+      VL.ValueListItems.Add((byte)RateRec.RateType.NormalRate,S.GetString("NormRate"));
+      VL.ValueListItems.Add((byte)RateRec.RateType.OvertimeRate,S.GetString("OverRate"));
+      VL.ValueListItems.Add((byte)RateRec.RateType.WeekendRate,S.GetString("WkEndRate"));
+      VL.ValueListItems.Add((byte)RateRec.RateType.FixedRate,S.GetString("FixedRate"));
+      VL.ValueListItems.Add((byte)RateRec.RateType.DiscountRate,S.GetString("DisRate"));
+    }
+
+    /// <summary>
+    /// Save a new report definition.
+    /// </summary>
+    /// <param name="Name">The report name.</param>
+    /// <param name="Rpt">The report.</param>
+    /// <returns>The report id, -1 on failure.</returns>
+    public int AddReport(String Name,IRptIntf Rpt)
+    {
+      SqlCeCommand cmd = null;
+
+      try
+      {
+        cmd = new SqlCeCommand("INSERT INTO Reports (Name,RptType,RptData,EntryUpdated) VALUES (@p1,@p2,@p3,GETDATE())",Con);
+        cmd.Parameters.Add("@p1",SqlDbType.NVarChar,64).Value = Name;
+        cmd.Parameters.Add("@p2",SqlDbType.TinyInt).Value = (byte)Rpt.GetReportType();
+        cmd.Parameters.Add("@p3",SqlDbType.Image).Value = new SqlBinary(Rpt.GetRptData());
+        if(cmd.ExecuteNonQuery()!=1)
+          return -1;
+        cmd.CommandText = "SELECT @@IDENTITY";
+        return Convert.ToInt32(cmd.ExecuteScalar());
+      }
+      catch(SqlCeException dberr)
+      {
+        Console.WriteLine(dberr.Message);
+        return -1;
+      }
+    }
+
+    /// <summary>
+    /// Save a report definition over a stored one.
+    /// </summary>
+    /// <param name="iRptID">The report id.</param>
+    /// <param name="Rpt">The report.</param>
+    /// <returns>True on success.</returns>
+    public bool UpdateReport(int iRptID,IRptIntf Rpt)
+    {
+      SqlCeCommand cmd = null;
+
+      try
+      {
+        cmd = new SqlCeCommand("UPDATE Reports SET RptType = @p2,RptData = @p3,EntryUpdated = GETDATE() WHERE ReportID = "+iRptID,Con);
+        cmd.Parameters.Add("@p2",SqlDbType.TinyInt).Value = (byte)Rpt.GetReportType();
+        cmd.Parameters.Add("@p3",SqlDbType.Image).Value = new SqlBinary(Rpt.GetRptData());
+        return cmd.ExecuteNonQuery()==1;
+      }
+      catch(SqlCeException dberr)
+      {
+        Console.WriteLine(dberr.Message);
+        return false;
+      }
+    }
+
+    /// <summary>
+    /// Load a stored report definition.
+    /// </summary>
+    /// <param name="iRptID">The report id.</param>
+    /// <returns>The report, null on failure.</returns>
+    public IRptIntf LoadReport(int iRptID)
+    {
+      SqlCeDataReader reader = null;
+      byte[] Data;
+
+      try
+      {
+        reader = new SqlCeCommand("SELECT RptType,RptData FROM Reports WHERE ReportID = "+iRptID,Con).ExecuteReader();
+        if(!reader.Read())
+          return null;
+        Data = reader.GetSqlBinary(1).Value;
+        switch((IRptIntf.RptType)reader.GetByte(0))
+        {
+          case IRptIntf.RptType.Invoice:
+            return new RptInvoice(Data);
+          case IRptIntf.RptType.GroupBy:
+            return new RptGroupBy(Data);
+          case IRptIntf.RptType.Tabular:
+            return new RptTabular(Data);
+          case IRptIntf.RptType.MileageExpense:
+            return new RptMileage(Data);
+          default:
+            return new RptExpense(Data);
+        }
+      }
+      catch(SqlCeException dberr)
+      {
+        Console.WriteLine(dberr.Message);
+        return null;
+      }
+      finally
+      {
+        if(reader!=null)
+          reader.Close();
+      }
     }
   }
 }

@@ -6,6 +6,7 @@ namespace TimeBiller
 	{
 		public DataAccess dbData;
 		public Configs AppConf;
+		public InkSupport.InkCtrl mInkCtrl;
 	}
 
 #if false // twins of the enums in 007_TimeBiller/src/TimeBiller-Code/TimeBiller.cs, which is built

@@ -881,13 +881,14 @@ namespace TbSyncData
 		/// <param name="iRecID">The next rec ID is returned here.</param>
 		/// <param name="UpdateDate">The change UTC timestamp returned here.</param>
 		/// <returns>True if a record found.</returns>
-		public virtual bool FindFirstEntryForSync (ref Int64 iRecID, ref DateTime UpdateDate)
+		public virtual bool FindFirstEntryForSync (out Int64 iRecID, out DateTime UpdateDate)
 		{
 			bool iRet = true;
 			SqlCeCommand Cmd = null;
 			string sSql;
 			
 			sSql = "SELECT EntryID,EntryUpdated FROM Entries ORDER BY EntryID";
+            iRecID = 0; UpdateDate = DateTime.MinValue;
             try
 			{
                 Cmd = new SqlCeCommand (sSql, Con);
@@ -912,10 +913,11 @@ namespace TbSyncData
 		/// <param name="iRecID">The DB rec ID found.</param>
 		/// <param name="UpdateDate">The change UTC timestamp returned here.</param>
 		/// <returns>True if a record found.</returns>
-		public virtual bool FindNextEntryForSync (ref Int64 iRecID, ref DateTime UpdateDate)
+		public virtual bool FindNextEntryForSync (out Int64 iRecID, out DateTime UpdateDate)
 		{
 			bool iRet = true;
 
+			iRecID = 0; UpdateDate = DateTime.MinValue;
 			try
 			{
 				iRet = SyncCursor.Read();
@@ -948,13 +950,14 @@ namespace TbSyncData
 		/// <param name="iRecID">The rec ID of the change.</param>
 		/// <param name="UpdateDate">The timestamp of the change.</param>
 		/// <param name="iChgType">The type of change.</param>
-		public virtual bool FindFirstChangedEntry (ref Int64 iRecID, ref DateTime UpdateDate, ref short iChgType)
+		public virtual bool FindFirstChangedEntry (out Int64 iRecID, out DateTime UpdateDate, out short iChgType)
 		{
 			bool iRet = true;
 			SqlCeCommand Cmd = null;
 			string sSql;
 			
 			sSql = "SELECT EntryID,EntryUpdated,ChgType FROM EntriesChanges";
+            iRecID = 0; UpdateDate = DateTime.MinValue; iChgType = 0;
             try
 			{
                 Cmd = new SqlCeCommand (sSql, Con);
@@ -982,10 +985,11 @@ namespace TbSyncData
 		/// <param name="UpdateDate">The timestamp of the change.</param>
 		/// <param name="iChgType">The type of change.</param>
 		/// <returns>True if there are more records.</returns>
-		public virtual bool FindNextChangedEntry (ref Int64 iRecID, ref DateTime UpdateDate, ref short iChgType)
+		public virtual bool FindNextChangedEntry (out Int64 iRecID, out DateTime UpdateDate, out short iChgType)
 		{
 			bool iRet = true;
 
+			iRecID = 0; UpdateDate = DateTime.MinValue; iChgType = 0;
 			try
 			{
 				iRet = ChangeCursor.Read();
@@ -1034,13 +1038,14 @@ namespace TbSyncData
 		/// <param name="iRecID">The rec ID of the change.</param>
 		/// <param name="UpdateDate">The timestamp of the change.</param>
 		/// <param name="iChgType">The type of change.</param>
-		public virtual bool FindFirstChangedRate (ref int iRecID, ref DateTime UpdateDate, ref short iChgType)
+		public virtual bool FindFirstChangedRate (out int iRecID, out DateTime UpdateDate, out short iChgType)
 		{
 			bool iRet = true;
 			SqlCeCommand Cmd = null;
 			string sSql;
 			
 			sSql = "SELECT RecID,EntryUpdated,ChgType FROM RatesChanges";
+            iRecID = 0; UpdateDate = DateTime.MinValue; iChgType = 0;
             try
 			{
                 Cmd = new SqlCeCommand (sSql, Con);
@@ -1066,10 +1071,11 @@ namespace TbSyncData
 		/// <param name="iRecID">The rec ID of the change.</param>
 		/// <param name="UpdateDate">The timestamp of the change.</param>
 		/// <param name="iChgType">The type of change.</param>
-		public virtual bool FindNextChangedRate (ref int iRecID, ref DateTime UpdateDate, ref short iChgType)
+		public virtual bool FindNextChangedRate (out int iRecID, out DateTime UpdateDate, out short iChgType)
 		{
 			bool iRet = true;
 
+			iRecID = 0; UpdateDate = DateTime.MinValue; iChgType = 0;
 			try
 			{
 				iRet = RateChgCursor.Read();
@@ -1180,11 +1186,12 @@ namespace TbSyncData
                 MessageBox.Show(Exc.Message, Application.SafeTopLevelCaptionFormat, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
-		public virtual bool GetEntryInfo (Int64 iRecID, ref DateTime UpdateDate)
+		public virtual bool GetEntryInfo (Int64 iRecID, out DateTime UpdateDate)
         {
             bool iRet = true;
             SqlCeCommand Cmd = null;
             SqlCeDataReader rs = null;
+            UpdateDate = DateTime.MinValue;
             try
             {
                 Cmd = new SqlCeCommand (string.Format ("SELECT EntryUpdated FROM Entries WHERE EntryID = {0}", iRecID), Con);
@@ -1204,10 +1211,11 @@ namespace TbSyncData
 				rs.Close();
 			}
         }
-		public virtual void GetEntryDescription (Int64 iRecID, ref string Desc)
+		public virtual void GetEntryDescription (Int64 iRecID, out string Desc)
 		{
             SqlCeCommand Cmd = null;
             SqlCeDataReader rs = null;
+            Desc = string.Empty;
             try
             {
                 Cmd = new SqlCeCommand (string.Format ("SELECT EntryDate,Client,Task,Duration FROM Entries WHERE EntryID = {0}", iRecID), Con);
@@ -1258,10 +1266,11 @@ namespace TbSyncData
 				rs.Close();
 			}
         }
-		public virtual void GetRateDescription (int iRecID, ref string Desc)
+		public virtual void GetRateDescription (int iRecID, out string Desc)
 		{
             SqlCeCommand Cmd = null;
             SqlCeDataReader rs = null;
+            Desc = string.Empty;
             try
             {
                 Cmd = new SqlCeCommand (string.Format ("SELECT Name,Rate FROM Rates WHERE RecID = {0}", iRecID), Con);
@@ -1281,6 +1290,73 @@ namespace TbSyncData
 			{
 				rs.Close();
 			}
+        }
+		public virtual void GetEntryForSync (Int64 iRecID, out Byte[] RawData)
+        {
+            BinaryWriter DataOut = null;
+            SqlCeCommand Cmd = null;
+            SqlCeDataReader rs = null;
+            int iValue;
+            MemoryStream DataIn = new MemoryStream();
+            DataOut = new BinaryWriter (DataIn, new UnicodeEncoding());
+            RawData = null;
+            try
+            {
+                iValue = 0;             // BinaryData Version
+                DataOut.Write (iValue);
+                Cmd = new SqlCeCommand (string.Format ("SELECT EntryUpdated, EntryDate, Status, Client, Project, Phase, Task, Currency, BillTo," +
+                    "Custom1, Custom2, Custom3, Duration, Rate, RateType, DatePaid, Notes, BreakTime " +
+                    "FROM Entries WHERE EntryID = {0}", iRecID), Con);
+                rs = Cmd.ExecuteReader();
+                if (rs.Read())
+                {
+                    DateTime EntryDate = rs.GetDateTime(0);
+                    DataOut.Write (EntryDate.ToFileTimeUtc());
+                    EntryDate = rs.GetDateTime(1);
+                    DataOut.Write (EntryDate.ToFileTimeUtc());
+                    short iStatus = rs.GetByte(2);
+                    DataOut.Write (iStatus);
+                    BinaryHelper.StoreString (DataOut, rs.GetString(3));
+                    for (int i = 4; i <= 11; i++)
+                        BinaryHelper.StoreString (DataOut, rs.IsDBNull(i) ? null : rs.GetString(i));
+                    iValue = Convert.ToInt32 (Convert.ToDouble(rs.GetDecimal(12)) * 1000.0 / 10.0);
+                    DataOut.Write (iValue);
+                    if (iStatus >= 1)
+                    {
+                        iValue = rs.IsDBNull(13) ? 0 : Convert.ToInt32 (Convert.ToDouble(rs.GetDecimal(13)) * 1000.0 / 10.0);
+                        DataOut.Write (iValue);
+                        short iTemp = rs.IsDBNull(14) ? (short)0 : Convert.ToInt16 (rs.GetInt32(14));
+                        DataOut.Write (iTemp);
+                    }
+                    if (iStatus == 3)
+                    {
+                        EntryDate = rs.GetDateTime(15);
+                        DataOut.Write (EntryDate.ToFileTimeUtc());
+                    }
+                    byte[] Notes = rs.IsDBNull(16) ? new byte[0] : (byte[])rs.GetValue(16);
+                    DataOut.Write (Notes.Length);
+                    DataOut.Write (Notes);
+                    iValue = rs.IsDBNull(17) ? 0 : Convert.ToInt32 (Convert.ToDouble(rs.GetDecimal(17)) * 1000.0 / 10.0);
+                    DataOut.Write (iValue);
+                    // Go back and get stream length
+                    DataOut.Flush();
+                    DataOut.Seek (0, SeekOrigin.Begin);
+                    iValue = Convert.ToInt32 (DataIn.Length);
+                    DataOut.Write (iValue);
+                }
+            }
+            catch (IOException e)
+            {
+                MessageBox.Show (e.Message, Application.SafeTopLevelCaptionFormat, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+			finally
+			{
+                if (rs != null)
+                    rs.Close();
+				DataOut.Close();
+			}
+			RawData = (byte[])DataIn.ToArray();
         }
 		public virtual void DeleteChangedLogEntry (Int64 iRecID, DateTime UpdateDate, short iChgType)
 		{
@@ -1328,13 +1404,14 @@ namespace TbSyncData
                 MessageBox.Show (Exc.Message, Application.SafeTopLevelCaptionFormat, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
-		public virtual bool FindFirstRateForSync (ref int iRecID, ref DateTime UpdateDate)
+		public virtual bool FindFirstRateForSync (out int iRecID, out DateTime UpdateDate)
 		{
 			bool iRet = true;
 			SqlCeCommand Cmd = null;
 			string sSql;
 			
 			sSql = "SELECT RecID,EntryUpdated FROM Rates ORDER BY RecID";
+            iRecID = 0; UpdateDate = DateTime.MinValue;
             try
 			{
                 Cmd = new SqlCeCommand (sSql, Con);
@@ -1353,10 +1430,11 @@ namespace TbSyncData
 			}
 			return iRet;
 		}
-		public virtual bool FindNextRateForSync (ref int iRecID, ref DateTime UpdateDate)
+		public virtual bool FindNextRateForSync (out int iRecID, out DateTime UpdateDate)
 		{
 			bool iRet = true;
 
+			iRecID = 0; UpdateDate = DateTime.MinValue;
 			try
 			{
 				iRet = SyncRateCursor.Read();
@@ -1379,7 +1457,7 @@ namespace TbSyncData
             if ((SyncRateCursor != null))
                 SyncRateCursor.Dispose();
 		}
-		public virtual void GetRateForSync (int iRecID, ref Byte[] RawData)
+		public virtual void GetRateForSync (int iRecID, out Byte[] RawData)
         {
             BinaryWriter DataOut = null;
             SqlCeCommand Cmd = null;
@@ -1387,6 +1465,7 @@ namespace TbSyncData
             int iValue;
             MemoryStream DataIn = new MemoryStream();
             DataOut = new BinaryWriter (DataIn, new UnicodeEncoding());
+            RawData = null;
             try
             {
                 iValue = 0;             // BinaryData Version
@@ -1527,13 +1606,14 @@ namespace TbSyncData
 		/// <summary>
 		/// Gets the first expense for a sync operation. Returns true if OK.
 		/// </summary>
-		public virtual bool FindFirstExpenseForSync (ref Int64 iRecID, ref DateTime UpdateDate)
+		public virtual bool FindFirstExpenseForSync (out Int64 iRecID, out DateTime UpdateDate)
 		{
 			bool iRet = true;
 			SqlCeCommand Cmd = null;
 			string sSql;
 			
 			sSql = "SELECT ExpenseID,EntryUpdated FROM Expenses ORDER BY ExpenseID";
+            iRecID = 0; UpdateDate = DateTime.MinValue;
             try
 			{
                 Cmd = new SqlCeCommand (sSql, Con);
@@ -1555,10 +1635,11 @@ namespace TbSyncData
 		/// <summary>
 		/// The next expense for a sync operation. Returns true if a record found.
 		/// </summary>
-		public virtual bool FindNextExpenseForSync (ref Int64 iRecID, ref DateTime UpdateDate)
+		public virtual bool FindNextExpenseForSync (out Int64 iRecID, out DateTime UpdateDate)
 		{
 			bool iRet = true;
 
+			iRecID = 0; UpdateDate = DateTime.MinValue;
 			try
 			{
 				iRet = SyncExpenseCursor.Read();
@@ -1587,13 +1668,14 @@ namespace TbSyncData
 		/// <summary>
 		/// Finds the first expenses change. Returns true if record exists.
 		/// </summary>
-		public virtual bool FindFirstChangedExpense (ref Int64 iRecID, ref DateTime UpdateDate, ref short iChgType)
+		public virtual bool FindFirstChangedExpense (out Int64 iRecID, out DateTime UpdateDate, out short iChgType)
 		{
 			bool iRet = true;
 			SqlCeCommand Cmd = null;
 			string sSql;
 			
 			sSql = "SELECT ExpenseID,EntryUpdated,ChgType FROM ExpensesChanges";
+            iRecID = 0; UpdateDate = DateTime.MinValue; iChgType = 0;
             try
 			{
                 Cmd = new SqlCeCommand (sSql, Con);
@@ -1616,10 +1698,11 @@ namespace TbSyncData
 		/// <summary>
 		/// Finds the next expenses change. Returns true if record exists.
 		/// </summary>
-		public virtual bool FindNextChangedExpense (ref Int64 iRecID, ref DateTime UpdateDate, ref short iChgType)
+		public virtual bool FindNextChangedExpense (out Int64 iRecID, out DateTime UpdateDate, out short iChgType)
 		{
 			bool iRet = true;
 
+			iRecID = 0; UpdateDate = DateTime.MinValue; iChgType = 0;
 			try
 			{
 				iRet = ExpenseChgCursor.Read();
@@ -1665,11 +1748,12 @@ namespace TbSyncData
 		/// <summary>
 		/// Gets expense info.
 		/// </summary>
-		public virtual bool GetExpenseInfo (Int64 iRecID, ref DateTime UpdateDate)
+		public virtual bool GetExpenseInfo (Int64 iRecID, out DateTime UpdateDate)
         {
             bool iRet = true;
             SqlCeCommand Cmd = null;
             SqlCeDataReader rs = null;
+            UpdateDate = DateTime.MinValue;
             try
             {
                 Cmd = new SqlCeCommand (string.Format ("SELECT EntryUpdated FROM Expenses WHERE ExpenseID = {0}", iRecID), Con);
@@ -1692,11 +1776,12 @@ namespace TbSyncData
 		/// <summary>
 		/// Gets the expense string description.
 		/// </summary>
-		public virtual void GetExpenseDescription (Int64 iRecID, ref string Desc)
+		public virtual void GetExpenseDescription (Int64 iRecID, out string Desc)
 		{
             SqlCeCommand Cmd = null;
             SqlCeDataReader rs = null;
             string StrValue;
+            Desc = string.Empty;
             try
             {
                 Cmd = new SqlCeCommand (string.Format ("SELECT EntryDate,Client,Description FROM Expenses WHERE ExpenseID = {0}", iRecID), Con);
@@ -1721,7 +1806,7 @@ namespace TbSyncData
 				rs.Close();
 			}
 		}	
-		public virtual void GetExpenseForSync (Int64 iRecID, ref Byte[] RawData)
+		public virtual void GetExpenseForSync (Int64 iRecID, out Byte[] RawData)
         {
             BinaryWriter DataOut = null;
             SqlCeCommand Cmd = null;
@@ -1729,6 +1814,7 @@ namespace TbSyncData
             int iValue;
             MemoryStream DataIn = new MemoryStream();
             DataOut = new BinaryWriter (DataIn, new UnicodeEncoding());
+            RawData = null;
             try
             {
                 iValue = 0;             // BinaryData Version

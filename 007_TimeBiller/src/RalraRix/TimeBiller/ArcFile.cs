@@ -19,11 +19,18 @@ namespace TimeBiller
 
 		public enum Code
 		{
+			Ok = Success,
 			WrongType = 3,
 			WrongVersion = 2,
 			Failed = 1,
 			Success = 0
 		};
+
+		public class BackupType
+		{
+			public static int BackupFile = 1;
+			public static int ArchiveFile = 2;
+		}
 
 		public bool Create ( string Filename, int Type, DataAccess dbData, string Where )
 		{

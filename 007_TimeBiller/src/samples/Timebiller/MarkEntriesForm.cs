@@ -316,7 +316,7 @@ namespace TimeBiller
 				{
 					Column.Header.Caption = "Rate Type";
 					Column.ValueList = e.Layout.ValueLists["RateType"];
-					Column.Style = ColumnStyle.DropDownList;
+					Column.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
 				}
 				if(string.CompareOrdinal(Column.Key, "Custom1")==0)
 				{

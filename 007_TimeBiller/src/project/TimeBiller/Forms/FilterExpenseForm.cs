@@ -566,10 +566,10 @@ namespace TimeBiller
 			{
 				Data = AppData.dbData.GetListData(ListDataType.AllText);
 
-				int[] Cat = new int[] { (int)TimeBillerConfig.ListDataTypeID.ExpenseCustom1, 
-                       (int)TimeBillerConfig.ListDataTypeID.ExpenseCustom2, 
-                       (int)TimeBillerConfig.ListDataTypeID.ExpenseCategory,
-                       (int)TimeBillerConfig.ListDataTypeID.Currency };
+				int[] Cat = new int[] { (int)ListDataType.Custom1, 
+                       (int)ListDataType.Custom2, 
+                       (int)ListDataType.Category,
+                       (int)ListDataType.Currency };
 
                 for(int i = 0; i < 4; i++)
                 {
@@ -579,10 +579,10 @@ namespace TimeBiller
                     Data.Tables[0].Rows.InsertAt(NewRow, 0);
                 }
 
-                SetComboListDataSrc(Custom1List, new DataView(Data.Tables["ListData"], "TypeID = " + (int)TimeBillerConfig.ListDataTypeID.ExpenseCustom1, "ListText", System.Data.DataViewRowState.CurrentRows));
-                SetComboListDataSrc(Custom2List, new DataView(Data.Tables["ListData"], "TypeID = " + (int)TimeBillerConfig.ListDataTypeID.ExpenseCustom2, "ListText", System.Data.DataViewRowState.CurrentRows));
-                SetComboListDataSrc(CategoryList, new DataView(Data.Tables["ListData"], "TypeID = " + (int)TimeBillerConfig.ListDataTypeID.ExpenseCategory, "ListText", System.Data.DataViewRowState.CurrentRows));
-                SetComboListDataSrc(CurrList, new DataView(Data.Tables["ListData"], "TypeID = " + (int)TimeBillerConfig.ListDataTypeID.Currency, "ListText", System.Data.DataViewRowState.CurrentRows));
+                SetComboListDataSrc(Custom1List, new DataView(Data.Tables["ListData"], "TypeID = " + (int)ListDataType.Custom1, "ListText", System.Data.DataViewRowState.CurrentRows));
+                SetComboListDataSrc(Custom2List, new DataView(Data.Tables["ListData"], "TypeID = " + (int)ListDataType.Custom2, "ListText", System.Data.DataViewRowState.CurrentRows));
+                SetComboListDataSrc(CategoryList, new DataView(Data.Tables["ListData"], "TypeID = " + (int)ListDataType.Category, "ListText", System.Data.DataViewRowState.CurrentRows));
+                SetComboListDataSrc(CurrList, new DataView(Data.Tables["ListData"], "TypeID = " + (int)ListDataType.Currency, "ListText", System.Data.DataViewRowState.CurrentRows));
             }
             catch (System.Data.SqlServerCe.SqlCeException E)
             {

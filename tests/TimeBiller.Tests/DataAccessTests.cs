@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlServerCe;
+using Xunit;
+
+namespace TimeBiller.Tests
+{
+	public class DataAccessTests
+	{
+		static DataRec Entry(string client, DateTime when, double hours)
+		{
+			DataRec rec = new DataRec();
+			rec.Client = client;
+			rec.Task = "Design";
+			rec.SetDateAndTime(when);
+			rec.SetDuration(hours);
+			return rec;
+		}
+
+		static List<DataRec> Entries(DataAccess db, string where)
+		{
+			List<DataRec> list = new List<DataRec>();
+			SqlCeDataReader r = db.GetEntries(where);
+			while (r.Read())
+				list.Add(new DataRec(r));
+			r.Close();
+			return list;
+		}
+
+		[Fact]
+		public void ClientWithProjectAndRate()
+		{
+			using DataAccess db = TestDb.Create();
+			int id = db.AddClient("Acme");
+			Assert.True(id > 0);
+			Assert.Equal(-2, db.AddClient("ACME"));   // names compare case-insensitively, as in SQL CE
+			Assert.Equal(id, db.GetClientID("acme"));
+			Assert.True(db.AddProject(id, "Website") > 0);
+			RateRec rate = new RateRec { ClientID = id, Description = "Standard", Type = RateRec.RateType.OvertimeRate, Default = true };
+			rate.SetRate(85.5);
+			Assert.True(db.AddRate(rate) > 0);
+
+			var projects = new List<string>();
+			db.LoadClientProjects((c, p, project, task) => projects.Add(project), id);
+			Assert.Equal(new[] { "Website" }, projects);
+			var rates = new List<RateRec>();
+			db.Load1ClientRates(rates.Add, id);
+			Assert.Equal(85.5, Assert.Single(rates).GetRate());
+			Assert.Equal(RateRec.RateType.OvertimeRate, rates[0].Type);
+			Assert.True(rates[0].Default);
+
+			Assert.True(db.DeleteClient(id));   // its projects and rates go with it
+			rates.Clear();
+			db.Load1ClientRates(rates.Add, id);
+			Assert.Empty(rates);
+		}
+
+		[Fact]
+		public void TimeEntryAddReadUpdateBillPayDelete()
+		{
+			using DataAccess db = TestDb.Create();
+			DataRec rec = Entry("Acme", new DateTime(2024, 5, 6, 9, 15, 0), 1.5);
+			rec.Status = EntryStatus.Billable;
+			rec.SetRate(60);
+			rec.BreakTime = 0.25;
+			long id = db.AddEntry(rec);
+			Assert.True(id > 0);
+
+			DataRec back = Assert.Single(Entries(db, null));
+			Assert.Equal(id, back.RecID);
+			Assert.Equal(new DateTime(2024, 5, 6, 9, 15, 0), back.GetDate());
+			Assert.Equal(1.5, back.GetDuration());
+			Assert.Equal(60, back.GetRate());
+			Assert.Equal(0.25, back.BreakTime);
+
+			back.SetDuration(2.25);
+			Assert.True(db.UpdateEntry(back, id));
+			Assert.Equal(2.25, Entries(db, "EntryID = " + id)[0].GetDuration());
+
+			Assert.True(db.UpdateStatus(EntryStatus.Billed, "EntryID = " + id));
+			Assert.Equal(EntryStatus.Billed, Entries(db, null)[0].Status);
+			Assert.True(db.UpdateStatus(EntryStatus.Paid, "EntryID = " + id));
+			DataRec paid = Entries(db, null)[0];
+			Assert.Equal(EntryStatus.Paid, paid.Status);
+			Assert.Equal(DateTime.Today, paid.GetPaidOn().Date);
+
+			Assert.True(db.DeleteEntry(id));
+			Assert.Empty(Entries(db, null));
+		}
+
+		[Fact]
+		public void ExpenseAddedAndListed()
+		{
+			using DataAccess db = TestDb.Create();
+			ExpenseRec exp = new ExpenseRec(ExpenseType.Mileage);
+			exp.Client = "Acme";
+			exp.EntryDate = new DateTime(2024, 5, 7);
+			exp.StartOdo = 1000;
+			exp.Distance = 42;
+			exp.SetRate(0.5);
+			exp.Status = EntryStatus.Billable;
+			exp.Receipt = true;
+			long id = db.AddExpense(exp);
+			Assert.True(id > 0);
+
+			SqlCeDataReader r = db.GetExpenses(null);
+			Assert.True(r.Read());
+			ExpenseRec back = new ExpenseRec(r);
+			r.Close();
+			Assert.Equal(id, back.ExpenseID);
+			Assert.Equal(42, back.Distance);
+			Assert.Equal(21.0, back.GetMilageAmount());
+			Assert.True(back.Receipt);
+
+			var ds = db.GetExpenseGridData("2024-05-01 00:00:00", "2024-05-31 23:59:59");
+			Assert.Equal(id, new ExpenseRec(ds.Tables["Expenses"].Rows[0]).ExpenseID);
+			Assert.True(db.DeleteExpense(id));
+			Assert.Equal(0, db.GetExpenseGridData("2024-05-01 00:00:00", "2024-05-31 23:59:59").Tables[0].Rows.Count);
+		}
+
+		[Fact]
+		public void FilterSelectsClientDateAndStatus()
+		{
+			using DataAccess db = TestDb.Create();
+			db.AddEntry(Entry("Acme", new DateTime(2024, 5, 6, 9, 0, 0), 1));
+			db.AddEntry(Entry("Acme", new DateTime(2024, 6, 6, 9, 0, 0), 2));   // outside the dates
+			db.AddEntry(Entry("Other", new DateTime(2024, 5, 8, 9, 0, 0), 3)); // other client
+			DataRec billed = Entry("acme ", new DateTime(2024, 5, 9, 9, 0, 0), 4);
+			billed.Status = EntryStatus.Billed;
+			db.AddEntry(billed);
+
+			DataFilter f = new DataFilter();
+			f.StartDate = new DateTime(2024, 5, 1);
+			f.EndDate = new DateTime(2024, 5, 31, 23, 59, 59);
+			f.Client = "Acme";
+			Assert.Equal(new[] { 1.0, 4.0 }, Entries(db, f.GetWhere()).ConvertAll(e => e.GetDuration()));
+			f.Billed = false;
+			Assert.Equal(new[] { 1.0 }, Entries(db, f.GetWhere()).ConvertAll(e => e.GetDuration()));
+		}
+	}
+}
