@@ -35,8 +35,8 @@ namespace TbSyncData
 			{
 				Db.GetEntryForSync(iRecID, out RawData);
 				Db.GetEntryDescription(iRecID, out Desc);
-				Console.WriteLine("  entry {0} change {1} at {2:u}: {3} byte blob; {4}", iRecID, iChgType, UpdateDate, RawData.Length, Flat(Desc));
-				if (iChgType != 3)
+				Console.WriteLine("  entry {0} change {1} at {2:yyyy-MM-dd HH:mm:ss}: {3} byte blob; {4}", iRecID, iChgType, UpdateDate, RawData.Length, Flat(Desc));
+				if (EntryBlob == null && Desc.Length > 0)
 				{
 					EntryBlob = RawData;
 					iEntryBlobID = iRecID;
@@ -49,7 +49,7 @@ namespace TbSyncData
 			{
 				Db.GetRateForSync(iRateID, out RawData);
 				Db.GetRateDescription(iRateID, out Desc);
-				Console.WriteLine("  rate {0} change {1} at {2:u}: {3} byte blob; {4}", iRateID, iChgType, UpdateDate, RawData.Length, Flat(Desc));
+				Console.WriteLine("  rate {0} change {1} at {2:yyyy-MM-dd HH:mm:ss}: {3} byte blob; {4}", iRateID, iChgType, UpdateDate, RawData.Length, Flat(Desc));
 			}
 			Db.CloseFindChangedRates();
 
@@ -58,7 +58,7 @@ namespace TbSyncData
 			{
 				Db.GetExpenseForSync(iRecID, out RawData);
 				Db.GetExpenseDescription(iRecID, out Desc);
-				Console.WriteLine("  expense {0} change {1} at {2:u}: {3} byte blob; {4}", iRecID, iChgType, UpdateDate, RawData.Length, Flat(Desc));
+				Console.WriteLine("  expense {0} change {1} at {2:yyyy-MM-dd HH:mm:ss}: {3} byte blob; {4}", iRecID, iChgType, UpdateDate, RawData.Length, Flat(Desc));
 			}
 			Db.CloseFindChangedExpenses();
 

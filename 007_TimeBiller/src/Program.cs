@@ -60,6 +60,7 @@ namespace TimeBiller
 			Conf.Load();
 			DataRec.SetConfigObject(Conf);
 			IRptField.AppConf = Conf;
+			DurationInterval.AppConf = Conf;
 
 			DbDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "TimeBiller");
 			Directory.CreateDirectory(DbDir);

@@ -58,7 +58,7 @@ namespace Infragistics.Win.UltraWinGrid
 	public partial class BeforeColumnChooserDisplayedEventArgs : CancelEventArgs { }
 
 	// The grid: a DataGridView showing a DataView of the bound table; DisplayLayout describes its one band.
-	public partial class UltraGrid : DataGridView, ISupportInitialize
+	public partial class UltraGrid : UltraGridBase, ISupportInitialize
 	{
 		private object mSource;
 		private string mMember = "";
@@ -265,23 +265,22 @@ namespace Infragistics.Win.UltraWinGrid
 	// The grid's display layout: its band, the overrides, value lists, and Save/Load of the column layout.
 	public partial class UltraGridLayout
 	{
-		private UltraGrid mGrid;
+		private UltraGrid grid;
 		private BandsCollection mBands;
-		private UltraGridOverride mOverride;
+		private UltraGridOverride overrideObj;
 		private ValueListsCollection mValueLists;
-		private List<ColumnLayoutState> mPending;
 
 		internal UltraGridLayout(UltraGrid grid)
 		{
-			this.mGrid = grid;
+			this.grid = grid;
 			this.mBands = new BandsCollection(this);
-			this.mOverride = new UltraGridOverride(this);
+			this.overrideObj = new UltraGridOverride(this);
 			this.mValueLists = new ValueListsCollection();
 		}
 
-		internal UltraGrid OwnerGrid { get { return this.mGrid; } }
+		internal UltraGrid OwnerGrid { get { return this.grid; } }
 		public BandsCollection Bands { get { return this.mBands; } }
-		public UltraGridOverride Override { get { return this.mOverride; } }
+		public UltraGridOverride Override { get { return this.overrideObj; } }
 		public ValueListsCollection ValueLists { get { return this.mValueLists; } }
 		public Appearance Appearance { get; set; }
 		public Appearance CaptionAppearance { get; set; }
@@ -293,91 +292,32 @@ namespace Infragistics.Win.UltraWinGrid
 		public ViewStyleBand ViewStyleBand { get; set; }
 
 		// The grid's display as elements: the rows shown, each holding its visible cells.
-		public UIElement UIElement
+		public UltraGridUIElement UIElement
 		{
 			get
 			{
-				UIElement root = new UIElement(null, this.mGrid.ClientRectangle, this.mGrid);
-				int first = Math.Max(this.mGrid.FirstDisplayedScrollingRowIndex, 0);
-				for (int i = first; i < this.mGrid.RowCount; i++)
+				UltraGridUIElement root = new UltraGridUIElement(null, this.grid.ClientRectangle, this.grid);
+				int first = Math.Max(this.grid.FirstDisplayedScrollingRowIndex, 0);
+				for (int i = first; i < this.grid.RowCount; i++)
 				{
-					Rectangle rect = this.mGrid.GetRowDisplayRectangle(i, false);
+					Rectangle rect = this.grid.GetRowDisplayRectangle(i, false);
 					if (rect.IsEmpty)
 						break;
-					UltraGridRow row = this.mGrid.RowAt(i);
+					UltraGridRow row = this.grid.RowAt(i);
 					UIElement rowElem = new UIElement(root, rect, row);
 					foreach (UltraGridColumn col in this.mBands[0].Columns)
 					{
-						DataGridViewColumn gc = this.mGrid.GridColumn(col.Key);
+						DataGridViewColumn gc = this.grid.GridColumn(col.Key);
 						if (gc != null && gc.Visible)
-							new UIElement(rowElem, this.mGrid.GetCellDisplayRectangle(gc.Index, i, false), new UltraGridCell(row, col));
+							new UIElement(rowElem, this.grid.GetCellDisplayRectangle(gc.Index, i, false), new UltraGridCell(row, col));
 					}
 				}
 				return root;
 			}
 		}
-
-		// Writes the band's columns (caption, hidden, width, position) to a layout file.
-		public void Save(string filename)
-		{
-			List<ColumnLayoutState> states = new List<ColumnLayoutState>();
-			foreach (UltraGridColumn col in this.mBands[0].Columns)
-				states.Add(new ColumnLayoutState(col));
-			using (FileStream fs = File.Create(filename))
-				new BinaryFormatter().Serialize(fs, states);
-		}
-
-		// Reads a layout file written by Save and applies it to the band's columns, now and when the grid binds again.
-		public void Load(string filename)
-		{
-			using (FileStream fs = File.OpenRead(filename))
-				this.mPending = (List<ColumnLayoutState>)new BinaryFormatter().Deserialize(fs);
-			this.ApplyPending();
-			this.mGrid.ApplyLayout();
-		}
-
-		internal void ApplyPending()
-		{
-			if (this.mPending == null)
-				return;
-			List<ColumnLayoutState> states = new List<ColumnLayoutState>(this.mPending);
-			states.Sort((a, b) => a.Position.CompareTo(b.Position));
-			foreach (ColumnLayoutState state in states)
-			{
-				UltraGridColumn col = this.mBands[0].Columns.Find(state.Key);
-				if (col != null)
-					state.ApplyTo(col);
-			}
-		}
 	}
 
 	[Serializable]
-	internal class ColumnLayoutState
-	{
-		internal string Key;
-		internal string Caption;
-		internal bool Hidden;
-		internal int Width;
-		internal int Position;
-
-		internal ColumnLayoutState(UltraGridColumn col)
-		{
-			this.Key = col.Key;
-			this.Caption = col.Header.Caption;
-			this.Hidden = col.Hidden;
-			this.Width = col.Width;
-			this.Position = col.Header.VisiblePosition;
-		}
-
-		internal void ApplyTo(UltraGridColumn col)
-		{
-			col.Header.Caption = this.Caption;
-			col.Hidden = this.Hidden;
-			col.Width = this.Width;
-			col.Header.VisiblePosition = this.Position;
-		}
-	}
-
 	public partial class BandsCollection : IEnumerable
 	{
 		private List<UltraGridBand> mList = new List<UltraGridBand>();
@@ -391,18 +331,18 @@ namespace Infragistics.Win.UltraWinGrid
 
 	public partial class UltraGridBand
 	{
-		private UltraGridLayout mLayout;
+		private UltraGridLayout layout;
 		private ColumnsCollection mColumns;
 		private ColumnFiltersCollection mFilters;
 
 		internal UltraGridBand(UltraGridLayout layout)
 		{
-			this.mLayout = layout;
+			this.layout = layout;
 			this.mColumns = new ColumnsCollection();
 			this.mFilters = new ColumnFiltersCollection(this);
 		}
 
-		internal UltraGridLayout OwnerLayout { get { return this.mLayout; } }
+		internal UltraGridLayout OwnerLayout { get { return this.layout; } }
 		public ColumnsCollection Columns { get { return this.mColumns; } }
 		public ColumnFiltersCollection ColumnFilters { get { return this.mFilters; } }
 
@@ -422,7 +362,7 @@ namespace Infragistics.Win.UltraWinGrid
 		// Turns the column filters into the row filter of the grid's view.
 		internal void ApplyFilters()
 		{
-			DataView view = this.mLayout.OwnerGrid.View;
+			DataView view = this.layout.OwnerGrid.View;
 			if (view != null)
 				view.RowFilter = this.mFilters.ToRowFilter();
 		}
@@ -486,8 +426,8 @@ namespace Infragistics.Win.UltraWinGrid
 	// A column's header: caption, place among the visible columns, and its appearance.
 	public partial class HeaderBase
 	{
-		private UltraGridColumn mColumn;
-		private string mCaption;
+		internal UltraGridColumn mColumn;
+		internal string mCaption;
 		private Appearance mAppearance;
 
 		internal HeaderBase(UltraGridColumn column) { this.mColumn = column; }
@@ -501,7 +441,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public int VisiblePosition
 		{
 			get { return this.mColumn.PositionValue; }
-			set { this.mColumn.OwnerBand.Columns.MoveTo(this.mColumn, value); this.mColumn.OwnerBand.OwnerLayout.OwnerGrid.ApplyLayout(); }
+			set { this.mColumn.OwnerBand.Columns.MoveTo(this.mColumn, value); this.mColumn.ApplyLayout(); }
 		}
 
 		public Appearance Appearance { get { return this.mAppearance ?? (this.mAppearance = new Appearance()); } }
@@ -509,37 +449,34 @@ namespace Infragistics.Win.UltraWinGrid
 
 	public partial class UltraGridColumn
 	{
-		private UltraGridBand mBand;
-		private string mKey;
-		private HeaderBase mHeader;
+		private UltraGridBand band;
+		private ColumnHeader header;
 		private bool mHidden;
 		private int mWidth;
-		private string mFormat;
 		private Appearance mCellAppearance;
 		private Activation mActivation;
 
 		internal UltraGridColumn(UltraGridBand band, string key, int index)
 		{
-			this.mBand = band;
-			this.mKey = key;
+			this.band = band;
+			this.Key = key;
 			this.ColumnIndex = index;
 			this.PositionValue = index;
-			this.mHeader = new HeaderBase(this);
+			this.header = new ColumnHeader(this);
 		}
 
-		internal UltraGridBand OwnerBand { get { return this.mBand; } }
+		internal UltraGridBand OwnerBand { get { return this.band; } }
 		internal int ColumnIndex;
 		internal int PositionValue;
 
-		public string Key { get { return this.mKey; } }
 		public int Index { get { return this.ColumnIndex; } }
-		public HeaderBase Header { get { return this.mHeader; } }
+		public HeaderBase Header { get { return this.header; } }
 		public bool Hidden { get { return this.mHidden; } set { this.mHidden = value; this.Changed(); } }
-		public string Format { get { return this.mFormat; } set { this.mFormat = value; this.Changed(); } }
+		public string Format { get { return this.format; } set { this.format = value; this.Changed(); } }
 		public Activation CellActivation { get { return this.mActivation; } set { this.mActivation = value; this.Changed(); } }
 		public Appearance CellAppearance { get { return this.mCellAppearance ?? (this.mCellAppearance = new Appearance()); } }
-		public DefaultableBoolean AllowRowFiltering { get; set; }
-		public ExcludeFromColumnChooser ExcludeFromColumnChooser { get; set; }
+		public DefaultableBoolean AllowRowFiltering { get { return this.allowRowFiltering; } set { this.allowRowFiltering = value; } }
+		public ExcludeFromColumnChooser ExcludeFromColumnChooser { get { return this.excludeFromColumnChooser; } set { this.excludeFromColumnChooser = value; } }
 		public EmbeddableEditorBase Editor { get; set; }
 		public ValueList ValueList { get; set; }
 		public ColumnStyle Style { get; set; }
@@ -548,24 +485,24 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			get
 			{
-				DataGridViewColumn gc = this.mBand.OwnerLayout.OwnerGrid.GridColumn(this.mKey);
+				DataGridViewColumn gc = this.GridColumn();
 				return gc != null ? gc.Width : this.mWidth;
 			}
 			set { this.mWidth = value; this.Changed(); }
 		}
 
-		internal void Changed() { this.ApplyTo(this.mBand.OwnerLayout.OwnerGrid.GridColumn(this.mKey)); }
+		internal void Changed() { this.ApplyTo(this.GridColumn()); }
 
 		internal void ApplyTo(DataGridViewColumn gc)
 		{
 			if (gc == null)
 				return;
-			gc.HeaderText = this.mHeader.Caption;
+			gc.HeaderText = this.header.Caption;
 			gc.Visible = !this.mHidden;
 			if (this.mWidth > 0)
 				gc.Width = this.mWidth;
-			if (this.mFormat != null)
-				gc.DefaultCellStyle.Format = this.mFormat;
+			if (this.format != null)
+				gc.DefaultCellStyle.Format = this.format;
 			if (this.mActivation == Activation.Disabled || this.mActivation == Activation.NoEdit)
 				gc.ReadOnly = true;
 			HAlign align = this.mCellAppearance == null ? HAlign.Default : this.mCellAppearance.TextHAlign;
@@ -672,32 +609,26 @@ namespace Infragistics.Win.UltraWinGrid
 
 	public partial class UltraGridOverride
 	{
-		private UltraGridLayout mOwner;
-		private CellClickAction mCellClick;
-		private AllowAddNew mAddNew;
-		private DefaultableBoolean mDelete;
-		private DefaultableBoolean mUpdate;
-		private DefaultableBoolean mRowSelectors;
-		private SelectType mSelRow;
+		private UltraGridLayout layout;
 		private Appearance mCellApp;
 
-		internal UltraGridOverride(UltraGridLayout layout) { this.mOwner = layout; }
+		internal UltraGridOverride(UltraGridLayout layout) { this.layout = layout; }
 
-		private void Changed() { this.mOwner.OwnerGrid.ApplyLayout(); }
+		private void Changed() { if (this.layout != null && this.layout.OwnerGrid != null) this.layout.OwnerGrid.ApplyLayout(); }
 
-		public CellClickAction CellClickAction { get { return this.mCellClick; } set { this.mCellClick = value; this.Changed(); } }
-		public AllowAddNew AllowAddNew { get { return this.mAddNew; } set { this.mAddNew = value; this.Changed(); } }
-		public DefaultableBoolean AllowDelete { get { return this.mDelete; } set { this.mDelete = value; this.Changed(); } }
-		public DefaultableBoolean AllowUpdate { get { return this.mUpdate; } set { this.mUpdate = value; this.Changed(); } }
-		public DefaultableBoolean RowSelectors { get { return this.mRowSelectors; } set { this.mRowSelectors = value; this.Changed(); } }
-		public SelectType SelectTypeRow { get { return this.mSelRow; } set { this.mSelRow = value; this.Changed(); } }
+		public CellClickAction CellClickAction { get { return this.cellClickAction; } set { this.cellClickAction = value; this.Changed(); } }
+		public AllowAddNew AllowAddNew { get { return this.allowAddNew; } set { this.allowAddNew = value; this.Changed(); } }
+		public DefaultableBoolean AllowDelete { get { return this.allowDelete; } set { this.allowDelete = value; this.Changed(); } }
+		public DefaultableBoolean AllowUpdate { get { return this.allowUpdate; } set { this.allowUpdate = value; this.Changed(); } }
+		public DefaultableBoolean RowSelectors { get { return this.rowSelectors; } set { this.rowSelectors = value; this.Changed(); } }
+		public SelectType SelectTypeRow { get { return this.selectTypeRow; } set { this.selectTypeRow = value; this.Changed(); } }
 		public Appearance CellAppearance { get { return this.mCellApp ?? (this.mCellApp = new Appearance()); } }
-		public DefaultableBoolean AllowGroupBy { get; set; }
-		public ColumnAutoSizeMode ColumnAutoSizeMode { get; set; }
-		public HeaderClickAction HeaderClickAction { get; set; }
-		public SelectType SelectTypeCell { get; set; }
-		public SelectType SelectTypeCol { get; set; }
-		public SelectType SelectTypeGroupByRow { get; set; }
+		public DefaultableBoolean AllowGroupBy { get { return this.allowGroupBy; } set { this.allowGroupBy = value; } }
+		public ColumnAutoSizeMode ColumnAutoSizeMode { get { return this.columnAutoSizeMode; } set { this.columnAutoSizeMode = value; } }
+		public HeaderClickAction HeaderClickAction { get { return this.headerClickAction; } set { this.headerClickAction = value; } }
+		public SelectType SelectTypeCell { get { return this.selectTypeCell; } set { this.selectTypeCell = value; } }
+		public SelectType SelectTypeCol { get { return this.selectTypeCol; } set { this.selectTypeCol = value; } }
+		public SelectType SelectTypeGroupByRow { get { return this.selectTypeGroupByRow; } set { this.selectTypeGroupByRow = value; } }
 		public Appearance CardAreaAppearance { get; set; }
 		public Appearance HeaderAppearance { get; set; }
 		public Appearance RowAlternateAppearance { get; set; }

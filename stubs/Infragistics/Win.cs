@@ -14,7 +14,7 @@ namespace Infragistics.Win
 	public enum Alpha { Default, Opaque, Transparent, UseAlphaLevel }
 	public enum GradientStyle { Default, None, Vertical, Horizontal }
 	public enum TextTrimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
-	public enum UIElementBorderStyle { Default, None, Solid }
+	public enum UIElementBorderStyle { Default, None, Solid, RaisedSoft }
 	public enum DropDownStyle { Default, DropDown, DropDownList }
 	public enum ButtonDisplayStyle { Default, Always, Never, OnMouseEnter, OnRight }
 
@@ -219,7 +219,7 @@ namespace Infragistics.Win
 	/// <summary>A rectangle of a control's display, with the object it shows (its context) and its child elements.</summary>
 	public partial class UIElement
 	{
-		private readonly List<UIElement> childElements = new List<UIElement>();
+		private readonly UIElementsCollection childElements = new UIElementsCollection();
 
 		public UIElement(UIElement parent, Rectangle rect, object context)
 		{
@@ -233,7 +233,7 @@ namespace Infragistics.Win
 		public UIElement Parent { get; private set; }
 		public Rectangle Rect { get; set; }
 		public object Context { get; set; }
-		public IList<UIElement> ChildElements { get { return this.childElements; } }
+		public UIElementsCollection ChildElements { get { return this.childElements; } }
 
 		/// <summary>The innermost element under <paramref name="point"/> (this one if no child holds it), or null.</summary>
 		public UIElement ElementFromPoint(Point point)
