@@ -237,8 +237,8 @@ namespace TimeBiller
 					AppData.AppConf.SetListStyle(ListStyle.DefaultStyle);
 					DestroyCalCtrl();
 				}
-				// the week may start on another day in calendar style
-				DatePrd.SetStart(DatePrd.GetStart());
+				// the week may start on another day in calendar style: stay on the period's middle day
+				DatePrd.SetStart(DatePrd.GetStart().AddDays((DatePrd.GetEnd() - DatePrd.GetStart()).Days / 2));
 			}
 			else if (string.CompareOrdinal(Key, "ViewExpenses") == 0)
 			{
@@ -741,6 +741,7 @@ namespace TimeBiller
 					case "Currency":
 						ACol.Width = 55;
 						break;
+					case "Entry Date":
 					case "DatePaid":
 						ACol.Format = "d";
 						break;

@@ -35,9 +35,7 @@ namespace TimeBiller
 			AppData = StartData(Path.Combine(Application.StartupPath, "TimeBillerSchema.xml"));
 			if (AppData != null)
 			{
-#if MAINFORM_BUILDS // TEMPORARY until MainForm compiles
 				Application.Run(new MainForm(AppData));
-#endif
 				AppData.dbData.Close();
 			}
 

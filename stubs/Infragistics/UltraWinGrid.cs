@@ -76,6 +76,34 @@ namespace Infragistics.Win.UltraWinGrid
 		public event ErrorEventHandler Error;
 		public event BeforeColumnChooserDisplayedEventHandler BeforeColumnChooserDisplayed;
 
+		// The column chooser: a check list of the columns of the first band; unchecked columns are hidden.
+		public void ShowColumnChooser()
+		{
+			BeforeColumnChooserDisplayedEventArgs e = new BeforeColumnChooserDisplayedEventArgs();
+			if (this.BeforeColumnChooserDisplayed != null)
+				this.BeforeColumnChooserDisplayed(this, e);
+			if (e.Cancel || this.DisplayLayout.Bands.Count == 0)
+				return;
+			using (Form dlg = new Form())
+			{
+				CheckedListBox list = new CheckedListBox();
+				List<UltraGridColumn> cols = new List<UltraGridColumn>();
+				foreach (UltraGridColumn col in this.DisplayLayout.Bands[0].Columns)
+				{
+					cols.Add(col);
+					list.Items.Add(col.Header.Caption, !col.Hidden);
+				}
+				list.Dock = DockStyle.Fill;
+				list.CheckOnClick = true;
+				dlg.Text = "Columns";
+				dlg.Controls.Add(list);
+				dlg.StartPosition = FormStartPosition.CenterParent;
+				dlg.ShowDialog(this.FindForm());
+				for (int i = 0; i < cols.Count; i++)
+					cols[i].Hidden = !list.GetItemChecked(i);
+			}
+		}
+
 		public UltraGrid()
 		{
 			this.mLayout = new UltraGridLayout(this);
@@ -563,6 +591,12 @@ namespace Infragistics.Win.UltraWinGrid
 			return cond;
 		}
 
+		public void Clear()
+		{
+			this.mList.Clear();
+			this.mBand.ApplyFilters();
+		}
+
 		internal IEnumerable<string> ToExpressions()
 		{
 			foreach (FilterCondition c in this.mList)
@@ -732,6 +766,10 @@ namespace Infragistics.Win.UltraWinGrid
 				list.Add(this.mGrid.RowAt(i));
 			return new RowEnumerator(list);
 		}
+
+		// The rows are flat (no group-by bands), so there is nothing to expand or collapse.
+		public void ExpandAll(bool recursive) { }
+		public void CollapseAll(bool recursive) { }
 
 		IEnumerator IEnumerable.GetEnumerator() { return this.GetEnumerator(); }
 	}

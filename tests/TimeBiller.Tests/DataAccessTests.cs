@@ -48,11 +48,15 @@ namespace TimeBiller.Tests
 			Assert.Equal(85.5, Assert.Single(rates).GetRate());
 			Assert.Equal(RateRec.RateType.OvertimeRate, rates[0].Type);
 			Assert.True(rates[0].Default);
+			RateRec defRate = new RateRec { ClientID = 0, Description = "Default", Type = RateRec.RateType.OvertimeRate };
+			Assert.True(db.AddRate(defRate) > 0);   // the default rates belong to no client
 
 			Assert.True(db.DeleteClient(id));   // its projects and rates go with it
 			rates.Clear();
 			db.Load1ClientRates(rates.Add, id);
 			Assert.Empty(rates);
+			db.Load1ClientRates(rates.Add, 0);
+			Assert.Single(rates);
 		}
 
 		[Fact]

@@ -3,6 +3,9 @@ using System.Data.SqlServerCe;
 using System.IO;
 using DbUpdate;
 
+// The data folder is process-wide (APPDATA/XDG_CONFIG_HOME), so the tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace TimeBiller.Tests
 {
 	/// <summary>

@@ -292,7 +292,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
         /// </summary>
         public UltraTimelineView TimelineView
         {
-            get { return this.Control as Infragistics.Win.UltraWinSchedule.TimelineView.UltraTimelineView; }
+            get { return this.Control as Infragistics.Win.UltraWinSchedule.UltraTimelineView; }
         }
 
         #endregion // TimelineView

@@ -497,9 +497,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		internal event EventHandler<CalendarInfoAttachedEventArgs> CalendarInfoAttached
 		{
 			[MethodImpl( MethodImplOptions.Synchronized )]
-			add { this.w += value; }
+			add { this.calendarInfoAttachedHandler += value; }
 			[MethodImpl( MethodImplOptions.Synchronized )]
-			remove { this.w -= value; }
+			remove { this.calendarInfoAttachedHandler -= value; }
 		}
 		#endregion //CalendarInfoAttached
 
@@ -508,9 +508,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		internal event EventHandler<CalendarLookAttachedEventArgs> CalendarLookAttached
 		{
 			[MethodImpl( MethodImplOptions.Synchronized )]
-			add { this.z += value; }
+			add { this.calendarLookAttachedHandler += value; }
 			[MethodImpl( MethodImplOptions.Synchronized )]
-			remove { this.z -= value; }
+			remove { this.calendarLookAttachedHandler -= value; }
 		}
 		#endregion //CalendarLookAttached
 
@@ -522,8 +522,8 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			base.OnCalendarInfoAttach(newInfo, oldInfo);
 
-			if (this.w != null)
-				this.w(this, new CalendarInfoAttachedEventArgs(newInfo, oldInfo));
+			if (this.calendarInfoAttachedHandler != null)
+				this.calendarInfoAttachedHandler(this, new CalendarInfoAttachedEventArgs(newInfo, oldInfo));
 		}
 		#endregion //OnCalendarInfoAttach
 
@@ -535,8 +535,8 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			base.OnCalendarLookAttach(newLook, oldLook);
 
-			if (this.z != null)
-				this.z(this, new CalendarLookAttachedEventArgs(newLook, oldLook));
+			if (this.calendarLookAttachedHandler != null)
+				this.calendarLookAttachedHandler(this, new CalendarLookAttachedEventArgs(newLook, oldLook));
 		}
 		#endregion //OnCalendarLookAttach
 
@@ -659,12 +659,12 @@ namespace Infragistics.Win.UltraWinSchedule
 				_oldInfo = oldInfo;
 			}
 
-			internal UltraCalendarInfo NewInfo
+			internal UltraCalendarInfo New
 			{
 				get { return _newInfo; }
 			}
 
-			internal UltraCalendarInfo OldInfo
+			internal UltraCalendarInfo Old
 			{
 				get { return _oldInfo; }
 			}
@@ -683,12 +683,12 @@ namespace Infragistics.Win.UltraWinSchedule
 				_oldLook = oldLook;
 			}
 
-			internal UltraCalendarLook NewLook
+			internal UltraCalendarLook New
 			{
 				get { return _newLook; }
 			}
 
-			internal UltraCalendarLook OldLook
+			internal UltraCalendarLook Old
 			{
 				get { return _oldLook; }
 			}

@@ -1137,7 +1137,9 @@ namespace TimeBiller
         if(iRet<0)
           return false; // error
 
-        // delete the data now
+        // delete the data now (the default rates have ClientID 0, so Rates has no foreign key)
+        cmd.CommandText = String.Format("DELETE FROM Rates WHERE ClientID = {0}", iClientID);
+        cmd.ExecuteNonQuery();
         Sql = new StringBuilder();
         Sql.AppendFormat("DELETE FROM Clients WHERE ClientID = {0}",iClientID);
         cmd.CommandText = Sql.ToString();
@@ -2009,10 +2011,20 @@ namespace TimeBiller
     /// <returns>True on success, false on failure.</returns>
     public unsafe bool UpdateStatus(EntryStatus Value,String Where)
     {
+      String DateField;
+        if(Value==EntryStatus.Paid)
+          DateField = "GETDATE()";
+        else
+          DateField = "NULL";
+      return UpdateStatus(Value,Where,DateField);
+    }
+
+    /// <param name="DateField">The SQL value for DatePaid.</param>
+    public unsafe bool UpdateStatus(EntryStatus Value,String Where,String DateField)
+    {
       StringBuilder Sql = null;
       SqlCeCommand cmd = null;
 
-      String DateField;
       bool Succeed = true;
       SqlCeException ex = null;
       SqlCeParameter param = null;
@@ -2020,11 +2032,6 @@ namespace TimeBiller
       Sql = new StringBuilder();
       try
       {
-        if(Value==EntryStatus.Paid)
-          DateField = "GETDATE()";
-        else
-          DateField = "NULL";
-
         Sql.AppendFormat("UPDATE Entries SET Status = {0},DatePaid = {2},EntryUpdated = @EntryUpdated WHERE {1}",(byte)Value,Where,DateField);
 
         cmd = new SqlCeCommand(Sql.ToString(),Con);
