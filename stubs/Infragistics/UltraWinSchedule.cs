@@ -1,8 +1,6 @@
 // Stand-in for Infragistics.Win.UltraWinSchedule: UltraCalendarInfo holding the appointments, UltraCalendarLook
 // holding appearances, and UltraDayView/UltraWeekView/UltraMonthViewSingle as plain controls that list the
 // appointments of the days they show (the active day, its week, its month).
-// The app imports the namespace Infragistics.Win.UltraWinSchedule.Appointment and names the type Appointment, so the
-// type lives in Infragistics.Win (outside-api.txt 2.2d).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,7 +8,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace Infragistics.Win
+namespace Infragistics.Win.UltraWinSchedule
 {
 	public partial class Appointment
 	{
@@ -31,15 +29,9 @@ namespace Infragistics.Win
 		public bool IsOnDate(DateTime date)
 		{
 			date = date.Date;
-			return this.StartDateTime.Date <= date && (this.EndDateTime.Date >= date || this.StartDateTime.Date == date);
+			return this.StartDateTime.Date <= date && (date < this.EndDateTime || this.StartDateTime.Date == date);
 		}
 	}
-}
-
-namespace Infragistics.Win.UltraWinSchedule.Appointment
-{
-	// Present so that `using Infragistics.Win.UltraWinSchedule.Appointment;` compiles (see the top of this file).
-	internal static class NamespaceMarker { }
 }
 
 namespace Infragistics.Win.UltraWinSchedule.Rules
@@ -58,16 +50,16 @@ namespace Infragistics.Win.UltraWinSchedule
 {
 	public partial class AppointmentsCollection : IEnumerable
 	{
-		private readonly List<Infragistics.Win.Appointment> list = new List<Infragistics.Win.Appointment>();
+		private readonly List<Appointment> list = new List<Appointment>();
 
 		public event EventHandler Changed;
 
 		public int Count { get { return this.list.Count; } }
-		public Infragistics.Win.Appointment this[int index] { get { return this.list[index]; } }
+		public Appointment this[int index] { get { return this.list[index]; } }
 
-		public Infragistics.Win.Appointment Add(DateTime startDateTime, DateTime endDateTime, string subject)
+		public Appointment Add(DateTime startDateTime, DateTime endDateTime, string subject)
 		{
-			Infragistics.Win.Appointment appt = new Infragistics.Win.Appointment(startDateTime, endDateTime);
+			Appointment appt = new Appointment(startDateTime, endDateTime);
 			appt.Subject = subject;
 			this.list.Add(appt);
 			this.OnChanged();
@@ -75,14 +67,14 @@ namespace Infragistics.Win.UltraWinSchedule
 		}
 
 		/// <summary>Adds an all-day appointment on <paramref name="date"/>.</summary>
-		public Infragistics.Win.Appointment Add(DateTime date, string subject)
+		public Appointment Add(DateTime date, string subject)
 		{
-			Infragistics.Win.Appointment appt = this.Add(date.Date, date.Date.AddDays(1), subject);
+			Appointment appt = this.Add(date.Date, date.Date.AddDays(1), subject);
 			appt.AllDayEvent = true;
 			return appt;
 		}
 
-		public void Remove(Infragistics.Win.Appointment appt)
+		public void Remove(Appointment appt)
 		{
 			this.list.Remove(appt);
 			this.OnChanged();
@@ -96,7 +88,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		public IEnumerator GetEnumerator() { return this.list.GetEnumerator(); }
 
-		internal bool Contains(Infragistics.Win.Appointment appt) { return this.list.Contains(appt); }
+		internal bool Contains(Appointment appt) { return this.list.Contains(appt); }
 
 		internal void OnChanged() { if (this.Changed != null) this.Changed(this, EventArgs.Empty); }
 	}
@@ -105,14 +97,14 @@ namespace Infragistics.Win.UltraWinSchedule
 	public partial class SelectedAppointmentsCollection : IEnumerable
 	{
 		private readonly UltraCalendarInfo owner;
-		private readonly List<Infragistics.Win.Appointment> list = new List<Infragistics.Win.Appointment>();
+		private readonly List<Appointment> list = new List<Appointment>();
 
 		internal SelectedAppointmentsCollection(UltraCalendarInfo owner) { this.owner = owner; }
 
 		public int Count { get { return this.list.Count; } }
-		public Infragistics.Win.Appointment this[int index] { get { return this.list[index]; } }
+		public Appointment this[int index] { get { return this.list[index]; } }
 
-		public void Add(Infragistics.Win.Appointment appt)
+		public void Add(Appointment appt)
 		{
 			if (this.list.Contains(appt))
 				return;
@@ -128,7 +120,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.owner.OnSelectedAppointmentsChanged();
 		}
 
-		internal bool Contains(Infragistics.Win.Appointment appt) { return this.list.Contains(appt); }
+		internal bool Contains(Appointment appt) { return this.list.Contains(appt); }
 		internal void Prune(AppointmentsCollection all)
 		{
 			if (this.list.RemoveAll(a => !all.Contains(a)) > 0)
@@ -158,7 +150,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		public UltraCalendarInfo(IContainer container) : this() { container.Add(this); }
 
-		public event EventHandler CalendarInfoChanged;
+		public event CalendarInfoChangedEventHandler CalendarInfoChanged;
 		public event EventHandler AfterSelectedAppointmentsChange;
 
 		public SelectedAppointmentsCollection SelectedAppointments { get { return this.selectedAppointments; } }
@@ -168,7 +160,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			if (this.AfterSelectedAppointmentsChange != null)
 				this.AfterSelectedAppointmentsChange(this, EventArgs.Empty);
 			if (this.CalendarInfoChanged != null)
-				this.CalendarInfoChanged(this, EventArgs.Empty);
+				this.CalendarInfoChanged(this, new CalendarInfoChangedEventArgs());
 		}
 
 		public AppointmentsCollection Appointments { get { return this.appointments; } }
@@ -178,7 +170,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			this.activeDay = new Day(date);
 			if (this.CalendarInfoChanged != null)
-				this.CalendarInfoChanged(this, EventArgs.Empty);
+				this.CalendarInfoChanged(this, new CalendarInfoChangedEventArgs());
 			return this.activeDay;
 		}
 	}
@@ -256,7 +248,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		protected DateTime ActiveDate { get { return this.calendarInfo == null ? DateTime.Today : this.calendarInfo.ActiveDay.Date; } }
 
-		private readonly List<KeyValuePair<Rectangle, Infragistics.Win.Appointment>> shown = new List<KeyValuePair<Rectangle, Infragistics.Win.Appointment>>();
+		private readonly List<KeyValuePair<Rectangle, Appointment>> shown = new List<KeyValuePair<Rectangle, Appointment>>();
 
 		private void OnDataChanged(object sender, EventArgs e) { this.Invalidate(); }
 
@@ -266,8 +258,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			base.OnMouseDown(e);
 			if (this.calendarInfo == null)
 				return;
-			Infragistics.Win.Appointment hit = null;
-			foreach (KeyValuePair<Rectangle, Infragistics.Win.Appointment> pair in this.shown)
+			Appointment hit = null;
+			foreach (KeyValuePair<Rectangle, Appointment> pair in this.shown)
 				if (pair.Key.Contains(e.Location))
 					hit = pair.Value;
 			SelectedAppointmentsCollection sel = this.calendarInfo.SelectedAppointments;
@@ -293,13 +285,13 @@ namespace Infragistics.Win.UltraWinSchedule
 					y += lineHeight;
 					if (this.calendarInfo == null)
 						continue;
-					foreach (Infragistics.Win.Appointment appt in this.calendarInfo.Appointments)
+					foreach (Appointment appt in this.calendarInfo.Appointments)
 					{
 						if (!appt.IsOnDate(date))
 							continue;
 						string line = (appt.AllDayEvent ? string.Empty : appt.StartDateTime.ToShortTimeString() + "-" + appt.EndDateTime.ToShortTimeString() + "  ") + appt.Subject;
 						Rectangle rect = new Rectangle(12, y, Math.Max(0, this.Width - 14), lineHeight - 1);
-						this.shown.Add(new KeyValuePair<Rectangle, Infragistics.Win.Appointment>(rect, appt));
+						this.shown.Add(new KeyValuePair<Rectangle, Appointment>(rect, appt));
 						Color back = this.calendarInfo.SelectedAppointments.Contains(appt) ? SystemColors.Highlight
 							: appt.Appearance != null && !appt.Appearance.BackColor.IsEmpty ? appt.Appearance.BackColor : Color.Empty;
 						if (!back.IsEmpty)
@@ -326,7 +318,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			get
 			{
 				DateTime date = this.ActiveDate;
-				int offset = ((int)date.DayOfWeek - (int)System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek + 7) % 7;
+				// the week view shows a Monday-to-Sunday week (so the program's week periods start on Monday in calendar style)
+				int offset = ((int)date.DayOfWeek + 6) % 7;
 				DateTime start = date.AddDays(-offset);
 				List<DateTime> dates = new List<DateTime>();
 				for (int i = 0; i < 7; i++)

@@ -12,9 +12,9 @@ namespace Infragistics.Win
 	public enum HAlign { Default, Left, Center, Right }
 	public enum VAlign { Default, Top, Middle, Bottom }
 	public enum Alpha { Default, Opaque, Transparent, UseAlphaLevel }
-	public enum GradientStyle { Default, None, Vertical, Horizontal }
+	public enum GradientStyle { Default, None, Vertical, Horizontal, GlassTop37 }
 	public enum TextTrimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
-	public enum UIElementBorderStyle { Default, None, Solid, RaisedSoft }
+	public enum UIElementBorderStyle { Default, None, Solid, RaisedSoft, Dotted, Dashed, Inset, TwoColor, Rounded1, Rounded2, Rounded3, Rounded4, Rounded4Thick }
 	public enum DropDownStyle { Default, DropDown, DropDownList }
 	public enum ButtonDisplayStyle { Default, Always, Never, OnMouseEnter, OnRight }
 

@@ -99,9 +99,11 @@ namespace Infragistics.Win.UltraWinGrid
 namespace Infragistics.Win
 {
 	[Flags]
-	public enum AppearancePropFlags { None = 0, BackColor = 1, ForeColor = 2, BorderColor = 4, FontData = 8, Image = 16, TextHAlign = 32, TextVAlign = 64, AllRender = 127 }
+	public enum AppearancePropFlags : long { None = 0, BackColor = 1, ForeColor = 2, BorderColor = 4, FontData = 8, Image = 16, TextHAlign = 32, TextVAlign = 64, AllRender = 127,
+		BackColor2 = 0x80, BackGradientStyle = 0x100, BackGradientAlignment = 0x200, BorderColor2 = 0x400, BorderColor3DBase = 0x800, ForeColorDisabled = 0x1000, ImageHAlign = 0x2000,
+		ImageVAlign = 0x4000, TextTrimming = 0x8000, ThemedElementAlpha = 0x10000, AlphaLevel = 0x20000, FontBold = 0x40000, FontItalic = 0x80000, FontSize = 0x100000, FontUnderline = 0x200000 }
 
-	public struct AppearanceData
+	public partial struct AppearanceData
 	{
 		public Color BackColor;
 		public Color ForeColor;

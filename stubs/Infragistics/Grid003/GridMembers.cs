@@ -649,7 +649,7 @@ namespace Infragistics.Win
 		}
 	}
 
-	public static class Utilities
+	public static partial class Utilities
 	{
 		public static bool IsNullableType( Type type )
 		{

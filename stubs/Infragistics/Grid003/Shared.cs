@@ -12,7 +12,7 @@ namespace Infragistics.Shared
 {
 	public delegate void PropChangeEventHandler( object sender, PropChangeInfo propChange );
 
-	public class PropChangeInfo
+	public partial class PropChangeInfo
 	{
 		public PropChangeInfo( object source, object propId, PropChangeInfo trigger )
 		{
@@ -26,7 +26,7 @@ namespace Infragistics.Shared
 		public PropChangeInfo Trigger { get; }
 	}
 
-	public abstract class DisposableObject : IDisposable
+	public abstract partial class DisposableObject : IDisposable
 	{
 		private bool disposed;
 
@@ -55,7 +55,7 @@ namespace Infragistics.Shared
 		}
 	}
 
-	public abstract class SubObjectBase : DisposableObject
+	public abstract partial class SubObjectBase : DisposableObject
 	{
 		private object tag;
 
@@ -109,7 +109,7 @@ namespace Infragistics.Shared
 		}
 	}
 
-	public abstract class KeyedSubObjectBase : SubObjectBase, IKeyedSubObject
+	public abstract partial class KeyedSubObjectBase : SubObjectBase, IKeyedSubObject
 	{
 		private string key;
 		private KeyedSubObjectsCollectionBase primaryCollection;
@@ -147,7 +147,7 @@ namespace Infragistics.Shared
 	}
 
 	/// Keyed collection base: a list looked up by index or by key (case-insensitive, as the grid's keys are).
-	public abstract class KeyedSubObjectsCollectionBase : SubObjectBase, ICollection, IEnumerable
+	public abstract partial class KeyedSubObjectsCollectionBase : SubObjectBase, ICollection, IEnumerable
 	{
 		private ArrayList list;
 
@@ -252,7 +252,7 @@ namespace Infragistics.Shared
 		}
 	}
 
-	public abstract class DisposableObjectEnumeratorBase : IEnumerator
+	public abstract partial class DisposableObjectEnumeratorBase : IEnumerator
 	{
 		private readonly IEnumerable source;
 		private IEnumerator inner;
@@ -277,13 +277,13 @@ namespace Infragistics.Shared
 	}
 
 	[AttributeUsage( AttributeTargets.All )]
-	public class LocalizedCategoryAttribute : CategoryAttribute
+	public partial class LocalizedCategoryAttribute : CategoryAttribute
 	{
 		public LocalizedCategoryAttribute( string category ) : base( category ) { }
 	}
 
 	[AttributeUsage( AttributeTargets.All )]
-	public class LocalizedDescriptionAttribute : DescriptionAttribute
+	public partial class LocalizedDescriptionAttribute : DescriptionAttribute
 	{
 		public LocalizedDescriptionAttribute( string description ) : base( description ) { }
 	}

@@ -10,7 +10,7 @@ namespace Infragistics.Win
 {
 	/// Holds an appearance for an object that may not have one yet.
 	[Serializable]
-	public class AppearanceHolder : SubObjectBase
+	public partial class AppearanceHolder : SubObjectBase
 	{
 		private AppearanceBase appearance;
 
@@ -36,7 +36,7 @@ namespace Infragistics.Win
 	}
 
 	[Serializable]
-	public class TextOrientationInfo
+	public partial class TextOrientationInfo
 	{
 		public TextOrientationInfo( int degrees )
 		{
@@ -47,13 +47,13 @@ namespace Infragistics.Win
 	}
 
 	[Serializable]
-	public class DragDropIndicatorSettings : SubObjectBase
+	public partial class DragDropIndicatorSettings : SubObjectBase
 	{
 		public Color Color { get; set; }
 	}
 
 	/// The element an embeddable editor draws itself in.
-	public abstract class EmbeddableUIElementBase : UIElement
+	public abstract partial class EmbeddableUIElementBase : UIElement
 	{
 		protected EmbeddableUIElementBase( UIElement parent ) : base( parent, Rectangle.Empty, null )
 		{

@@ -272,7 +272,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if (!string.IsNullOrEmpty(this.timeZoneInfoStandardName)
 					&& this.timeZoneInfo == null)
 				{
-					this.timeZoneInfo = TimeZoneInfo.FromStandardName(this.timeZoneInfoStandardName, false);
+					this.timeZoneInfo = System.Linq.Enumerable.FirstOrDefault(TimeZoneInfo.GetSystemTimeZones(), z => z.StandardName == this.timeZoneInfoStandardName);
 				}
 
 				return this.timeZoneInfo;
@@ -678,8 +678,8 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			if (this.HasUtcOffset)
 			{
-				start = this.timeZoneInfo.ToLocalTime(start, DateTimeKind.Utc);
-				end = this.timeZoneInfo.ToLocalTime(end, DateTimeKind.Utc);
+				start = TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(start, DateTimeKind.Utc), this.timeZoneInfo);
+				end = TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(end, DateTimeKind.Utc), this.timeZoneInfo);
 			}
 		}
 
@@ -739,7 +739,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 						this.timeZoneInfo = string.IsNullOrEmpty(timeZoneStandardName)
 							? null
-							: TimeZoneInfo.FromStandardName(timeZoneStandardName, false);
+							: System.Linq.Enumerable.FirstOrDefault(TimeZoneInfo.GetSystemTimeZones(), z => z.StandardName == timeZoneStandardName);
 						break;
 				}
 			}
