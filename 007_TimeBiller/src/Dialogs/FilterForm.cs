@@ -655,20 +655,20 @@ namespace TimeBiller
                 if(prj.Length > 0)
                 {
                     tasks = AppData.dbData.GetProjectTaskData(true, i, prj);
-                    TaskList.DisplayMember = "Projects.Task";
+                    TaskList.DisplayMember = "Task";
                 }
 				// Show all tasks
                 else
                 {
                     tasks = AppData.dbData.GetTaskData(true, i);
-                    TaskList.DisplayMember = "Tasks.Task";
+                    TaskList.DisplayMember = "Task";
                 }
                 // Add a <All> row
                 allrow = tasks.Tables[0].NewRow();
                 allrow["Task"] = All;
                 tasks.Tables[0].Rows.InsertAt(allrow, 0);
                 TaskList.ValueMember = TaskList.DisplayMember;
-                TaskList.DataSource = tasks;
+                TaskList.DataSource = tasks.Tables[0];
                 SetField(TaskList, All);
             }
             finally
@@ -706,24 +706,24 @@ namespace TimeBiller
                 allrow = prjs.Tables[0].NewRow();
                 allrow["Project"] = All;
                 prjs.Tables[0].Rows.InsertAt(allrow, 0);
-                PrjList.DisplayMember = "Projects.Project";
-                PrjList.ValueMember = "Projects.Project";
-                PrjList.DataSource = prjs;
+                PrjList.DisplayMember = "Project";
+                PrjList.ValueMember = "Project";
+                PrjList.DataSource = prjs.Tables[0];
 
                 // Include All in list
                 allrow = tasks.Tables[0].NewRow();
                 allrow["Task"] = All;
                 tasks.Tables[0].Rows.InsertAt(allrow, 0);
-                TaskList.DisplayMember = "Tasks.Task";
-                TaskList.ValueMember = "Tasks.Task";
-                TaskList.DataSource = tasks;
+                TaskList.DisplayMember = "Task";
+                TaskList.ValueMember = "Task";
+                TaskList.DataSource = tasks.Tables[0];
 
                 allrow = contacts.Tables[0].NewRow();
                 allrow["Contact"] = All;
                 contacts.Tables[0].Rows.InsertAt(allrow, 0);
-                BillToList.DisplayMember = "Contacts.Contact";
-                BillToList.ValueMember = "Contacts.Contact";
-                BillToList.DataSource = contacts;
+                BillToList.DisplayMember = "Contact";
+                BillToList.ValueMember = "Contact";
+                BillToList.DataSource = contacts.Tables[0];
                 SetField(PrjList, All);
                 SetField(TaskList, All);
                 SetField(BillToList, All);
@@ -869,14 +869,14 @@ namespace TimeBiller
             try
             {
 
-                ClientList.DisplayMember = "Clients.Name";
-                ClientList.ValueMember = "Clients.ClientID";
+                ClientList.DisplayMember = "Name";
+                ClientList.ValueMember = "ClientID";
                 ds = AppData.dbData.GetClientData();
                 allrow = ds.Tables[0].NewRow();
                 allrow["ClientID"] = 0;
                 allrow["Name"] = All;
                 ds.Tables[0].Rows.InsertAt(allrow, 0);
-                ClientList.DataSource = ds;
+                ClientList.DataSource = ds.Tables[0];
                 SetField(ClientList, All);
             }
             catch(SqlCeException ex)

@@ -872,9 +872,9 @@ namespace TimeBiller
 
             try
             {
-                ClientList.DisplayMember = "Clients.Name";
-                ClientList.ValueMember = "Clients.ClientID";
-                ClientList.DataSource = AppData.dbData.GetClientData();
+                ClientList.DisplayMember = "Name";
+                ClientList.ValueMember = "ClientID";
+                ClientList.DataSource = AppData.dbData.GetClientData().Tables[0];
                 ClientList.SelectedIndex = -1;
             }
             catch (SqlCeException SqlErr2)
@@ -1077,17 +1077,17 @@ namespace TimeBiller
                     LoadRates(-1);
                 }
 
-                PrjList.DisplayMember = "Projects.Project";
-                PrjList.ValueMember = "Projects.Project";
-                PrjList.DataSource = Set1;
+                PrjList.DisplayMember = "Project";
+                PrjList.ValueMember = "Project";
+                PrjList.DataSource = Set1.Tables[0];
 
-                TaskList.DisplayMember = "Tasks.Task";
-                TaskList.ValueMember = "Tasks.Task";
-                TaskList.DataSource = Set2;
+                TaskList.DisplayMember = "Task";
+                TaskList.ValueMember = "Task";
+                TaskList.DataSource = Set2.Tables[0];
 
-                BillToList.DisplayMember = "Contacts.Contact";
-                BillToList.ValueMember = "Contacts.Contact";
-                BillToList.DataSource = Set3;
+                BillToList.DisplayMember = "Contact";
+                BillToList.ValueMember = "Contact";
+                BillToList.DataSource = Set3.Tables[0];
 
                 PrjList.Text = Prj;
                 TaskList.Text = Task;
@@ -1267,16 +1267,16 @@ namespace TimeBiller
                 if (Prj.Length == 0)
                 {
                     Set1 = AppData.dbData.GetTaskData(true, iClientID);
-                    TaskList.DisplayMember = "Tasks.Task";
+                    TaskList.DisplayMember = "Task";
                 }
                 else
                 {
                     Set1 = AppData.dbData.GetProjectTaskData(true, iClientID, Prj);
-                    TaskList.DisplayMember = "Projects.Task";
+                    TaskList.DisplayMember = "Task";
                 }
 
                 TaskList.ValueMember = TaskList.DisplayMember;
-                TaskList.DataSource = Set1;
+                TaskList.DataSource = Set1.Tables[0];
                 TaskList.Text = Task;
             }
             finally

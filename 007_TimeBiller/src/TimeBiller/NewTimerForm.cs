@@ -235,9 +235,9 @@ namespace TimeBiller {
 			SqlCeException AppException = null;
 			DataSet ALDataSet = null;
 			try {
-				ClientList.DisplayMember = "Clients.Name";
-				ClientList.ValueMember = "Clients.ClientID";
-				ClientList.DataSource = AppData.dbData.GetClientData();
+				ClientList.DisplayMember = "Name";
+				ClientList.ValueMember = "ClientID";
+				ClientList.DataSource = AppData.dbData.GetClientData().Tables[0];
 				ClientList.SelectedIndex = -1;
 			}
 			catch (SqlCeException CAppException) {
@@ -288,13 +288,13 @@ namespace TimeBiller {
 					PData = AppData.dbData.GetProjectData(true, iClient);
 					TData = AppData.dbData.GetTaskData(true, iClient);
 				}
-				PrjList.DisplayMember = "Projects.Project";
-				PrjList.ValueMember = "Projects.Project";
-				PrjList.DataSource = PData;
+				PrjList.DisplayMember = "Project";
+				PrjList.ValueMember = "Project";
+				PrjList.DataSource = PData.Tables[0];
 
-				TaskList.DisplayMember = "Tasks.Task";
+				TaskList.DisplayMember = "Task";
 				TaskList.ValueMember = TaskList.DisplayMember;
-				TaskList.DataSource = TData;
+				TaskList.DataSource = TData.Tables[0];
 
 				PrjList.Text = SPrj;
 				TaskList.Text = STask;
@@ -323,14 +323,14 @@ namespace TimeBiller {
 				iClient = Convert.ToInt32(ClientList.SelectedValue);
 				if (SPrj.Length > 0) {
 					ATm = AppData.dbData.GetProjectTaskData(true, iClient, SPrj);
-					TaskList.DisplayMember = "Projects.Task";
+					TaskList.DisplayMember = "Task";
 				}
 				else {
 					ATm = AppData.dbData.GetTaskData(true, iClient);
-					TaskList.DisplayMember = "Tasks.Task";
+					TaskList.DisplayMember = "Task";
 				}
 				TaskList.ValueMember = TaskList.DisplayMember;
-				TaskList.DataSource = ATm;
+				TaskList.DataSource = ATm.Tables[0];
 				TaskList.Text = STask;
 			}
 			finally {

@@ -597,13 +597,13 @@ namespace TimeBiller
                     CSet = AppData.dbData.GetContactData(true, iID);
                 }
 
-                PrjList.DisplayMember = "Projects.Project";
-                PrjList.ValueMember = "Projects.Project";
-                PrjList.DataSource = PSet;
+                PrjList.DisplayMember = "Project";
+                PrjList.ValueMember = "Project";
+                PrjList.DataSource = PSet.Tables[0];
 
-                BillToList.DisplayMember = "Contacts.Contact";
-                BillToList.ValueMember = "Contacts.Contact";
-                BillToList.DataSource = CSet;
+                BillToList.DisplayMember = "Contact";
+                BillToList.ValueMember = "Contact";
+                BillToList.DataSource = CSet.Tables[0];
 
                 PrjList.Text = PrevPrj;
                 BillToList.Text = PrevContact;
@@ -637,9 +637,9 @@ namespace TimeBiller
 
             try
             {
-                ClientList.DisplayMember = "Clients.Name";
-                ClientList.ValueMember = "Clients.ClientID";
-                ClientList.DataSource = AppData.dbData.GetClientData();
+                ClientList.DisplayMember = "Name";
+                ClientList.ValueMember = "ClientID";
+                ClientList.DataSource = AppData.dbData.GetClientData().Tables[0];
                 ClientList.SelectedIndex = -1;
             }
             catch (SqlCeException sqlDb)

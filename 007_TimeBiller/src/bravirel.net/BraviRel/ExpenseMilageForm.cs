@@ -677,9 +677,9 @@ namespace TimeBiller
 
             try
             {
-                ClientList.DisplayMember = "Clients.Name";
-                ClientList.ValueMember = "Clients.ClientID";
-                ClientList.DataSource = AppData.dbData.GetClientData();
+                ClientList.DisplayMember = "Name";
+                ClientList.ValueMember = "ClientID";
+                ClientList.DataSource = AppData.dbData.GetClientData().Tables[0];
                 ClientList.SelectedIndex = -1;
             }
             catch (System.Data.SqlServerCe.SqlCeException Err)
@@ -764,12 +764,12 @@ namespace TimeBiller
                     Prjs = AppData.dbData.GetProjectData(true, NewIdx);
                     BillTo = AppData.dbData.GetContactData(true, NewIdx);
                 }
-                PrjList.DisplayMember = "Projects.Project";
-                PrjList.ValueMember = "Projects.Project";
-                PrjList.DataSource = Prjs;
-                BillToList.DisplayMember = "Contacts.Contact";
-                BillToList.ValueMember = "Contacts.Contact";
-                BillToList.DataSource = BillTo;
+                PrjList.DisplayMember = "Project";
+                PrjList.ValueMember = "Project";
+                PrjList.DataSource = Prjs.Tables[0];
+                BillToList.DisplayMember = "Contact";
+                BillToList.ValueMember = "Contact";
+                BillToList.DataSource = BillTo.Tables[0];
                 PrjList.Text = SavePrj;
                 BillToList.Text = SaveBillTo;
             }

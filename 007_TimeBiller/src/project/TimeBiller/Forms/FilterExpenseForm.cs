@@ -542,8 +542,8 @@ namespace TimeBiller
 
             try
             {
-                ClientList.DisplayMember = "Clients.Name";
-                ClientList.ValueMember = "Clients.ClientID";
+                ClientList.DisplayMember = "Name";
+                ClientList.ValueMember = "ClientID";
 
 				Data = AppData.dbData.GetClientData();
 
@@ -552,7 +552,7 @@ namespace TimeBiller
 				NewRow["Name"] = All;
 				Data.Tables[0].Rows.InsertAt(NewRow, 0);
 
-				ClientList.DataSource = Data;
+				ClientList.DataSource = Data.Tables[0];
 				SetField(ClientList, All);
             }
            catch (System.Data.SqlServerCe.SqlCeException E)
@@ -642,16 +642,16 @@ namespace TimeBiller
 				NewRow = Data.Tables[0].NewRow();
 				NewRow["Project"] = All;
 				Data.Tables[0].Rows.InsertAt(NewRow, 0);
-				PrjList.DisplayMember = "Projects.Project";
-				PrjList.ValueMember = "Projects.Project";
-				PrjList.DataSource = Data;
+				PrjList.DisplayMember = "Project";
+				PrjList.ValueMember = "Project";
+				PrjList.DataSource = Data.Tables[0];
 
 				NewRow = CData.Tables[0].NewRow();
 				NewRow["Contact"] = All;
 				CData.Tables[0].Rows.InsertAt(NewRow, 0);
-				BillToList.DisplayMember = "Contacts.Contact";
-				BillToList.ValueMember = "Contacts.Contact";
-				BillToList.DataSource = CData;
+				BillToList.DisplayMember = "Contact";
+				BillToList.ValueMember = "Contact";
+				BillToList.DataSource = CData.Tables[0];
 
 				SetField(PrjList, All);
 				SetField(BillToList, All);
