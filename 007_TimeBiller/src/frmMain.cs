@@ -77,13 +77,13 @@ namespace TimeBiller
 			DirectoryInfo DirInfo;
 
 			DirPath1 = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-			DirPath1 += "\\TimeBiller";
+			DirPath1 += "/TimeBiller";
 			DirInfo = new DirectoryInfo(DirPath1);
 			if (!DirInfo.Exists)
 			{
 				DirInfo.Create();
 			}
-			DirPath1 += "\\DockLayout.dat";
+			DirPath1 += "/DockLayout.dat";
 			this.DockMgr.SaveAsBinary(DirPath1);
 		}
 
@@ -94,13 +94,13 @@ namespace TimeBiller
 
 			DirPath1 = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 
-			DirPath1 += "\\TimeBiller";
+			DirPath1 += "/TimeBiller";
 			DirInfo = new DirectoryInfo(DirPath1);
 			if (!DirInfo.Exists)
 			{
 				DirInfo.Create();
 			}
-			DirPath1 += "\\ToolbarLayout.dat";
+			DirPath1 += "/ToolbarLayout.dat";
 			this.BarMgr.SaveAsBinary(DirPath1, true);
 		}
 
@@ -124,8 +124,8 @@ namespace TimeBiller
 
 			DirPath1 = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 
-			DirPath1 += "\\TimeBiller";
-			DirPath1 += "\\ToolbarLayout.dat";
+			DirPath1 += "/TimeBiller";
+			DirPath1 += "/ToolbarLayout.dat";
 			if (File.Exists(DirPath1))
 			{
 				try
@@ -146,8 +146,8 @@ namespace TimeBiller
 
 			DirPath1 = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 
-			DirPath1 += "\\TimeBiller";
-			DirPath1 += "\\DockLayout.dat";
+			DirPath1 += "/TimeBiller";
+			DirPath1 += "/DockLayout.dat";
 			if (File.Exists(DirPath1))
 			{
 				try

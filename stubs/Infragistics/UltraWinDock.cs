@@ -385,9 +385,10 @@ namespace Infragistics.Win.UltraWinDock
 
 		internal void LayoutWindows()
 		{
+			// the panes' states say which windows show (Control.Visible reads false while the form is not yet shown)
 			List<Control> visible = new List<Control>();
 			foreach (Control ctl in this.Controls)
-				if (ctl is DockableWindow && ctl.Visible)
+				if (ctl is DockableWindow window && window.Pane != null && window.Pane.IsVisible)
 					visible.Add(ctl);
 			this.Visible = visible.Count > 0;
 			if (this.splitter != null)

@@ -90,6 +90,8 @@ namespace Infragistics.Win.UltraWinGrid
 				List<UltraGridColumn> cols = new List<UltraGridColumn>();
 				foreach (UltraGridColumn col in this.DisplayLayout.Bands[0].Columns)
 				{
+					if (col.ExcludeFromColumnChooser == ExcludeFromColumnChooser.True)
+						continue;
 					cols.Add(col);
 					list.Items.Add(col.Header.Caption, !col.Hidden);
 				}

@@ -211,7 +211,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	}
 
 	/// <summary>Common part of the three views: a list, day by day, of the appointments on the dates shown.</summary>
-	public abstract partial class CalendarViewBase : Control
+	public abstract partial class CalendarViewBase : ScrollableControl
 	{
 		private UltraCalendarInfo calendarInfo;
 
@@ -219,6 +219,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			this.SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
 			this.BackColor = SystemColors.Window;
+			this.AutoScroll = true;
 		}
 
 		public UltraCalendarLook CalendarLook { get; set; }
@@ -256,6 +257,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			base.OnMouseDown(e);
+			this.Focus();
 			if (this.calendarInfo == null)
 				return;
 			Appointment hit = null;
@@ -274,13 +276,12 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			base.OnPaint(e);
 			this.shown.Clear();
-			int lineHeight = this.Font.Height + 2, y = 2;
+			// the list scrolls when it is longer than the view
+			int lineHeight = this.Font.Height + 2, y = 2 + this.AutoScrollPosition.Y;
 			using (Font bold = new Font(this.Font, FontStyle.Bold))
 			{
 				foreach (DateTime date in this.VisibleDates)
 				{
-					if (y > this.Height)
-						break;
 					TextRenderer.DrawText(e.Graphics, date.ToLongDateString(), bold, new Point(2, y), this.ForeColor);
 					y += lineHeight;
 					if (this.calendarInfo == null)
@@ -303,6 +304,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					}
 				}
 			}
+			this.AutoScrollMinSize = new Size(0, y - this.AutoScrollPosition.Y);
 		}
 	}
 

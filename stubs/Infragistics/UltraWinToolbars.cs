@@ -659,6 +659,10 @@ namespace Infragistics.Win.UltraWinToolbars
 			if (area is UltraToolbarsDockArea)
 				area.Height = height;
 			area.ResumeLayout(true);
+			// a control's popup menu holds its items before it first opens, so their shortcuts work from the start
+			foreach (KeyValuePair<string, ContextMenuStrip> menu in this.contextMenus)
+				if (this.tools.Find(menu.Key) is PopupToolBase popup)
+					this.FillItems(menu.Value.Items, popup.ShownTools, false);
 		}
 
 		/// <summary>Makes the items for <paramref name="tools"/> (a separator before each tool that starts a group).</summary>

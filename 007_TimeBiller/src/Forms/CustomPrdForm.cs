@@ -286,10 +286,10 @@ namespace TimeBiller
 				// error while parsing time
 				// set user setting and custom period list box to dull
 				sb = new StringBuilder(System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData));
-				sb.Append("\\Evlavik Software\\TimeBiller");
+				sb.Append("/Evlavik Software/TimeBiller");
 				if (Directory.Exists(sb.ToString()))
 				{
-					sb.Append("\\CustPrd.lyt");
+					sb.Append("/CustPrd.lyt");
 					File.Delete(sb.ToString());
 				}
 			
@@ -339,11 +339,11 @@ namespace TimeBiller
 			try
 			{
 				sb = new StringBuilder(System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData));
-				sb.Append("\\Evlavik Software\\TimeBiller");
+				sb.Append("/Evlavik Software/TimeBiller");
 				DirectoryInfo TmpDir = new DirectoryInfo(sb.ToString());
 				if (!bDirExist)
 					TmpDir.Create();
-				sb.Append("\\CustPrd.lyt");
+				sb.Append("/CustPrd.lyt");
 				ToolMgr.SaveAsBinary(sb.ToString(), true);
 			}
 			catch (Exception ExceptionObj)
@@ -370,11 +370,11 @@ namespace TimeBiller
 			try
 			{
 				sb = new StringBuilder(System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData));
-				sb.Append("\\Evlavik Software\\TimeBiller");
+				sb.Append("/Evlavik Software/TimeBiller");
 				if (Directory.Exists(sb.ToString()))
 				{
 					bDirExist = true;
-					sb.Append("\\CustPrd.lyt");
+					sb.Append("/CustPrd.lyt");
 					if (File.Exists(sb.ToString()))
 					{
 						ToolMgr.LoadFromBinary(sb.ToString());

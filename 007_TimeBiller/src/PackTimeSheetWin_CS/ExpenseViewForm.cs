@@ -299,7 +299,7 @@ namespace TimeBiller
             }
             else if (string.CompareOrdinal(Key, KEY_PMFILE_RESETLAYOUT) == 0)
             {
-                Path0 = System.Windows.Forms.Application.StartupPath + @"\StdExpenseList.tbl";
+                Path0 = System.Windows.Forms.Application.StartupPath + "/StdExpenseList.tbl";
                 this.MainGrid.DisplayLayout.Load(Path0);
                 AppData.AppConf.ExpenseLayoutName = null;
             } 

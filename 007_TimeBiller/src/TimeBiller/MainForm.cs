@@ -209,7 +209,7 @@ namespace TimeBiller
             }
             else if (string.CompareOrdinal(Key, "ResetLayout") == 0) // 5.2 (9)
             {
-                string path = Application.StartupPath +  "\\StdList.tbl"; // 5.2 (9) a
+                string path = Path.Combine(Application.StartupPath, "StdList.tbl"); // 5.2 (9) a
                 this.MainGrid.DisplayLayout.Load(path); // 5.2 (9) b
                 AppData.AppConf.CurLayoutName = null; // 5.2 (9) c
             }
