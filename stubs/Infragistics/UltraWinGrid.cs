@@ -202,7 +202,6 @@ namespace Infragistics.Win.UltraWinGrid
 			UltraGridOverride ov = this.mLayout.Override;
 			this.SelectionMode = ov.CellClickAction == CellClickAction.RowSelect ? DataGridViewSelectionMode.FullRowSelect : DataGridViewSelectionMode.RowHeaderSelect;
 			this.MultiSelect = ov.SelectTypeRow != SelectType.Single && ov.SelectTypeRow != SelectType.None;
-			this.AllowUserToAddRows = ov.AllowAddNew == AllowAddNew.Yes && this.mView != null;
 			this.AllowUserToDeleteRows = ov.AllowDelete != DefaultableBoolean.False;
 			this.ReadOnly = ov.AllowUpdate == DefaultableBoolean.False;
 			this.RowHeadersVisible = ov.RowSelectors != DefaultableBoolean.False;

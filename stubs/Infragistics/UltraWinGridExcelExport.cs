@@ -38,7 +38,7 @@ namespace Infragistics.Win.UltraWinGrid.ExcelExport
 				for (int c = 0; c < cols.Count; c++)
 				{
 					object value = row.Cells[cols[c].Index].Value;
-					if (value == null || value is DBNull || value is byte[])
+					if (value == null || value is DBNull || value is byte[] || value is System.Drawing.Image)
 						continue;
 					ICell cell = xrow.CreateCell(c);
 					if (value is DateTime d)

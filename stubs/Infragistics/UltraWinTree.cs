@@ -69,6 +69,30 @@ namespace Infragistics.Win.UltraWinTree
 
 		public new void BeginEdit()
 		{
+			Control editor = this.mOverride.EditorControl;
+			if (editor != null && this.TreeView != null)
+			{
+				// The node's editor control edits it in place: shown over the label, its text is the node's text on leaving.
+				editor.Parent = this.TreeView;
+				editor.Location = this.Bounds.Location;
+				DateTimePicker picker = editor as DateTimePicker;
+				if (picker != null)
+					picker.Value = DateTime.Parse(this.Text);
+				else
+					editor.Text = this.Text;
+				editor.Visible = true;
+				editor.BringToFront();
+				editor.Focus();
+				EventHandler done = null;
+				done = delegate
+				{
+					editor.Leave -= done;
+					editor.Visible = false;
+					this.Text = picker != null ? picker.Value.ToShortDateString() : editor.Text;
+				};
+				editor.Leave += done;
+				return;
+			}
 			if (this.TreeView != null)
 				this.TreeView.LabelEdit = true;
 			base.BeginEdit();

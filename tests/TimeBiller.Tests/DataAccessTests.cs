@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlServerCe;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace TimeBiller.Tests
@@ -57,6 +59,25 @@ namespace TimeBiller.Tests
 			Assert.Empty(rates);
 			db.Load1ClientRates(rates.Add, 0);
 			Assert.Single(rates);
+		}
+
+		[Fact]
+		public void SetupClientsRenamesATaskInItsOwnRow()
+		{
+			using DataAccess db = TestDb.Create();
+			int id = db.AddClient("Acme");
+			db.AddProject(id, "Website");
+			db.AddProjectTask(id, "Website", "Design");
+			db.AddTask(id, "Admin");
+			SetClientForm f = new SetClientForm(new CommonData { dbData = db, AppConf = new Configs() });
+			f.Show();   // loads the tree: Acme > Projects > Website > Design, Acme > Tasks > Admin
+			TreeNode acme = ((TreeView)typeof(SetClientForm).GetField("TreeList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Nodes[0];
+			MethodInfo afterEdit = typeof(SetClientForm).GetMethod("TreeList_AfterLabelEdit", BindingFlags.NonPublic | BindingFlags.Instance);
+			afterEdit.Invoke(f, new object[] { null, new NodeLabelEditEventArgs(acme.Nodes[0].Nodes[0].Nodes[0], "Build") });
+			afterEdit.Invoke(f, new object[] { null, new NodeLabelEditEventArgs(acme.Nodes[1].Nodes[0], "Billing") });
+			f.Dispose();
+			Assert.Equal("Build", db.GetProjectTaskData(true, id, "Website").Tables[0].Rows[0]["Task"]);
+			Assert.Equal("Billing", db.GetTaskData(true, id).Tables[0].Rows[0]["Task"]);
 		}
 
 		[Fact]

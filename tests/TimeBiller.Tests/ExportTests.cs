@@ -107,5 +107,48 @@ namespace TimeBiller.Tests
 			Assert.Equal(new object[] { "Acme", 3.0, 3.0, 150.0, 60.0, 200.0 }, Totals.Rows[0].ItemArray);
 			Assert.Equal(new object[] { "Beta", 0.0, 1.5, 60.0, 0.0, 0.0 }, Totals.Rows[1].ItemArray);
 		}
+
+		[Fact]
+		public void ReportGrandTotalsShowEachStatusWithItsHoursAndAmount()
+		{
+			CommonData Data = NewData();
+			Data.dbData.AddEntry(Entry("Acme", Day, 2, 50, EntryStatus.Billable));
+			Data.dbData.AddEntry(Entry("Acme", Day, 1, 50, EntryStatus.NonBillable));
+			Data.dbData.AddEntry(Entry("Acme", Day, 1, 60, EntryStatus.Billed));
+			Data.dbData.AddEntry(Entry("Acme", Day, 2, 100, EntryStatus.Paid));
+
+			string Totals = RptGen2.SetupGrandTotals(Data, AcmeInMarch());
+
+			Assert.Equal("<p>Billable: 2.00 (100.00)<br/>Billed: 1.00 (60.00)<br/>Paid: (200.00)<br/>Non billable: 1.00</p>", Totals);
+		}
+
+		[Fact]
+		public void ExpenseReportListsTheExpensesByTheirDate()
+		{
+			CommonData Data = NewData();
+			ExpenseRec Rec = new ExpenseRec(ExpenseType.General);
+			Rec.EntryDate = Day;
+			Rec.Description = "Hotel";
+			Rec.Client = "Acme";
+			Rec.SetRate(150);
+			Rec.Status = EntryStatus.Billable;
+			Data.dbData.AddExpense(Rec);
+			ExpenseFilter Filter = new ExpenseFilter(ExpenseType.General);
+			Filter.StartDate = Day;
+			Filter.EndDate = Day.AddDays(1);
+			IRptField.AppConf = Data.AppConf;
+			XhtmlReport Rpt = new XhtmlReport();
+			Rpt.DataSource = RptGen2.GetExpenseData(Data, Filter);
+			foreach (IRptField Fld in new RptExpense())
+				if (Fld.IsShown())
+					Rpt.RptFields.Add(new RptField(Fld.GetDbFieldName(), Fld.GetDisplayName()));
+			string File = Path.GetTempFileName();
+
+			Rpt.Generate(File);
+
+			string Html = System.IO.File.ReadAllText(File);
+			Assert.Contains(">Hotel<", Html);
+			Assert.Contains(Day.ToString(), Html);
+		}
 	}
 }

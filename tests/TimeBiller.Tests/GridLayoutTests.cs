@@ -65,7 +65,7 @@ namespace TimeBiller.Tests
 				Assert.Equal(CellClickAction.RowSelect, lo.CellClickAction);
 				Assert.Equal(SelectType.None, lo.SelectTypeCol);
 				Assert.Equal(RowSizing.Free, lo.RowSizing);
-				Assert.True(other.AllowUserToAddRows);
+				Assert.False(other.AllowUserToAddRows);   // Yes adds through the AddNew box or code: no template row
 			}
 		}
 

@@ -112,10 +112,20 @@ namespace TimeBiller
 			BreakSec.Value = iBreak % 60;
 		}
 
+		// Mono's NumericUpDown keeps a typed number in its text (not its Value) when focus moves to the next box
+		private static decimal Num(NumericUpDown Box)
+		{
+			decimal Typed;
+
+			if (decimal.TryParse(Box.Text, out Typed))
+				Box.Value = Math.Max(Box.Minimum, Math.Min(Box.Maximum, Typed));
+			return Box.Value;
+		}
+
 		private void OKBtn_Click(object sender, EventArgs e)
 		{
-			Dur = (int)(DurHrs.Value * 3600 + DurMin.Value * 60 + DurSec.Value);
-			iBreak = (int)(BreakHrs.Value * 3600 + BreakMin.Value * 60 + BreakSec.Value);
+			Dur = (int)(Num(DurHrs) * 3600 + Num(DurMin) * 60 + Num(DurSec));
+			iBreak = (int)(Num(BreakHrs) * 3600 + Num(BreakMin) * 60 + Num(BreakSec));
 		}
 	}
 }

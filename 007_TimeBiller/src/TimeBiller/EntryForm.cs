@@ -1089,8 +1089,11 @@ namespace TimeBiller
                 BillToList.ValueMember = "Contact";
                 BillToList.DataSource = Set3.Tables[0];
 
+                PrjList.SelectedIndex = -1;
                 PrjList.Text = Prj;
+                TaskList.SelectedIndex = -1;
                 TaskList.Text = Task;
+                BillToList.SelectedIndex = -1;
                 BillToList.Text = Temp;
 
                 PrjList.SelectedIndexChanged += new EventHandler(PrjList_SelectedIndexChanged);
@@ -1277,6 +1280,7 @@ namespace TimeBiller
 
                 TaskList.ValueMember = TaskList.DisplayMember;
                 TaskList.DataSource = Set1.Tables[0];
+                TaskList.SelectedIndex = -1;
                 TaskList.Text = Task;
             }
             finally

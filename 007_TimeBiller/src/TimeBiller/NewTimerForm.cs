@@ -296,7 +296,9 @@ namespace TimeBiller {
 				TaskList.ValueMember = TaskList.DisplayMember;
 				TaskList.DataSource = TData.Tables[0];
 
+				PrjList.SelectedIndex = -1;
 				PrjList.Text = SPrj;
+				TaskList.SelectedIndex = -1;
 				TaskList.Text = STask;
 				PrjList.SelectedIndexChanged += new System.EventHandler(PrjList_SelectedIndexChanged);
 
@@ -331,6 +333,7 @@ namespace TimeBiller {
 				}
 				TaskList.ValueMember = TaskList.DisplayMember;
 				TaskList.DataSource = ATm.Tables[0];
+				TaskList.SelectedIndex = -1;
 				TaskList.Text = STask;
 			}
 			finally {

@@ -905,12 +905,17 @@ internal class SetClientForm : Form {
                             }
                         }
                     }
+                    else if (e.Node.Parent.ImageIndex != TreeIcons.Project)
+                    {
+                        AppData.dbData.UpdateTask(
+                            Convert.ToInt32(e.Node.Tag),
+                            NewName);
+                    }
                     else
                     {
-                        AppData.dbData.UpdateProject(
+                        AppData.dbData.UpdateProjectTask(
                             Convert.ToInt32(e.Node.Tag),
-                            NewName,
-                            this.LastEditText);
+                            NewName);
                     }
 
                     break;
@@ -1280,14 +1285,14 @@ internal class SetClientForm : Form {
             this.TreeList.Nodes.Add(newItem);
             newItem.EnsureVisible();
             TreeList.SelectedNode = newItem;
-            newItem.BeginEdit();
+            this.BeginInvoke(new MethodInvoker(newItem.BeginEdit));
         }
         else if (e.ClickedItem == this.projectToolStripMenuItem) {
             this.LoadCurItem = this.AddClientChild(
                 "tProjects",
                 string.Empty,
                 ref NewPrject);
-            NewPrject.BeginEdit();
+            this.BeginInvoke(new MethodInvoker(NewPrject.BeginEdit));
         }
         else {
             if (e.ClickedItem == this.taskToolStripMenuItem)
@@ -1296,7 +1301,7 @@ internal class SetClientForm : Form {
                     "tTasks",
                     string.Empty,
                     ref NewTask);
-                NewTask.BeginEdit();
+                this.BeginInvoke(new MethodInvoker(NewTask.BeginEdit));
             }
 
             if (e.ClickedItem == this.contactToolStripMenuItem)
@@ -1305,7 +1310,7 @@ internal class SetClientForm : Form {
                     "tContacts",
                     string.Empty,
                     ref NewContact);
-                NewContact.BeginEdit();
+                this.BeginInvoke(new MethodInvoker(NewContact.BeginEdit));
             }
         }
     }

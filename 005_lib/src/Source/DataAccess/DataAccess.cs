@@ -3016,7 +3016,9 @@ namespace TimeBiller
     /// <returns>Data set with the table Expenses.</returns>
     public DataSet GetExpenseGridData(String Start,String End)
     {
-      return GetExpenseReportData("EntryDate BETWEEN '"+Start+"' AND '"+End+"'");
+      DataSet Ds = new DataSet();
+      new SqlCeDataAdapter("SELECT "+ExpenseFields+" FROM Expenses WHERE EntryDate BETWEEN '"+Start+"' AND '"+End+"' ORDER BY EntryDate",Con).Fill(Ds,"Expenses");
+      return Ds;
     }
 
     /// <summary>
@@ -3027,7 +3029,7 @@ namespace TimeBiller
     public DataSet GetExpenseReportData(String Where)
     {
       DataSet Ds = new DataSet();
-      new SqlCeDataAdapter("SELECT "+ExpenseFields+" FROM Expenses WHERE "+Where+" ORDER BY EntryDate",Con).Fill(Ds,"Expenses");
+      new SqlCeDataAdapter("SELECT "+ExpenseFields+", CONVERT(datetime,CONVERT(nvarchar, EntryDate, 101)) AS \"DateOfEntry\" FROM Expenses WHERE "+Where+" ORDER BY EntryDate",Con).Fill(Ds,"Expenses");
       return Ds;
     }
 

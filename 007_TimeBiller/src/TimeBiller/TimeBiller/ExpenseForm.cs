@@ -605,7 +605,9 @@ namespace TimeBiller
                 BillToList.ValueMember = "Contact";
                 BillToList.DataSource = CSet.Tables[0];
 
+                PrjList.SelectedIndex = -1;
                 PrjList.Text = PrevPrj;
+                BillToList.SelectedIndex = -1;
                 BillToList.Text = PrevContact;
             }
             finally

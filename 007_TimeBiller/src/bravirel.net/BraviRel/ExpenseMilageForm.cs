@@ -770,7 +770,9 @@ namespace TimeBiller
                 BillToList.DisplayMember = "Contact";
                 BillToList.ValueMember = "Contact";
                 BillToList.DataSource = BillTo.Tables[0];
+                PrjList.SelectedIndex = -1;
                 PrjList.Text = SavePrj;
+                BillToList.SelectedIndex = -1;
                 BillToList.Text = SaveBillTo;
             }
             finally
