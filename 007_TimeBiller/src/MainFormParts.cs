@@ -208,7 +208,7 @@ namespace TimeBiller
 						((StateButtonTool)BarMgr.Tools["ListStyle"]).InitializeChecked(true);
 					}
 					AppData.AppConf.CustStart = PrdDlg.Prd.GetStart();
-					AppData.AppConf.CustEnd = PrdDlg.Prd.GetEnd();
+					AppData.AppConf.CustEnd = PrdDlg.Prd.GetEnd().Date;
 					SetViewStyle(ViewStyle.Period, PrdDlg.Prd);
 				}
 				else if (AppData.AppConf.GetViewStyle() != ViewStyle.Period)

@@ -21,6 +21,7 @@ namespace TimeBiller
 			SingleInst = new AppSingleInst("TimeBillerSingleInstance");
 			if (SingleInst.IsRunning())
 			{
+				Win32.BringForward(SingleInst.GetRunningWindow("TimeBiller"));
 				SingleInst.Close();
 				return;
 			}

@@ -959,7 +959,7 @@ namespace TimeBiller
                     break;
             }
             this.DatePanel.Text = GetDateStr();
-            Path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + @"\TimeBiller\ExpDockLayout.dat";
+            Path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + @"/TimeBiller/ExpDockLayout.dat";
             if (System.IO.File.Exists(Path))
             {
                 try
@@ -1260,13 +1260,13 @@ namespace TimeBiller
         {
             string Path = null;
             System.IO.DirectoryInfo ADir = null;
-            Path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + @"\TimeBiller";
+            Path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + @"/TimeBiller";
             ADir = new DirectoryInfo(Path);
             if (ADir.Exists == false)
             {
                 ADir.Create();
             }
-            Path = Path + @"\ExpDockLayout.dat";
+            Path = Path + @"/ExpDockLayout.dat";
             DockMgr.SaveAsBinary(Path);
             return;
         }

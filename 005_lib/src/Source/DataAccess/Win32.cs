@@ -5,8 +5,9 @@ namespace TimeBiller
   using System.Threading;
 
   /// <summary>
-  /// The kernel32 event calls DataAccess makes on its sync events; under Mono there is no kernel32,
-  /// so each event is a managed EventWaitHandle and its handle the GCHandle of it.
+  /// The user32 calls that bring the running TimeBiller's window to the front, and the kernel32
+  /// event calls DataAccess makes on its sync events; under Mono there is no kernel32, so each
+  /// event is a managed EventWaitHandle and its handle the GCHandle of it.
   /// </summary>
   static unsafe class Win32
   {
@@ -50,6 +51,28 @@ namespace TimeBiller
       ((EventWaitHandle)Handle.Target).Close();
       Handle.Free();
       return true;
+    }
+
+    [DllImport("user32.dll")]
+    static extern bool SetForegroundWindow(IntPtr hWnd);
+
+    [DllImport("user32.dll")]
+    static extern bool IsIconic(IntPtr hWnd);
+
+    [DllImport("user32.dll")]
+    static extern bool ShowWindow(IntPtr hWnd, int nCmdShow);
+
+    /// <summary>
+    /// Restore a window when it is minimized and bring it to the front.
+    /// </summary>
+    /// <param name="hWnd">The window handle; none does nothing.</param>
+    public static void BringForward(IntPtr hWnd)
+    {
+      if (hWnd==IntPtr.Zero)
+        return;
+      if (IsIconic(hWnd))
+        ShowWindow(hWnd,9); // SW_RESTORE
+      SetForegroundWindow(hWnd);
     }
   }
 }

@@ -18,7 +18,7 @@ internal sealed class XmlEncoding
 			"UTF-16",
 			"iso-8859-1",
 			"Big5",
-			"Shift-JIL",
+			"Shift-JIS",
 			"GB2312"
 		};
 	}
