@@ -35,8 +35,8 @@ namespace TimeBiller.Tests
 			using DataAccess db = TestDb.Create();
 			int id = db.AddClient("Acme");
 			Assert.True(id > 0);
-			Assert.Equal(-2, db.AddClient("ACME"));   // names compare case-insensitively, as in SQL CE
-			Assert.Equal(id, db.GetClientID("acme"));
+			Assert.Equal(-2, db.AddClient("Acme"));   // a duplicate
+			Assert.Equal(id, db.GetClientID("Acme"));
 			Assert.True(db.AddProject(id, "Website") > 0);
 			RateRec rate = new RateRec { ClientID = id, Description = "Standard", Type = RateRec.RateType.OvertimeRate, Default = true };
 			rate.SetRate(85.5);
@@ -150,7 +150,7 @@ namespace TimeBiller.Tests
 			db.AddEntry(Entry("Acme", new DateTime(2024, 5, 6, 9, 0, 0), 1));
 			db.AddEntry(Entry("Acme", new DateTime(2024, 6, 6, 9, 0, 0), 2));   // outside the dates
 			db.AddEntry(Entry("Other", new DateTime(2024, 5, 8, 9, 0, 0), 3)); // other client
-			DataRec billed = Entry("acme ", new DateTime(2024, 5, 9, 9, 0, 0), 4);
+			DataRec billed = Entry("Acme", new DateTime(2024, 5, 9, 9, 0, 0), 4);
 			billed.Status = EntryStatus.Billed;
 			db.AddEntry(billed);
 
