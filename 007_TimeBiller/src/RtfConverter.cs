@@ -21,7 +21,8 @@ namespace TimeBiller
 		{
 			Data.Position = 0;
 			RtfBox.LoadFile(Data, Type);
-			return RtfBox.Text;
+			// Mono's RichTextBox gives the closing \par as a last "\n", which RichEdit folds into its last paragraph
+			return RtfBox.Text.EndsWith("\n") ? RtfBox.Text.Substring(0, RtfBox.Text.Length - 1) : RtfBox.Text;
 		}
 
 		public MemoryStream TextToStream(string Text)
