@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlServerCe;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinListView;
+using Xunit;
+
+namespace TimeBiller.Tests
+{
+	// Marking entries billed or paid, deleting chosen entries, the invoice report and the expense view,
+	// each driven through the form's own handlers on a fresh start's data.
+	public class BillingTests
+	{
+		static object Field(object Form, string Name)
+		{
+			return Form.GetType().GetField(Name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+		}
+
+		static void Call(object Form, string Name, params object[] Args)
+		{
+			Form.GetType().GetMethod(Name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, Args);
+		}
+
+		static CommonData StartData()
+		{
+			string Dir = Path.Combine(Path.GetTempPath(), "tb-billing-" + Guid.NewGuid().ToString("N"));
+			Environment.SetEnvironmentVariable("APPDATA", Dir);
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Dir);
+			return Program.StartData(TestDb.SchemaFile);
+		}
+
+		static long Entry(CommonData Data, string Client, int Hour, double Hours, double Rate)
+		{
+			DataRec Rec = new DataRec();
+			Rec.Client = Client;
+			Rec.Task = "Design";
+			Rec.SetDateAndTime(DateTime.Today.AddHours(Hour));
+			Rec.SetDuration(Hours);
+			Rec.SetRate(Rate);
+			Rec.Status = EntryStatus.Billable;
+			return Data.dbData.AddEntry(Rec);
+		}
+
+		static List<object[]> Rows(CommonData Data, string Sql)
+		{
+			DataSet Ds = new DataSet();
+			new SqlCeDataAdapter(Sql, Data.dbData.GetConnection()).Fill(Ds);
+			return Ds.Tables[0].Rows.Cast<DataRow>().Select(r => r.ItemArray).ToList();
+		}
+
+		// Chooses the grid's rows of these ids (in the given id column) as the user would by clicking them.
+		static void Choose(UltraGrid Grid, string IdColumn, params long[] Ids)
+		{
+			((DataGridView)Grid).ClearSelection();
+			foreach (UltraGridRow Row in Grid.Rows)
+				Row.Selected = Ids.Contains(Convert.ToInt64(Row.GetCellValue(Grid.DisplayLayout.Bands[0].Columns[IdColumn])));
+		}
+
+		// Runs a handler that shows a message box (a confirmation, or "can't display the report" where no browser is),
+		// answering it with the given button.
+		static void Answering(DialogResult Answer, Action Handler)
+		{
+			using Timer T = new Timer { Interval = 50 };
+			T.Tick += (s, e) => { foreach (Form F in Application.OpenForms.Cast<Form>().ToList()) if (F.Modal) F.DialogResult = Answer; };
+			T.Start();
+			Handler();
+		}
+
+		[Fact]
+		public void MarkEntriesSetsStatusAndPaidDateAndManageDeletesExactlyTheChosenEntriesLoggingIt()
+		{
+			CommonData Data = StartData();
+			long A = Entry(Data, "Acme", 9, 1, 50), B = Entry(Data, "Acme", 11, 2, 50), C = Entry(Data, "Beta", 13, 3, 40);
+			Data.AppConf.SetViewStyle(ViewStyle.Week);
+			MainForm Main = new MainForm(Data);
+			Main.Show();
+			MarkEntriesForm Mark = new MarkEntriesForm(Data, (DataSet)((UltraGrid)Field(Main, "MainGrid")).DataSource);
+			Mark.Show();
+			Choose((UltraGrid)Field(Mark, "SelGrid"), "EntryID", A);
+			Call(Mark, "BilledBtn_Click", null, EventArgs.Empty);
+			Choose((UltraGrid)Field(Mark, "SelGrid"), "EntryID", B);
+			DateTimePicker PaidDate = (DateTimePicker)Field(Mark, "PaidDate");
+			PaidDate.Value = new DateTime(2024, 5, 20, 10, 30, 0);
+			PaidDate.Checked = true;
+			Call(Mark, "PaidBtn_Click", null, EventArgs.Empty);
+			Mark.Dispose();
+			Main.Dispose();
+
+			List<object[]> Marked = Rows(Data, "SELECT EntryID, Status, DatePaid FROM Entries ORDER BY EntryID");
+			Assert.Equal(new object[] { A, (byte)EntryStatus.Billed, DBNull.Value }, Marked[0]);
+			Assert.Equal(new object[] { B, (byte)EntryStatus.Paid, new DateTime(2024, 5, 20, 10, 30, 0) }, Marked[1]);
+			Assert.Equal(new object[] { C, (byte)EntryStatus.Billable, DBNull.Value }, Marked[2]);
+
+			FixEntriesForm Fix = new FixEntriesForm(Data, false);
+			Fix.Show();
+			Choose((UltraGrid)Field(Fix, "DataGrid"), "EntryID", A, C);
+			Answering(DialogResult.Yes, () => Call(Fix, "DelBtn_Click", null, EventArgs.Empty));
+			Fix.Dispose();
+
+			Assert.Equal(new[] { B }, Rows(Data, "SELECT EntryID FROM Entries").Select(r => Convert.ToInt64(r[0])));
+			Assert.Equal(new[] { "1:2", "2:2", "1:3", "3:3" }, Rows(Data, "SELECT EntryID, ChgType FROM EntriesChanges WHERE ChgType > 1 ORDER BY ChgType, EntryID")
+				.Select(r => string.Format("{0}:{1}", r[0], r[1])));
+		}
+
+		[Fact]
+		public void InvoiceForOneClientHoldsItsEntriesOnlyWithTheirTotal()
+		{
+			CommonData Data = StartData();
+			Entry(Data, "Acme", 9, 2, 50);
+			Entry(Data, "Beta", 10, 3, 40);
+			Entry(Data, "Acme", 13, 1.5, 60);
+			ReportForm Rpt = new ReportForm(Data, new PeriodMon());
+			Rpt.Show();
+			UltraListView List = (UltraListView)Field(Rpt, "RptList");
+			List.SelectedItems.Add(List.Items[0]);   // Invoice
+			Call(Rpt, "RptList_Click", null, EventArgs.Empty);
+			DataFilter Filter = new DataFilter();
+			Filter.StartDate = DateTime.Today;
+			Filter.EndDate = DateTime.Today.AddDays(1).AddSeconds(-1);
+			Filter.Client = "Acme";
+			typeof(ReportForm).GetField("Filter", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Rpt, Filter);
+			string File = Path.GetTempFileName() + ".html";
+			Answering(DialogResult.OK, () => Call(Rpt, "GenerateInvoice2", File));
+			Rpt.Dispose();
+
+			XmlDocument Doc = new XmlDocument();
+			Doc.Load(File);
+			List<string[]> Table = Doc.SelectNodes("//table[@class='Data']/tr").Cast<XmlNode>()
+				.Select(tr => tr.ChildNodes.Cast<XmlNode>().Select(td => td.InnerText.Trim()).ToArray()).ToList();
+			int Client = Array.IndexOf(Table[0], "Client"), Hours = Array.IndexOf(Table[0], "Duration"), Amount = Array.IndexOf(Table[0], "Amount");
+			Assert.Equal(4, Table.Count);   // heading, two entries, total
+			Assert.Equal(new[] { "Acme", "Acme" }, Table.Skip(1).Take(2).Select(r => r[Client]));
+			Assert.Equal(new[] { "100.00", "90.00" }, Table.Skip(1).Take(2).Select(r => r[Amount]));
+			Assert.Equal(new[] { "Total", "3.50", "190.00" }, new[] { Table[3][0], Table[3][Hours], Table[3][Amount] });
+			Assert.DoesNotContain("Beta", System.IO.File.ReadAllText(File));
+		}
+
+		[Fact]
+		public void ExpenseViewListsGeneralAndMileageExpensesWithTheirAmounts()
+		{
+			CommonData Data = StartData();
+			ExpenseRec Hotel = new ExpenseRec(ExpenseType.General) { EntryDate = DateTime.Today, Description = "Hotel", Client = "Acme", Status = EntryStatus.Billable };
+			Hotel.Amount = 120.5;   // as ExpenseForm's OK keeps the amount box
+			Data.dbData.AddExpense(Hotel);
+			ExpenseRec Drive = new ExpenseRec(ExpenseType.Mileage) { EntryDate = DateTime.Today, Description = "Site visit", Client = "Acme", Status = EntryStatus.Billable, StartOdo = 1000, Distance = 42 };
+			Drive.SetRate(0.55);   // as ExpenseMilageForm's OK keeps the rate box
+			Data.dbData.AddExpense(Drive);
+			Data.AppConf.SetExpenseViewStyle(ViewStyle.Week);
+
+			ExpenseViewForm View = new ExpenseViewForm(Data, DateTime.Today, 0xC000);
+			View.Show();
+			DataTable Shown = ((DataSet)((UltraGrid)Field(View, "MainGrid")).DataSource).Tables[0];
+			View.Dispose();
+
+			Assert.Equal(2, Shown.Rows.Count);
+			DataRow H = Shown.Select("Description = 'Hotel'")[0], D = Shown.Select("Description = 'Site visit'")[0];
+			Assert.Equal(120.5, H["Amount"]);
+			Assert.Equal(23.1, Convert.ToDouble(D["Amount"]), 6);
+			Assert.Equal(42, Convert.ToInt32(D["Distance"]));
+		}
+	}
+}
