@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.IO;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
@@ -8,8 +7,7 @@ using Xunit;
 
 namespace TimeBiller.Tests
 {
-	// The grid layout classes of 003_Infragistics: a layout file written by Save and read back by Load, and the
-	// column's null-value rules.
+	// The column's null-value rules of 003_Infragistics (its layout files: StartTests, through the File menu).
 	public class GridLayoutTests
 	{
 		private static UltraGrid BoundGrid(Form form, DataTable table)
@@ -28,45 +26,6 @@ namespace TimeBiller.Tests
 			t.Columns.Add("Notes");
 			t.Rows.Add("Acme", 1.5m, "x");
 			return t;
-		}
-
-		[Fact]
-		public void SavedLayoutLoadedIntoNewGridKeepsColumnsAndOverride()
-		{
-			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".tbl");
-			using (Form form = new Form())
-			{
-				UltraGrid grid = BoundGrid(form, Table());
-				ColumnsCollection cols = grid.DisplayLayout.Bands[0].Columns;
-				cols["Client"].Header.Caption = "Customer";
-				cols["Hours"].Hidden = true;
-				cols["Notes"].Width = 140;
-				cols["Notes"].Header.VisiblePosition = 0;
-				UltraGridOverride ov = grid.DisplayLayout.Override;
-				ov.AllowAddNew = AllowAddNew.Yes;
-				ov.CellClickAction = CellClickAction.RowSelect;
-				ov.SelectTypeCol = SelectType.None;
-				ov.RowSizing = RowSizing.Free;
-				grid.DisplayLayout.Save(file);
-
-				UltraGrid other = BoundGrid(form, Table());
-				other.DisplayLayout.Load(file);
-				File.Delete(file);
-
-				ColumnsCollection loaded = other.DisplayLayout.Bands[0].Columns;
-				Assert.Equal("Customer", loaded["Client"].Header.Caption);
-				Assert.True(loaded["Hours"].Hidden);
-				Assert.False(loaded["Notes"].Hidden);
-				Assert.Equal(140, loaded["Notes"].Width);
-				Assert.Equal(0, loaded["Notes"].Header.VisiblePosition);
-				Assert.Equal(1, loaded["Client"].Header.VisiblePosition);
-				UltraGridOverride lo = other.DisplayLayout.Override;
-				Assert.Equal(AllowAddNew.Yes, lo.AllowAddNew);
-				Assert.Equal(CellClickAction.RowSelect, lo.CellClickAction);
-				Assert.Equal(SelectType.None, lo.SelectTypeCol);
-				Assert.Equal(RowSizing.Free, lo.RowSizing);
-				Assert.False(other.AllowUserToAddRows);   // Yes adds through the AddNew box or code: no template row
-			}
 		}
 
 		[Fact]

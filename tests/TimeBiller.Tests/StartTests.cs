@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using Xunit;
 
@@ -9,14 +10,47 @@ namespace TimeBiller.Tests
 {
 	public class StartTests
 	{
-		static object Field(MainForm f, string name)
+		static object Field(object f, string name)
 		{
-			return typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+			return f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+		}
+
+		static void Menu(MainForm f, string handler, string key)
+		{
+			typeof(MainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { key });
 		}
 
 		static void View(MainForm f, string key)
 		{
-			typeof(MainForm).GetMethod("OnViewMenu", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { key });
+			Menu(f, "OnViewMenu", key);
+		}
+
+		// the user's part in the next modal dialog: fill it in once it shows, then press its OK (Save, Open) button
+		static void Answer(Action<Form> fill)
+		{
+			Timer t = new Timer();
+			t.Interval = 50;
+			t.Tick += (s, e) =>
+			{
+				Form dlg = null;
+				foreach (Form d in Application.OpenForms)
+					if (d.Modal && d.Visible)
+						dlg = d;
+				if (dlg == null)
+					return;
+				t.Dispose();
+				fill(dlg);
+				((Button)dlg.AcceptButton).PerformClick();
+			};
+			t.Start();
+		}
+
+		// types the file name into a file dialog's name box (the editable combo box)
+		static void FileName(Form dlg, string file)
+		{
+			foreach (Control c in dlg.Controls)
+				if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
+					c.Text = file;
 		}
 
 		static int GridRows(MainForm f)
@@ -39,6 +73,8 @@ namespace TimeBiller.Tests
 			data.dbData.AddEntry(rec);
 			data.AppConf.SetViewStyle(ViewStyle.Week);
 			data.AppConf.SetListStyle(ListStyle.DefaultStyle);
+			data.AppConf.SetStartMonday(false);
+			data.AppConf.CurLayoutName = null;
 			MainForm f = new MainForm(data);
 			f.Show();
 			return f;
@@ -62,26 +98,114 @@ namespace TimeBiller.Tests
 			MainForm f = Start(DateTime.Today);
 			try
 			{
-				foreach (string style in new[] { "Day", "Week", "Month" })
+				DateTime today = DateTime.Today;
+				string[] styles = { "Day", "Week", "Month" };
+				DateTime[] firsts = { today, today.AddDays(-(int)today.DayOfWeek), today.AddDays(1 - today.Day) };   // weeks from Sunday
+				for (int i = 0; i < styles.Length; i++)
 				{
-					View(f, style);
+					View(f, styles[i]);
 					View(f, "Today");
 					IDateAction prd = (IDateAction)Field(f, "DatePrd");
-					DateTime start = prd.GetStart();
-					Assert.True(prd.IsWithinPeriod(DateTime.Today));
+					DateTime end = prd.GetEnd();
+					Assert.Equal(firsts[i], prd.GetStart());
+					Assert.True(prd.IsWithinPeriod(today));
 					View(f, "Next");
 					prd = (IDateAction)Field(f, "DatePrd");
-					Assert.Equal(prd.GetStart(), start.AddDays(style == "Day" ? 1 : style == "Week" ? 7 : DateTime.DaysInMonth(start.Year, start.Month)));
+					Assert.Equal(end.AddSeconds(1), prd.GetStart());   // the next period begins where this one ends
+					Assert.Equal(firsts[i].AddDays(i == 0 ? 1 : i == 1 ? 7 : DateTime.DaysInMonth(today.Year, today.Month)), prd.GetStart());
 					Assert.Equal(0, GridRows(f));
 					View(f, "Prev");
 					View(f, "Prev");
-					Assert.True(((IDateAction)Field(f, "DatePrd")).GetEnd() < start);
+					Assert.True(((IDateAction)Field(f, "DatePrd")).GetEnd() < firsts[i]);
 					View(f, "Today");
-					Assert.Equal(start, ((IDateAction)Field(f, "DatePrd")).GetStart());
+					Assert.Equal(firsts[i], ((IDateAction)Field(f, "DatePrd")).GetStart());
 					Assert.Equal(1, GridRows(f));
 				}
 			}
 			finally { f.Dispose(); }
+		}
+
+		[Fact]
+		public void ListLayoutSavedResetAndLoadedThroughTheFileMenu()
+		{
+			MainForm f = Start(DateTime.Today);
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".tbl");
+			try
+			{
+				ColumnsCollection cols = ((UltraGrid)Field(f, "MainGrid")).DisplayLayout.Bands[0].Columns;
+				cols["Client"].Hidden = true;
+				cols["Task"].Width = 211;
+				cols["Task"].Header.VisiblePosition = 2;
+				Answer(d => FileName(d, file));
+				Menu(f, "OnFileMenu", "SaveAsLayout");
+				Assert.Equal(file, ((CommonData)Field(f, "AppData")).AppConf.CurLayoutName);
+
+				Menu(f, "OnFileMenu", "ResetLayout");
+				Assert.False(cols["Client"].Hidden);
+				Assert.NotEqual(211, cols["Task"].Width);
+				Assert.NotEqual(2, cols["Task"].Header.VisiblePosition);
+				Assert.Null(((CommonData)Field(f, "AppData")).AppConf.CurLayoutName);
+
+				Answer(d => FileName(d, file));
+				Menu(f, "OnFileMenu", "LoadLayout");
+				Assert.True(cols["Client"].Hidden);
+				Assert.Equal(211, cols["Task"].Width);
+				Assert.Equal(2, cols["Task"].Header.VisiblePosition);
+			}
+			finally { f.Dispose(); File.Delete(file); }
+		}
+
+		[Fact]
+		public void OptionsSavedAreReadBackByTheNextStart()
+		{
+			Configs before = new Configs();
+			before.Load();
+			MainForm f = Start(DateTime.Today);
+			try
+			{
+				Answer(d =>
+				{
+					((CheckBox)Field(d, "StartMonChk")).Checked = true;
+					((TextBox)Field(d, "Custom1Box")).Text = "Job code";
+				});
+				Menu(f, "OnToolMenu", "Options");
+				Assert.Equal(DayOfWeek.Monday, ((IDateAction)Field(f, "DatePrd")).GetStart().DayOfWeek);
+
+				Configs again = new Configs();
+				again.Load();
+				Assert.True(again.IsStartMonday());
+				Assert.Equal("Job code", again.Custom1Desc);
+			}
+			finally { f.Dispose(); before.Save(); }
+		}
+
+		[Fact]
+		public void CustomPeriodOutlivesARestart()
+		{
+			Configs before = new Configs();
+			before.Load();
+			DateTime first = DateTime.Today.AddDays(-10);
+			MainForm f = Start(first);
+			MainForm again = null;
+			try
+			{
+				Answer(d =>
+				{
+					((DateTimePicker)Field(d, "StartDate")).Value = first;
+					((DateTimePicker)Field(d, "EndDate")).Value = first.AddDays(1);
+				});
+				View(f, "CustPrd");
+				Assert.Equal(1, GridRows(f));
+				f.Close();   // saves the settings
+
+				again = new MainForm(Program.StartData(TestDb.SchemaFile));
+				again.Show();
+				IDateAction prd = (IDateAction)Field(again, "DatePrd");
+				Assert.Equal(first, prd.GetStart());
+				Assert.Equal(first.AddDays(2).AddSeconds(-1), prd.GetEnd());
+				Assert.Equal(1, GridRows(again));
+			}
+			finally { f.Dispose(); if (again != null) again.Dispose(); before.Save(); }
 		}
 	}
 }

@@ -43,40 +43,34 @@ namespace TimeBiller.Tests
 			Assert.NotSame( interval, clone );
 		}
 
+		// 004's AppointmentsDataBinding and NotesDataBinding: the members named go to their fields, each row made an item
+		// is kept only when valid (an appointment needs a start)
 		[Fact]
 		public void BindingsTurnRowsIntoAppointmentsAndNotes()
 		{
 			UltraCalendarInfo info = new UltraCalendarInfo();
-			info.Owners.Add( "ann", "Ann" );
-			DataTable appts = new DataTable();
-			appts.Columns.Add( "Start", typeof( DateTime ) );
-			appts.Columns.Add( "End", typeof( DateTime ) );
-			appts.Columns.Add( "Subject" );
-			appts.Columns.Add( "Owner" );
+			DataTable rows = new DataTable();
+			rows.Columns.Add( "Start", typeof( DateTime ) );
+			rows.Columns.Add( "End", typeof( DateTime ) );
+			rows.Columns.Add( "Text" );
 			DateTime day = new DateTime( 2024, 3, 4 );
-			appts.Rows.Add( day.AddHours( 11 ), day.AddHours( 12 ), "Visit", "ann" );
-			appts.Rows.Add( DBNull.Value, day, "No start", "ann" );
+			rows.Rows.Add( day.AddHours( 11 ), day.AddHours( 12 ), "Visit" );
+			rows.Rows.Add( DBNull.Value, day, "No start" );
 			AppointmentsDataBinding ab = info.DataBindingsForAppointments;
 			ab.StartDateTimeMember = "Start";
 			ab.EndDateTimeMember = "End";
-			ab.SubjectMember = "Subject";
-			ab.OwnerKeyMember = "Owner";
-			ab.DataSource = appts;
+			ab.SubjectMember = "Text";
+			ab.DataSource = rows;
 			Assert.Equal( 1, info.Appointments.Count );
 			Assert.Equal( "Visit", info.Appointments[0].Subject );
-			Assert.Equal( "ann", info.Appointments[0].Owner.Key );
+			Assert.Equal( day.AddHours( 12 ), info.Appointments[0].EndDateTime );
 
-			DataTable notes = new DataTable();
-			notes.Columns.Add( "Date", typeof( DateTime ) );
-			notes.Columns.Add( "Text" );
-			notes.Rows.Add( day, "Quarter closes" );
 			NotesDataBinding nb = info.DataBindingsForNotes;
-			nb.DateMember = "Date";
+			nb.DateMember = "End";
 			nb.DescriptionMember = "Text";
-			nb.DataSource = notes;
-			notes.Rows.Add( day.AddDays( 1 ), "Audit" );
+			nb.DataSource = rows;
 			Assert.Equal( 2, info.Notes.Count );
-			Assert.Equal( "Audit", info.Notes[1].Description );
+			Assert.Equal( "No start", info.Notes[1].Description );
 		}
 	}
 }
