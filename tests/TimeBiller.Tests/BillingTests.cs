@@ -10,6 +10,7 @@ using System.Xml;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinListView;
 using Xunit;
+using static TimeBiller.Tests.TestDb;
 
 namespace TimeBiller.Tests
 {
@@ -17,31 +18,9 @@ namespace TimeBiller.Tests
 	// each driven through the form's own handlers on a fresh start's data.
 	public class BillingTests
 	{
-		static object Field(object Form, string Name)
-		{
-			return Form.GetType().GetField(Name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
-		}
-
-		static void Call(object Form, string Name, params object[] Args)
-		{
-			Form.GetType().GetMethod(Name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, Args);
-		}
-
-		static CommonData StartData()
-		{
-			string Dir = Path.Combine(Path.GetTempPath(), "tb-billing-" + Guid.NewGuid().ToString("N"));
-			Environment.SetEnvironmentVariable("APPDATA", Dir);
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Dir);
-			return Program.StartData(TestDb.SchemaFile);
-		}
-
 		static long Entry(CommonData Data, string Client, int Hour, double Hours, double Rate)
 		{
-			DataRec Rec = new DataRec();
-			Rec.Client = Client;
-			Rec.Task = "Design";
-			Rec.SetDateAndTime(DateTime.Today.AddHours(Hour));
-			Rec.SetDuration(Hours);
+			DataRec Rec = TestDb.Entry(Client, DateTime.Today.AddHours(Hour), Hours);
 			Rec.SetRate(Rate);
 			Rec.Status = EntryStatus.Billable;
 			return Data.dbData.AddEntry(Rec);
@@ -62,20 +41,10 @@ namespace TimeBiller.Tests
 				Row.Selected = Ids.Contains(Convert.ToInt64(Row.GetCellValue(Grid.DisplayLayout.Bands[0].Columns[IdColumn])));
 		}
 
-		// Runs a handler that shows a message box (a confirmation, or "can't display the report" where no browser is),
-		// answering it with the given button.
-		static void Answering(DialogResult Answer, Action Handler)
-		{
-			using Timer T = new Timer { Interval = 50 };
-			T.Tick += (s, e) => { foreach (Form F in Application.OpenForms.Cast<Form>().ToList()) if (F.Modal) F.DialogResult = Answer; };
-			T.Start();
-			Handler();
-		}
-
 		[Fact]
 		public void MarkEntriesSetsStatusAndPaidDateAndManageDeletesExactlyTheChosenEntriesLoggingIt()
 		{
-			CommonData Data = StartData();
+			CommonData Data = Start();
 			long A = Entry(Data, "Acme", 9, 1, 50), B = Entry(Data, "Acme", 11, 2, 50), C = Entry(Data, "Beta", 13, 3, 40);
 			Data.AppConf.SetViewStyle(ViewStyle.Week);
 			MainForm Main = new MainForm(Data);
@@ -100,7 +69,7 @@ namespace TimeBiller.Tests
 			FixEntriesForm Fix = new FixEntriesForm(Data, false);
 			Fix.Show();
 			Choose((UltraGrid)Field(Fix, "DataGrid"), "EntryID", A, C);
-			Answering(DialogResult.Yes, () => Call(Fix, "DelBtn_Click", null, EventArgs.Empty));
+			Answer<Form>(() => Call(Fix, "DelBtn_Click", null, EventArgs.Empty), Box => Box.DialogResult = DialogResult.Yes);
 			Fix.Dispose();
 
 			Assert.Equal(new[] { B }, Rows(Data, "SELECT EntryID FROM Entries").Select(r => Convert.ToInt64(r[0])));
@@ -111,7 +80,7 @@ namespace TimeBiller.Tests
 		[Fact]
 		public void InvoiceForOneClientHoldsItsEntriesOnlyWithTheirTotal()
 		{
-			CommonData Data = StartData();
+			CommonData Data = Start();
 			Entry(Data, "Acme", 9, 2, 50);
 			Entry(Data, "Beta", 10, 3, 40);
 			Entry(Data, "Acme", 13, 1.5, 60);
@@ -126,7 +95,7 @@ namespace TimeBiller.Tests
 			Filter.Client = "Acme";
 			typeof(ReportForm).GetField("Filter", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(Rpt, Filter);
 			string File = Path.GetTempFileName() + ".html";
-			Answering(DialogResult.OK, () => Call(Rpt, "GenerateInvoice2", File));
+			Answer<Form>(() => Call(Rpt, "GenerateInvoice2", File), Box => Box.DialogResult = DialogResult.OK);   // no browser here to show it
 			Rpt.Dispose();
 
 			XmlDocument Doc = new XmlDocument();
@@ -144,7 +113,7 @@ namespace TimeBiller.Tests
 		[Fact]
 		public void ExpenseViewListsGeneralAndMileageExpensesWithTheirAmounts()
 		{
-			CommonData Data = StartData();
+			CommonData Data = Start();
 			ExpenseRec Hotel = new ExpenseRec(ExpenseType.General) { EntryDate = DateTime.Today, Description = "Hotel", Client = "Acme", Status = EntryStatus.Billable };
 			Hotel.Amount = 120.5;   // as ExpenseForm's OK keeps the amount box
 			Data.dbData.AddExpense(Hotel);

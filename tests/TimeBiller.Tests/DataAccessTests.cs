@@ -4,31 +4,12 @@ using System.Data.SqlServerCe;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static TimeBiller.Tests.TestDb;
 
 namespace TimeBiller.Tests
 {
 	public class DataAccessTests
 	{
-		static DataRec Entry(string client, DateTime when, double hours)
-		{
-			DataRec rec = new DataRec();
-			rec.Client = client;
-			rec.Task = "Design";
-			rec.SetDateAndTime(when);
-			rec.SetDuration(hours);
-			return rec;
-		}
-
-		static List<DataRec> Entries(DataAccess db, string where)
-		{
-			List<DataRec> list = new List<DataRec>();
-			SqlCeDataReader r = db.GetEntries(where);
-			while (r.Read())
-				list.Add(new DataRec(r));
-			r.Close();
-			return list;
-		}
-
 		[Fact]
 		public void ClientWithProjectAndRate()
 		{

@@ -1,57 +1,26 @@
 using System;
 using System.Data;
 using System.Data.SqlServerCe;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Xunit;
+using static TimeBiller.Tests.TestDb;
 
 namespace TimeBiller.Tests
 {
 	public class EntryTests
 	{
-		const BindingFlags Own = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
-		static T Field<T>(object o, string name)
-		{
-			return (T)o.GetType().GetField(name, Own).GetValue(o);
-		}
-
-		static void Call(object o, string name, params object[] args)
-		{
-			o.GetType().GetMethod(name, Own).Invoke(o, args);
-		}
-
 		static void Click(Form dlg, string button)
 		{
-			Field<Button>(dlg, button).PerformClick();
-		}
-
-		/// <summary>Acts on the next dialog of type T once its modal loop has shown it, as its user would.</summary>
-		static void WhenShown<T>(Action<T> act) where T : Form
-		{
-			EventHandler idle = null;
-			idle = (s, e) =>
-			{
-				T dlg = Application.OpenForms.OfType<T>().FirstOrDefault(d => d.Visible);
-				if (dlg == null)
-					return;
-				Application.Idle -= idle;
-				try { act(dlg); }
-				finally { if (dlg.DialogResult == DialogResult.None) dlg.DialogResult = DialogResult.Cancel; }   // never left open
-			};
-			Application.Idle += idle;
+			((Button)Field(dlg, button)).PerformClick();
 		}
 
 		static CommonData StartData()
 		{
-			string dir = Path.Combine(Path.GetTempPath(), "tb-entry-" + Guid.NewGuid().ToString("N"));
-			Environment.SetEnvironmentVariable("APPDATA", dir);
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
-			CommonData data = Program.StartData(TestDb.SchemaFile);
+			CommonData data = TestDb.Start();
 			data.AppConf.SetViewStyle(ViewStyle.Week);
 			data.AppConf.SetListStyle(ListStyle.DefaultStyle);
 			data.AppConf.SetBillableDefault(true);
@@ -66,20 +35,10 @@ namespace TimeBiller.Tests
 			return f;
 		}
 
-		static DataRec OnlyEntry(DataAccess db)
-		{
-			SqlCeDataReader r = db.GetEntries(null);
-			Assert.True(r.Read());
-			DataRec rec = new DataRec(r);
-			Assert.False(r.Read());
-			r.Close();
-			return rec;
-		}
-
 		// time passes for the timers: the tick counts the seconds since LastTime
 		static void Pass(MainForm f, int minutes)
 		{
-			FieldInfo last = typeof(MainForm).GetField("LastTime", Own);
+			FieldInfo last = typeof(MainForm).GetField("LastTime", BindingFlags.NonPublic | BindingFlags.Instance);
 			last.SetValue(f, ((DateTime)last.GetValue(f)).AddMinutes(-minutes));
 			Call(f, "MTimer_Tick", null, EventArgs.Empty);
 		}
@@ -92,23 +51,21 @@ namespace TimeBiller.Tests
 			MainForm f = Show(data);
 			try
 			{
-				WhenShown<NewTimerForm>(dlg =>
+				Answer<NewTimerForm>(() => Call(f, "OnTimerMenu", "AddTimer"), dlg =>
 				{
-					Field<ComboBox>(dlg, "ClientList").Text = "Acme";
-					Field<ComboBox>(dlg, "TaskList").Text = "Design";
+					((ComboBox)Field(dlg, "ClientList")).Text = "Acme";
+					((ComboBox)Field(dlg, "TaskList")).Text = "Design";
 					Click(dlg, "StartBtn");
 				});
-				Call(f, "OnTimerMenu", "AddTimer");
 				Pass(f, 60);
 				Call(f, "OnTimerMenu", "Pause");
 				Pass(f, 30);   // paused: break time
 				Call(f, "OnTimerMenu", "Pause");
 				Pass(f, 30);
-				WhenShown<EntryForm>(dlg => Click(dlg, "OKBtn"));
-				Call(f, "OnTimerMenu", "Done");
+				Answer<EntryForm>(() => Call(f, "OnTimerMenu", "Done"), dlg => Click(dlg, "OKBtn"));
 			}
 			finally { f.Dispose(); }
-			DataRec rec = OnlyEntry(data.dbData);
+			DataRec rec = Assert.Single(Entries(data.dbData, null));
 			Assert.Equal(1.5, rec.GetDuration());
 			Assert.Equal(0.5, rec.BreakTime);
 			Assert.Equal("Acme", rec.Client);
@@ -120,19 +77,12 @@ namespace TimeBiller.Tests
 		{
 			CommonData data = StartData();
 			foreach (int hour in new[] { 9, 11 })
-			{
-				DataRec rec = new DataRec();
-				rec.Client = "Acme";
-				rec.Task = "Design";
-				rec.SetDateAndTime(DateTime.Today.AddHours(hour));
-				rec.SetDuration(1);
-				data.dbData.AddEntry(rec);
-			}
+				data.dbData.AddEntry(Entry("Acme", DateTime.Today.AddHours(hour), 1));
 			MainForm f = Show(data);
 			try
 			{
-				UltraGrid grid = Field<UltraGrid>(f, "MainGrid");
-				RichTextBox note = Field<RichTextBox>(f, "NoteBox");
+				UltraGrid grid = (UltraGrid)Field(f, "MainGrid");
+				RichTextBox note = (RichTextBox)Field(f, "NoteBox");
 				grid.ActiveRow = grid.Rows[1];
 				grid.ActiveRow = grid.Rows[0];   // the 9:00 entry, its note loaded
 				note.SelectedText = "Call back Monday";
@@ -168,27 +118,25 @@ namespace TimeBiller.Tests
 			MainForm f = Show(data);
 			try
 			{
-				WhenShown<EntryForm>(dlg =>
+				Answer<EntryForm>(() => Call(f, "OnFileMenu", "NewEntry"), dlg =>
 				{
-					ComboBox client = Field<ComboBox>(dlg, "ClientList");
+					ComboBox client = (ComboBox)Field(dlg, "ClientList");
 					client.SelectedIndex = client.FindStringExact("Acme");
-					Field<ComboBox>(dlg, "TaskList").Text = "Design";
-					WhenShown<SetTimeForm>(st =>
+					((ComboBox)Field(dlg, "TaskList")).Text = "Design";
+					Answer<SetTimeForm>(() => Call(dlg, "TimeBtn_Click", null, EventArgs.Empty), st =>
 					{
-						Field<UltraDateTimeEditor>(st, "StartTime").Value = DateTime.Today.AddHours(9);
-						Field<UltraDateTimeEditor>(st, "EndTime").Value = DateTime.Today.AddHours(11.75);
-						Field<UltraDateTimeEditor>(st, "BreakTime").Value = DateTime.Today.AddMinutes(15);
+						((UltraDateTimeEditor)Field(st, "StartTime")).Value = DateTime.Today.AddHours(9);
+						((UltraDateTimeEditor)Field(st, "EndTime")).Value = DateTime.Today.AddHours(11.75);
+						((UltraDateTimeEditor)Field(st, "BreakTime")).Value = DateTime.Today.AddMinutes(15);
 						Click(st, "OKBtn");
 					});
-					Call(dlg, "TimeBtn_Click", null, EventArgs.Empty);
 					Click(dlg, "OKBtn");
 				});
-				Call(f, "OnFileMenu", "NewEntry");
-				DataTable rows = ((DataSet)Field<UltraGrid>(f, "MainGrid").DataSource).Tables[0];
+				DataTable rows = ((DataSet)((UltraGrid)Field(f, "MainGrid")).DataSource).Tables[0];
 				Assert.Equal(200.0, Assert.Single(rows.Rows.Cast<DataRow>())["Amount"]);
 			}
 			finally { f.Dispose(); }
-			DataRec rec = OnlyEntry(data.dbData);
+			DataRec rec = Assert.Single(Entries(data.dbData, null));
 			Assert.Equal(2.5, rec.GetDuration());
 			Assert.Equal(0.25, rec.BreakTime);
 			Assert.Equal(80, rec.GetRate());

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Xml;
-using TimeBiller;
 using Xunit;
 
 namespace TimeBiller.Tests
@@ -24,14 +23,6 @@ namespace TimeBiller.Tests
 			return Rec;
 		}
 
-		static CommonData NewData()
-		{
-			CommonData Data = new CommonData();
-			Data.dbData = TestDb.Create();
-			Data.AppConf = new Configs();
-			return Data;
-		}
-
 		static DataFilter AcmeInMarch()
 		{
 			DataFilter Filter = new DataFilter();
@@ -44,7 +35,7 @@ namespace TimeBiller.Tests
 		[Fact]
 		public void CsvExportWritesTheChosenFieldsOfTheFilteredEntries()
 		{
-			CommonData Data = NewData();
+			CommonData Data = TestDb.Start();
 			DataRec Rec = Entry("Acme", Day, 2, 50, EntryStatus.Billable);
 			Rec.Custom1 = "big, \"red\"\r\nbox";
 			Data.dbData.AddEntry(Rec);
@@ -67,7 +58,7 @@ namespace TimeBiller.Tests
 		[Fact]
 		public void XmlExportWritesTheFilteredEntriesAsItemsDataRecReadsBack()
 		{
-			CommonData Data = NewData();
+			CommonData Data = TestDb.Start();
 			DataRec Rec = Entry("Acme", Day, 1.5, 80, EntryStatus.Paid);
 			Rec.SetStartTime(new DateTime(1, 1, 1, 9, 30, 0));
 			Rec.SetPaidOn(new DateTime(2023, 3, 20, 10, 0, 0));
@@ -93,7 +84,7 @@ namespace TimeBiller.Tests
 		[Fact]
 		public void ClientSummaryTotalsEachClientByStatus()
 		{
-			CommonData Data = NewData();
+			CommonData Data = TestDb.Start();
 			Data.dbData.AddEntry(Entry("Beta", Day, 1.5, 40, EntryStatus.Billable));
 			Data.dbData.AddEntry(Entry("Acme", Day, 3, 50, EntryStatus.NonBillable));
 			Data.dbData.AddEntry(Entry("Acme", Day, 2, 50, EntryStatus.Billable));
@@ -111,7 +102,7 @@ namespace TimeBiller.Tests
 		[Fact]
 		public void ReportGrandTotalsShowEachStatusWithItsHoursAndAmount()
 		{
-			CommonData Data = NewData();
+			CommonData Data = TestDb.Start();
 			Data.dbData.AddEntry(Entry("Acme", Day, 2, 50, EntryStatus.Billable));
 			Data.dbData.AddEntry(Entry("Acme", Day, 1, 50, EntryStatus.NonBillable));
 			Data.dbData.AddEntry(Entry("Acme", Day, 1, 60, EntryStatus.Billed));
@@ -125,7 +116,7 @@ namespace TimeBiller.Tests
 		[Fact]
 		public void ExpenseReportListsTheExpensesByTheirDate()
 		{
-			CommonData Data = NewData();
+			CommonData Data = TestDb.Start();
 			ExpenseRec Rec = new ExpenseRec(ExpenseType.General);
 			Rec.EntryDate = Day;
 			Rec.Description = "Hotel";

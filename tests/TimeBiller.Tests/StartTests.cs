@@ -1,56 +1,18 @@
 using System;
 using System.Data;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using Xunit;
+using static TimeBiller.Tests.TestDb;
 
 namespace TimeBiller.Tests
 {
 	public class StartTests
 	{
-		static object Field(object f, string name)
-		{
-			return f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-		}
-
-		static void Menu(MainForm f, string handler, string key)
-		{
-			typeof(MainForm).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { key });
-		}
-
 		static void View(MainForm f, string key)
 		{
-			Menu(f, "OnViewMenu", key);
-		}
-
-		// the user's part in the next modal dialog: fill it in once it shows, then press its OK (Save, Open) button
-		static void Answer(Action<Form> fill)
-		{
-			Timer t = new Timer();
-			t.Interval = 50;
-			t.Tick += (s, e) =>
-			{
-				Form dlg = null;
-				foreach (Form d in Application.OpenForms)
-					if (d.Modal && d.Visible)
-						dlg = d;
-				if (dlg == null)
-					return;
-				t.Dispose();
-				fill(dlg);
-				((Button)dlg.AcceptButton).PerformClick();
-			};
-			t.Start();
-		}
-
-		// types the file name into a file dialog's name box (the editable combo box)
-		static void FileName(Form dlg, string file)
-		{
-			foreach (Control c in dlg.Controls)
-				if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
-					c.Text = file;
+			Call(f, "OnViewMenu", key);
 		}
 
 		static int GridRows(MainForm f)
@@ -60,17 +22,9 @@ namespace TimeBiller.Tests
 
 		static MainForm Start(DateTime entryDay)
 		{
-			string dir = Path.Combine(Path.GetTempPath(), "tb-start-" + Guid.NewGuid().ToString("N"));
-			Environment.SetEnvironmentVariable("APPDATA", dir);
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
-			CommonData data = Program.StartData(TestDb.SchemaFile);
-			Assert.True(File.Exists(Path.Combine(dir, "TimeBiller", "TimeBillerData.sdf")));
-			DataRec rec = new DataRec();
-			rec.Client = "Acme";
-			rec.Task = "Design";
-			rec.SetDateAndTime(entryDay.AddHours(9));
-			rec.SetDuration(1.5);
-			data.dbData.AddEntry(rec);
+			CommonData data = TestDb.Start();
+			Assert.True(File.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "TimeBiller", "TimeBillerData.sdf")));
+			data.dbData.AddEntry(Entry("Acme", entryDay.AddHours(9), 1.5));
 			data.AppConf.SetViewStyle(ViewStyle.Week);
 			data.AppConf.SetListStyle(ListStyle.DefaultStyle);
 			data.AppConf.SetStartMonday(false);
@@ -136,18 +90,16 @@ namespace TimeBiller.Tests
 				cols["Client"].Hidden = true;
 				cols["Task"].Width = 211;
 				cols["Task"].Header.VisiblePosition = 2;
-				Answer(d => FileName(d, file));
-				Menu(f, "OnFileMenu", "SaveAsLayout");
+				Answer<Form>(() => Call(f, "OnFileMenu", "SaveAsLayout"), d => FileName(d, file));
 				Assert.Equal(file, ((CommonData)Field(f, "AppData")).AppConf.CurLayoutName);
 
-				Menu(f, "OnFileMenu", "ResetLayout");
+				Call(f, "OnFileMenu", "ResetLayout");
 				Assert.False(cols["Client"].Hidden);
 				Assert.NotEqual(211, cols["Task"].Width);
 				Assert.NotEqual(2, cols["Task"].Header.VisiblePosition);
 				Assert.Null(((CommonData)Field(f, "AppData")).AppConf.CurLayoutName);
 
-				Answer(d => FileName(d, file));
-				Menu(f, "OnFileMenu", "LoadLayout");
+				Answer<Form>(() => Call(f, "OnFileMenu", "LoadLayout"), d => FileName(d, file));
 				Assert.True(cols["Client"].Hidden);
 				Assert.Equal(211, cols["Task"].Width);
 				Assert.Equal(2, cols["Task"].Header.VisiblePosition);
@@ -163,12 +115,12 @@ namespace TimeBiller.Tests
 			MainForm f = Start(DateTime.Today);
 			try
 			{
-				Answer(d =>
+				Answer<OptionForm>(() => Call(f, "OnToolMenu", "Options"), d =>
 				{
 					((CheckBox)Field(d, "StartMonChk")).Checked = true;
 					((TextBox)Field(d, "Custom1Box")).Text = "Job code";
+					((Button)d.AcceptButton).PerformClick();
 				});
-				Menu(f, "OnToolMenu", "Options");
 				Assert.Equal(DayOfWeek.Monday, ((IDateAction)Field(f, "DatePrd")).GetStart().DayOfWeek);
 
 				Configs again = new Configs();
@@ -189,16 +141,16 @@ namespace TimeBiller.Tests
 			MainForm again = null;
 			try
 			{
-				Answer(d =>
+				Answer<CustomPrdForm>(() => View(f, "CustPrd"), d =>
 				{
 					((DateTimePicker)Field(d, "StartDate")).Value = first;
 					((DateTimePicker)Field(d, "EndDate")).Value = first.AddDays(1);
+					((Button)d.AcceptButton).PerformClick();
 				});
-				View(f, "CustPrd");
 				Assert.Equal(1, GridRows(f));
 				f.Close();   // saves the settings
 
-				again = new MainForm(Program.StartData(TestDb.SchemaFile));
+				again = new MainForm(Program.StartData(SchemaFile));
 				again.Show();
 				IDateAction prd = (IDateAction)Field(again, "DatePrd");
 				Assert.Equal(first, prd.GetStart());

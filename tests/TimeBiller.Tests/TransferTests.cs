@@ -1,43 +1,22 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.UltraWinGrid.ExcelExport;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using Xunit;
+using static TimeBiller.Tests.TestDb;
 
 namespace TimeBiller.Tests
 {
 	// Moving data in and out: the client structure file, drop list import, Excel export, XML export and import.
 	public class TransferTests
 	{
-		static CommonData Data()
-		{
-			return new CommonData { dbData = TestDb.Create(), AppConf = new Configs(), mInkCtrl = new InkSupport.InkCtrl() };
-		}
-
-		static object Field(object f, string name)
-		{
-			return f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-		}
-
-		static string TempFile(string ext)
-		{
-			return Path.Combine(Path.GetTempPath(), "tb-" + Guid.NewGuid().ToString("N") + ext);
-		}
-
 		static DataRec Entry(DateTime when, double hours)
 		{
-			DataRec rec = new DataRec();
-			rec.Client = "Acme";
-			rec.Task = "Design";
-			rec.SetDateAndTime(when);
-			rec.SetDuration(hours);
+			DataRec rec = TestDb.Entry("Acme", when, hours);
 			rec.SetRate(50);
 			rec.Status = EntryStatus.Billable;
 			return rec;
@@ -67,7 +46,7 @@ namespace TimeBiller.Tests
 		[Fact]
 		public void ClientStructureFileBringsADeletedClientBackWithItsProjectsTasksAndContacts()
 		{
-			CommonData data = Data();
+			CommonData data = Start();
 			int acme = data.dbData.AddClient("Acme");
 			data.dbData.AddProjectTask(acme, "Web", "Build");
 			data.dbData.AddProject(acme, "Audit");
@@ -88,7 +67,7 @@ namespace TimeBiller.Tests
 		[Fact]
 		public void ImportedDropListIsOfferedOnceByTheEntryForm()
 		{
-			CommonData data = Data();
+			CommonData data = Start();
 			string file = TempFile(".txt");
 			File.WriteAllLines(file, new[] { "Review", "Draft", "", "Review" });
 			using (DropListForm lists = new DropListForm(data))
@@ -113,10 +92,7 @@ namespace TimeBiller.Tests
 		[Fact]
 		public void ExcelExportHasARowPerListedEntry()
 		{
-			string dir = Path.Combine(Path.GetTempPath(), "tb-xls-" + Guid.NewGuid().ToString("N"));
-			Environment.SetEnvironmentVariable("APPDATA", dir);
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
-			CommonData data = Program.StartData(TestDb.SchemaFile);
+			CommonData data = Start();
 			DateTime day = DateTime.Today.AddHours(9);
 			data.dbData.AddEntry(Entry(day, 1.5));
 			data.dbData.AddEntry(Entry(day.AddMinutes(30), 2));
@@ -127,7 +103,7 @@ namespace TimeBiller.Tests
 			using (MainForm f = new MainForm(data))
 			{
 				f.Show();
-				new UltraGridExcelExporter().Export((UltraGrid)Field(f, "MainGrid"), file);   // File > Export > Excel, once the file is chosen
+				Answer<Form>(() => Call(f, "OnFileMenu", "ExpExcel"), d => FileName(d, file));   // File > Export > Excel
 			}
 
 			ISheet sheet;
@@ -144,7 +120,7 @@ namespace TimeBiller.Tests
 		[Fact]
 		public void XmlExportImportedIntoAnEmptyDatabaseGivesTheSameEntries()
 		{
-			CommonData from = Data();
+			CommonData from = Start();
 			DataRec rec = Entry(new DateTime(2024, 3, 4, 8, 30, 1), 2.5);
 			rec.Project = "Web"; rec.Phase = "Build"; rec.Currency = "EUR"; rec.BillTo = "Ann"; rec.Custom1 = "c1";
 			rec.Status = EntryStatus.Paid; rec.SetPaidOn(new DateTime(2024, 4, 1));
@@ -155,14 +131,8 @@ namespace TimeBiller.Tests
 			string file = TempFile(".xml"), again = TempFile(".xml");
 			new TxtExport(from).ToXml(file, from.dbData.GetEntries(null));   // File > Export XML
 
-			CommonData to = Data();
-			// XmlImport validates against Entry.xsd beside the running program (Application.StartupPath): here the runner's
-			string xsd = Path.Combine(Application.StartupPath, "Entry.xsd");
-			bool placed = !File.Exists(xsd);
-			if (placed)
-				File.Copy(Path.Combine(Path.GetDirectoryName(TestDb.SchemaFile), "Entry.xsd"), xsd);
-			try { Assert.True(new XmlImport().ImportData(to, file)); }   // File > Import
-			finally { if (placed) File.Delete(xsd); }
+			CommonData to = Start();
+			Assert.True(new XmlImport().ImportData(to, file));   // File > Import, validated against Entry.xsd beside the program
 			new TxtExport(to).ToXml(again, to.dbData.GetEntries(null));
 
 			Assert.Equal(2, File.ReadAllText(file).Split(new[] { "<ITEM " }, StringSplitOptions.None).Length - 1);
