@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
@@ -73,10 +72,8 @@ namespace TimeBiller.Tests
 			using (DropListForm lists = new DropListForm(data))
 			{
 				lists.Show();   // on its first list, Phase
-				TextList.OnReadLine import = (TextList.OnReadLine)Delegate.CreateDelegate(typeof(TextList.OnReadLine), lists,
-					typeof(DropListForm).GetMethod("ImportLine", BindingFlags.NonPublic | BindingFlags.Instance));
-				Assert.True(new TextList().LoadTextFile(file, import));   // what Import... does with the chosen file
-				Assert.True(new TextList().LoadTextFile(file, import));
+				for (int i = 0; i < 2; i++)
+					Answer<Form>(() => Call(lists, "ImpBtn_Click", null, EventArgs.Empty), d => FileName(d, file));   // Import...
 				Assert.Equal(new[] { "Draft", "Review" }, ((ListView)Field(lists, "ItemList")).Items.Cast<ListViewItem>().Select(i => i.Text));
 			}
 
