@@ -237,7 +237,7 @@ namespace DbUpdate
             //
             //  Connect to the database
             //
-            Connect();
+            if (!Connect()) return false;
 
             //
             //  Set up the reader settings, instantiate a document, and load the file.
