@@ -1149,8 +1149,10 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 
 			UltraGridLayout layout = (UltraGridLayout)value;
+			layout.InitGrid( Grid );
 			layout.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 			this.InternalInsert( index, layout );
+			this.NotifyPropChange( PropertyIds.Add );
 		}
 		#endregion IList.Insert
 
