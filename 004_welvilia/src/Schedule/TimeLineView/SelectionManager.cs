@@ -248,6 +248,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
                     bool hVisible = metrics.HasVerticalScrollBar();
 
                     clientArea.X += owHeaderHeight;
+                    clientArea.Width -= owHeaderHeight;
 
                     // account for the vertical scrollbar
                     clientArea.Width -= (hVisible ? SystemInformation.VerticalScrollBarWidth : 0);
