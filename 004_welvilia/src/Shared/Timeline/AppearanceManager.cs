@@ -1376,7 +1376,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 
 		public void ResolveAppointmentAppearance( Appointment appointment, Infragistics.Win.AppStyling.RoleState appointmentState, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, bool isMeasurement )
 		{
-			this.ResolveAppointmentAppearance( appointment, appointmentState, ref appearance, ref requestedProps, AppointmentAppearanceResolutionContext.Appointment, false );
+			this.ResolveAppointmentAppearance( appointment, appointmentState, ref appearance, ref requestedProps, AppointmentAppearanceResolutionContext.Appointment, isMeasurement );
 		}
 
 
@@ -1735,7 +1735,7 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 
 		public void ResolveHolidayAppearance( Holiday holiday, Infragistics.Win.AppStyling.RoleState holidayState, HolidayAppearanceResolutionContext context, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, bool isMeasurement )
 		{
-			this.ResolveHolidayAppearance( holiday, holidayState, ref appearance, ref requestedProps, context, false );
+			this.ResolveHolidayAppearance( holiday, holidayState, ref appearance, ref requestedProps, context, isMeasurement );
 		}
 
 
