@@ -129,7 +129,7 @@ namespace Infragistics.Win.UltraWinSchedule
                     if (newWidth < this.MinimumRowResizeHeightResolved)
                         break;
 
-                    int ownersInView = (clientAreaRect.Height / newWidth);
+                    int ownersInView = Math.Max(clientAreaRect.Height / newWidth, 1);
                     int leftOffset = clientAreaRect.Left;
                     int topOffset = clientAreaRect.Top;
 
