@@ -529,8 +529,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if (forward)
 					minutesSinceStart += normalSpanInMinutes;
 
-				normalSpan = TimeSpan.FromMinutes(minutesSinceStart);
-				date = start.Add(normalSpan);
+				date = start.Add(TimeSpan.FromMinutes(minutesSinceStart));
 			}
 			else
 			{
@@ -615,7 +614,7 @@ namespace Infragistics.Win.UltraWinSchedule
 						}
 						else if ( startDate > prevDayLogicalEnd )
 						{
-							newDate = prevDayLogicalEnd.Subtract(intervalSpan);
+							newDate = logicalEnd.Subtract(intervalSpan);
 						}
 					}
 				}
