@@ -185,7 +185,7 @@ namespace Infragistics.Win.UltraWinSchedule
             bool adjusting = !ElementUtilities.EnabledStateFromDateRange(this.control, scrollPos, scrollPos, false, out adjusted);
 
             if (adjusting)
-                valueChanged = valueChanged || this.SetValueInMinutes(this.ToScrollUnits(adjusted));
+                valueChanged = this.SetValueInMinutes(this.ToScrollUnits(adjusted)) || valueChanged;
 
             if (args.Type == ScrollEventType.ThumbPosition)
             {
