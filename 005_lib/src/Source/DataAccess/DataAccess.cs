@@ -1717,7 +1717,7 @@ namespace TimeBiller
         Sql.AppendFormat("SELECT ClientID FROM Clients WHERE Name = '{0}'",GetSqlString(Name));
         cmd = new SqlCeCommand(Sql.ToString(),Con);
         Ret = cmd.ExecuteScalar();
-        if(Convert.IsDBNull(Ret))
+        if(Ret==null||Convert.IsDBNull(Ret))
           return -1;
         return Convert.ToInt32(Ret);
       }
@@ -1744,7 +1744,7 @@ namespace TimeBiller
       SqlCeParameter param2,param1;
       String Sql = null;
 
-      Sql = "SELECT RecID FROM Entries WHERE EntryDate BETWEEN @p1 AND @p2";
+      Sql = "SELECT EntryID FROM Entries WHERE EntryDate BETWEEN @p1 AND @p2";
 
       try
       {
