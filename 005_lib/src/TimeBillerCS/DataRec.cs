@@ -308,6 +308,7 @@ namespace TimeBiller
 			Rec.EntryDate = dt;
 
 			Rec.Status       = Status;
+			Rec.PaidDate     = PaidDate;
 			Rec.Client       = Client;
 			Rec.Project      = Project;
 			Rec.Phase        = Phase;

@@ -324,6 +324,7 @@ namespace TimeBiller
             
             NewRec.EntryDate = EntryDate;
             NewRec.Status = Status;
+            NewRec.PaidDate = PaidDate;
 
             NewRec.Client = Client;
             NewRec.Project = Project;
