@@ -82,7 +82,11 @@ namespace TimeBiller
 
 						DataRec Rec = new DataRec(Reader);
 						if(!Rec.Store(oStream, iVersion))
+						{
+							bSuccess = false;
+							oStream.Close();
 							break;
+						}
 
 						oStream.Close();
 
@@ -97,7 +101,7 @@ namespace TimeBiller
 				}
 			
 				// Let's see if there are other records
-				bSuccess = WriteOtherRecords(oFile);
+				bSuccess = bSuccess && WriteOtherRecords(oFile);
 			}
  			catch(Exception e)
 			{
