@@ -193,7 +193,7 @@ namespace TimeBiller
                 Client = Reader.GetString(2);
                 if (!Reader.IsDBNull(3)) Project = Reader.GetString(3);
                 if (!Reader.IsDBNull(4)) Phase = Reader.GetString(4);
-                Task = Reader.GetString(5);
+                if (!Reader.IsDBNull(5)) Task = Reader.GetString(5);
                 if (!Reader.IsDBNull(7)) Currency = Reader.GetString(7);
                 if (!Reader.IsDBNull(12)) BillTo = Reader.GetString(12);
                 if (!Reader.IsDBNull(13)) Custom1 = Reader.GetString(13);

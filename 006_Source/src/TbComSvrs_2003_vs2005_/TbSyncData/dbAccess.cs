@@ -459,7 +459,10 @@ namespace TbSyncData
 				StrValue = System.Convert.IsDBNull(Cmd.Parameters["@Project"].Value) ? string.Empty : (string)Cmd.Parameters["@Project"].Value;
 				if (StrValue.Length > 0)
 				{
-					AddProjectTask (iClientID, StrValue, (string)Cmd.Parameters["@Task"].Value);
+					if (System.Convert.IsDBNull(Cmd.Parameters["@Task"].Value))
+						AddProject (iClientID, StrValue);
+					else
+						AddProjectTask (iClientID, StrValue, (string)Cmd.Parameters["@Task"].Value);
 				}
 				else
 				{
@@ -734,7 +737,7 @@ namespace TbSyncData
 				SqlCeCommand Cmd = new SqlCeCommand (Query.ToString(), Con);
 				Cmd.Parameters.Add ("@Name", SqlDbType.NVarChar, 128).Value = Name;
                 iObj = Cmd.ExecuteScalar();
-				if (Convert.IsDBNull(iObj))
+				if (iObj == null || Convert.IsDBNull(iObj))
 					return -1;
 				iRecID = Convert.ToInt32 (iObj);
                 return iRecID;
@@ -1228,7 +1231,7 @@ namespace TbSyncData
                     decimal dec = rs.GetDecimal(3);
                     obj[1] = Convert.ToDouble(dec);
                     obj[2] = rs.GetString(1);
-                    obj[3] = rs.GetString(2);
+                    obj[3] = rs.IsDBNull(2) ? string.Empty : rs.GetString(2);
                     Desc = String.Format ("Date: {0}\r\nDur: {1:F2}h\r\nClient: {2}\r\nTask: {3}", obj);
                 }
             }
