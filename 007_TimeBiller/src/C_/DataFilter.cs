@@ -284,7 +284,7 @@ namespace TimeBiller
 				return false ;
 			if( mRateType != -1 )
 				return false ;
-			if( !mUnpaid )
+			if( !mUnpaid || mBilled || mPaid || mNonBillable )
 				return false ;
 			return true ;
 		}
