@@ -1158,7 +1158,7 @@ namespace TimeBiller
         void MainGrid_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             Infragistics.Win.UIElement UIElem = null;
-            if (e.KeyCode == System.Windows.Forms.Keys.Apps)
+            if (e.KeyCode == System.Windows.Forms.Keys.Apps && this.MainGrid.ActiveRow != null)
             {
                 UIElem = this.MainGrid.ActiveRow.GetUIElement();
                 System.Drawing.Rectangle NewRect = UIElem.Rect;
