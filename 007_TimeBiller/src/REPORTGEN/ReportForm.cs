@@ -1121,6 +1121,7 @@ namespace TimeBiller
 
 			RptTmp				= AppData.dbData.LoadReport(FrmList.iReportID);
 			RptTypeItem			= RptTmp;
+			Filter				= null;
 
 			RptList.SelectedItems.Clear();
 			switch(RptTmp.GetReportType())
