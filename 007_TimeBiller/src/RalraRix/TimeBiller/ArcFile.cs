@@ -88,7 +88,10 @@ namespace TimeBiller
 						theRec = new DataRec ( Reader );
 
 						if ( !theRec.Store ( dataOut, iVersion ) )
-							break;
+						{
+							dataOut.Close ();
+							return ( false );
+						}
 
 						dataOut.Close ();
 
@@ -343,7 +346,10 @@ namespace TimeBiller
 					theRec = new ExpenseRec ( Reader );
 
 					if ( !theRec.Store ( dataOut, iVersion ) )
-						break;
+					{
+						dataOut.Close ();
+						return ( false );
+					}
 
 					dataOut.Close ();
 
