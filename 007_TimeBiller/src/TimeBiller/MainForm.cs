@@ -297,17 +297,14 @@ namespace TimeBiller
                     return;
                 Cursor.Current = Cursors.WaitCursor;
                 this.Refresh();
-                if (MessageBox.Show( // 5.2 (13) a
+                bool bRemoveAll = MessageBox.Show( // 5.2 (13) a
                     localizer.GetString("RestoreAskDel"),
                     Application.SafeTopLevelCaptionFormat,
                     MessageBoxButtons.YesNo,
                     MessageBoxIcon.Exclamation,
-                    MessageBoxDefaultButton.Button1) == DialogResult.Yes) // 5.2 (13) a i
-                {
-                    AppData.dbData.RemoveAllData();
-                }
+                    MessageBoxDefaultButton.Button1) == DialogResult.Yes; // 5.2 (13) a i
                 curBackup = new BackupFile(AppData); // 5.2 (13) a ii
-                backupOK = curBackup.Load(openFile.FileName, AppData.dbData); // 5.2 (13) b
+                backupOK = curBackup.Load(openFile.FileName, AppData.dbData, bRemoveAll); // 5.2 (13) b
                 Cursor.Current = Cursors.Default;
                 switch (backupOK) // 5.2 (13) c
                 {

@@ -180,7 +180,7 @@ namespace TimeBiller
 			return ( iRes );
 		}
 
-		public Code Load ( string Filename, DataAccess dbData )
+		public Code Load ( string Filename, DataAccess dbData, bool bRemoveAll = false )
 		{
 			Storage			oFile = null;
 			int				iVersion;
@@ -220,6 +220,9 @@ namespace TimeBiller
 					oDesc.Close ();
 				}
 
+				// the header is right: the user asked to remove the data it replaces
+				if ( bRemoveAll )
+					dbData.RemoveAllData ();
 
 				oRecords = oFile.OpenStorage ( "Records" );
 
