@@ -73,7 +73,7 @@ namespace TimeBiller {
 			this.RptList.TabIndex = 0;
 			this.RptList.UseCompatibleStateImageBehavior = false;
 			this.RptList.View = System.Windows.Forms.View.Details;
-			this.RptList.Click += new System.EventHandler(this.RptList_Click);
+			this.RptList.SelectedIndexChanged += new System.EventHandler(this.RptList_Click);
 			//NameCol
 			this.NameCol.Text = "Name";
 			this.NameCol.Width = 257;
