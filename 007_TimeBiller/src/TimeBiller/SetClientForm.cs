@@ -952,6 +952,8 @@ internal class SetClientForm : Form {
                     break;
             }
         }
+
+        this.UpdateUI(this.TreeList.SelectedNode);
     }
 
     /// <summary>
@@ -1064,6 +1066,8 @@ internal class SetClientForm : Form {
                 Cur.Nodes.Remove(SelNode);
                 break;
         }
+
+        this.UpdateUI(this.TreeList.SelectedNode);
     }
 
     /// <summary>
