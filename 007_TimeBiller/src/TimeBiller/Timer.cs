@@ -18,6 +18,7 @@ namespace TimeBiller
 			bPaused = false;
 			bStopped = false;
 			StartT = DateTime.Now;
+			iClientID = iID;
 			Entry = EntryFrom.Copy();
 			Entry.SetNote(0, null);
 			if (Entry.Status >= EntryStatus.Paid)
