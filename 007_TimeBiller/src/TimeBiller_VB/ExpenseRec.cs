@@ -458,7 +458,7 @@ namespace TimeBiller
 			oBld = new StringBuilder(192);
 			oBld.AppendFormat("\"{0}\"", mExpenseType);
 			oBld.AppendFormat(",\"{0}\"", mEntryDate.ToShortDateString());
-			oBld.AppendFormat(",\"{0}\"", mDescription);
+			oBld.AppendFormat(",\"{0}\"", mDescription == null ? null : mDescription.Replace("\"", "\"\""));
 			oBld.AppendFormat(",\"{0}\"", mClient);
 			oBld.AppendFormat(",\"{0}\"", mProject);
 			if (mExpenseType == (short)ExpenseType.Mileage) {
@@ -511,7 +511,7 @@ namespace TimeBiller
 			oBld.AppendFormat(",\"{0}\"", mBillTo);
 			oBld.AppendFormat(",\"{0}\"", mCustom1);
 			oBld.AppendFormat(",\"{0}\"", mCustom2);
-			oBld.AppendFormat(",\"{0}\"", mNote);
+			oBld.AppendFormat(",\"{0}\"", mNote == null ? null : mNote.Replace("\"", "\"\""));
 
 			return oBld.ToString();
 		}
