@@ -307,7 +307,7 @@ namespace TimeBiller
 				return false;
 			else if (mReceipt != CheckState.Indeterminate)
 				return false;
-			else if (!mUnpaid)
+			else if (!mUnpaid || mBilled || mPaid || mNonBillable)
 				return false;
 			else
 				return true;
@@ -355,6 +355,10 @@ namespace TimeBiller
 					Where.Append("Status != 3 AND ");
 				if (!mNonBillable)
 					Where.Append("Status != 0 AND ");
+			}
+			if (mReceipt != CheckState.Indeterminate)
+			{
+				Where.AppendFormat("Receipt = {0} AND ", mReceipt == CheckState.Checked ? 1 : 0);
 			}
 			return Where.ToString().Remove(Where.ToString().Length - 5, 5);
 		}
