@@ -173,6 +173,11 @@ namespace TimeBiller
 
 			ARow["EntryIcon"] = this.StateIm.Images[GetStatusIconIndex(ARow)];
 
+			if (this.MainGrid.ActiveRow == null)
+			{
+				return;
+			}
+
 			// image behind icon is blue - override this
 			Column1 = this.MainGrid.ActiveRow.Band.Columns["EntryIcon"];
 			VImgRend = new EmbeddableImageRenderer();

@@ -884,6 +884,8 @@ namespace TimeBiller
             UltraGridColumn Col = null;
             ImgRend = null;
             ARow["EntryIcon"] = this.StateIm.Images[GetStatusIconIndex(ARow)];
+            if (this.MainGrid.ActiveRow == null)
+                return;
             Col = this.MainGrid.ActiveRow.Band.Columns["EntryIcon"];
             ImgRend = new EmbeddableImageRenderer();
             ImgRend.DrawBorderShadow = false;
