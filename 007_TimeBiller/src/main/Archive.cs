@@ -198,10 +198,6 @@ namespace TimeBiller
 					Writer.WriteEndElement();
 					
 					Writer.WriteEndElement();
-
-					// erase this client from the database and save resources/db space
-					if (bDelAfter)
-						AppData.dbData.DeleteClient(ID);
 				}
 			
 				Writer.WriteEndElement();
@@ -217,6 +213,13 @@ namespace TimeBiller
 				Writer.Flush();
 				Writer.Close();
 				((IDisposable)Writer).Dispose();
+			}
+
+			// erase the exported clients from the database and save resources/db space
+			if (bDelAfter)
+			{
+				foreach (int iDelID in Clients)
+					AppData.dbData.DeleteClient(iDelID);
 			}
 			return true;
 		}
