@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using Xunit;
 using static TimeBiller.Tests.TestDb;
 
@@ -64,6 +65,17 @@ namespace TimeBiller.Tests
 			Assert.True(new Archive().ExportEntries(data, file, new DateTime(2024, 1, 1), new DateTime(2024, 12, 31), false));
 
 			Assert.Equal(ArcFile.Code.WrongType, new BackupFile(data).Load(file, data.dbData));
+			Assert.Single(Entries(data.dbData, null));
+
+			// Tools > Restore of it, the user letting the restore remove the data first: the data stays
+			string named = TempFile(".tbd");
+			System.IO.File.Copy(file, named);
+			using (MainForm f = new MainForm(data))
+			{
+				f.Show();
+				Answer<Form>(() => Call(f, "OnToolMenu", "RestoreBackup"), d => FileName(d, named),
+					ask => ask.DialogResult = DialogResult.Yes, error => error.DialogResult = DialogResult.OK);
+			}
 			Assert.Single(Entries(data.dbData, null));
 		}
 	}

@@ -111,6 +111,45 @@ namespace TimeBiller.Tests
 		}
 
 		[Fact]
+		public void ExpenseReportOnReceiptsListsOnlyTheExpensesWithOne()
+		{
+			CommonData Data = Start();
+			Data.dbData.AddExpense(new ExpenseRec(ExpenseType.General) { EntryDate = DateTime.Today, Description = "Hotel", Client = "Acme", Receipt = true });
+			Data.dbData.AddExpense(new ExpenseRec(ExpenseType.General) { EntryDate = DateTime.Today, Description = "Lunch", Client = "Acme" });
+			ExpenseFilter Filter = new ExpenseFilter(ExpenseType.General) { StartDate = DateTime.Today, EndDate = DateTime.Today.AddDays(1).AddSeconds(-1), Receipt = CheckState.Checked };
+			DataTable Shown = RptGen2.GetExpenseData(Data, Filter).Tables[0];
+			Assert.Equal("Hotel", Assert.Single(Shown.Rows.Cast<DataRow>())["Description"]);
+		}
+
+		[Fact]
+		public void SavedExpenseReportLoadedAfterAnInvoiceFilterAsksForAnExpenseFilter()
+		{
+			CommonData Data = Start();
+			Data.dbData.AddReport("Trips", new RptMileage());
+			ReportForm Rpt = new ReportForm(Data, new PeriodMon());
+			Rpt.Show();
+			UltraListView List = (UltraListView)Field(Rpt, "RptList");
+			List.SelectedItems.Add(List.Items[0]);   // Invoice, Next, and the filter cancelled
+			Call(Rpt, "RptList_Click", null, EventArgs.Empty);
+			Answer<FilterForm>(() => Call(Rpt, "NextBtn_Click", null, EventArgs.Empty), Dlg => { });
+			bool Openable = true;
+			Answer<RptListForm>(() => Call(Rpt, "LoadBtn_Click", null, EventArgs.Empty), Dlg =>
+			{
+				ListView Saved = (ListView)Field(Dlg, "RptList");
+				Saved.Items[0].Selected = true;
+				Saved.Items[0].Selected = false;   // the choice cleared: nothing to open
+				Openable = ((Button)Field(Dlg, "OKBtn")).Enabled;
+				Saved.Items[0].Selected = true;
+				((Button)Field(Dlg, "OKBtn")).PerformClick();
+			});
+			Type Asked = null;
+			Answer<Form>(() => Call(Rpt, "NextBtn_Click", null, EventArgs.Empty), Dlg => Asked = Dlg.GetType());
+			Rpt.Dispose();
+			Assert.False(Openable);
+			Assert.Equal(typeof(FilterExpenseForm), Asked);
+		}
+
+		[Fact]
 		public void ExpenseViewListsGeneralAndMileageExpensesWithTheirAmounts()
 		{
 			CommonData Data = Start();

@@ -62,6 +62,24 @@ namespace TimeBiller.Tests
 		}
 
 		[Fact]
+		public void DeletingTheLastClientLeavesNothingToExportOrAddTo()
+		{
+			CommonData data = Start();
+			data.dbData.AddClient("Acme");
+			using (SetClientForm f = new SetClientForm(data))
+			{
+				f.Show();
+				TreeView tree = (TreeView)Field(f, "TreeList");
+				tree.SelectedNode = tree.Nodes[0];
+				Answer<Form>(() => Call(f, "DelBtn_Click", null, EventArgs.Empty), box => box.DialogResult = DialogResult.Yes);
+				Assert.Empty(tree.Nodes);
+				Assert.False(((Button)Field(f, "ExportBtn")).Enabled);
+				Assert.False(((ContextMenuStrip)Field(f, "AddMenu")).Items[1].Enabled);
+			}
+			Assert.Equal(-1, data.dbData.GetClientID("Acme"));
+		}
+
+		[Fact]
 		public void TimeEntryAddReadUpdateBillPayDelete()
 		{
 			using DataAccess db = TestDb.Create();

@@ -97,6 +97,24 @@ namespace TimeBiller.Tests
 			finally { f.Dispose(); }
 		}
 
+		[Fact]
+		public void CopyOfAPaidEntryKeepsItsPaidDate()
+		{
+			CommonData data = StartData();
+			DataRec rec = Entry("Acme", new DateTime(2024, 3, 4, 9, 0, 0), 2);
+			rec.Status = EntryStatus.Paid;
+			rec.SetPaidOn(new DateTime(2024, 4, 1));
+			data.dbData.AddEntry(rec);
+			using (CopyEntryForm f = new CopyEntryForm(data, Assert.Single(Entries(data.dbData, null))))
+			{
+				f.Show();
+				((RadioButton)Field(f, "Type1")).Checked = true;
+				((DateTimePicker)Field(f, "ToDate")).Value = new DateTime(2024, 3, 5);
+				Call(f, "OKBtn_Click", null, EventArgs.Empty);
+			}
+			Assert.Equal(new[] { new DateTime(2024, 4, 1), new DateTime(2024, 4, 1) }, Entries(data.dbData, null).Select(e => e.GetPaidOn()));
+		}
+
 		// whether each entry's Notes is NULL, the 9:00 entry first
 		static bool[] Notes(DataAccess db)
 		{

@@ -131,6 +131,27 @@ namespace TimeBiller.Tests
 		}
 
 		[Fact]
+		public void DeviceRateOfANewClientAndEntryWithoutTaskAreTakenIn()
+		{
+			using DataAccess db = TestDb.Create();
+			int rateID = db.AddRate(new RateRec { ClientID = db.AddClient("Acme"), Description = "Std" });
+			long id = db.AddEntry(new DataRec { Client = "Acme", Project = "Web" });
+			dbAccess sync = Sync(db);
+			sync.GetRateForSync(rateID, out byte[] rate);
+			sync.GetEntryForSync(id, out byte[] entry);
+			sync.Close();
+
+			using DataAccess other = TestDb.Create();
+			sync = Sync(other);
+			sync.AddRate(rate);   // its client is added, not taken for the default rates' 0
+			Assert.True(other.GetClientID("Acme") > 0);
+			Assert.Equal(other.GetClientID("Acme"), Convert.ToInt32(Row(other, "SELECT ClientID FROM Rates")[0]));
+			Assert.True(sync.AddEntry(entry) > 0);
+			Assert.Equal("Web", Row(other, "SELECT Project FROM Projects")[0]);
+			sync.Close();
+		}
+
+		[Fact]
 		public void ChangeLogWalkReturnsExactlyTheChangedRecords()
 		{
 			using DataAccess db = TestDb.Create();

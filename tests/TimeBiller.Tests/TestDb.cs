@@ -85,19 +85,23 @@ namespace TimeBiller.Tests
 		}
 
 		/// <summary>
-		/// Runs a command that shows a modal dialog of type T and does the user's part in that dialog once it shows;
-		/// a dialog the user left without an answer is cancelled.
+		/// Runs a command that shows modal dialogs of type T and does the user's part in each dialog, in turn, once it
+		/// shows; a dialog the user left without an answer is cancelled.
 		/// </summary>
-		public static void Answer<T>(Action command, Action<T> user) where T : Form
+		public static void Answer<T>(Action command, params Action<T>[] users) where T : Form
 		{
 			EventHandler idle = null;
+			T last = null;
+			int next = 0;
 			idle = (s, e) =>
 			{
 				T dlg = Application.OpenForms.OfType<T>().LastOrDefault(d => d.Modal && d.Visible);
-				if (dlg == null)
+				if (dlg == null || dlg == last)
 					return;
-				Application.Idle -= idle;
-				try { user(dlg); }
+				last = dlg;
+				if (++next == users.Length)
+					Application.Idle -= idle;
+				try { users[next - 1](dlg); }
 				finally { if (dlg.DialogResult == DialogResult.None) dlg.DialogResult = DialogResult.Cancel; }
 			};
 			Application.Idle += idle;
