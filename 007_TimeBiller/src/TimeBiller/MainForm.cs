@@ -56,7 +56,7 @@ namespace TimeBiller
             {
                 this.Close();
             }
-            else if (string.CompareOrdinal(Key, "ExpExcel") == 0) // 5.2 (2)
+            else if (string.CompareOrdinal(Key, "ExpExcel") == 0)
             {
                 FileDlgSupport.SaveFileDialog saveFile = default(FileDlgSupport.SaveFileDialog);
                 AppRes localizer = default(AppRes);
@@ -80,7 +80,7 @@ namespace TimeBiller
                     MessageBox.Show(e.Message, this.Text, System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
-            else if (string.CompareOrdinal(Key, "ExpXML") == 0) // 5.2 (3)
+            else if (string.CompareOrdinal(Key, "ExpXML") == 0)
             {
                 FilterForm filterDlg = default(FilterForm);
                 FileDlgSupport.SaveFileDialog saveFile = default(FileDlgSupport.SaveFileDialog);
@@ -104,11 +104,11 @@ namespace TimeBiller
                 if (saveFile.ShowDialog(this) == DialogResult.Cancel)
                     return;
                 Cursor.Current = Cursors.WaitCursor;
-                TxtExport tempTxtExport = new TxtExport(AppData); // 5.2 (3) a
-                tempTxtExport.ToXml(saveFile.FileName, AppData.dbData.GetEntries(filterDlg.Filter.GetWhere())); // 5.2 (3) b
+                TxtExport tempTxtExport = new TxtExport(AppData);
+                tempTxtExport.ToXml(saveFile.FileName, AppData.dbData.GetEntries(filterDlg.Filter.GetWhere()));
                 Cursor.Current = Cursors.Default;
             }
-            else if (string.CompareOrdinal(Key, "ExpCsv") == 0) // 5.2 (4)
+            else if (string.CompareOrdinal(Key, "ExpCsv") == 0)
             {
                 CsvDefForm csvDefDlg = default(CsvDefForm);
                 FilterForm filterDlg = default(FilterForm);
@@ -138,11 +138,11 @@ namespace TimeBiller
                 if (saveFile.ShowDialog(this) == DialogResult.Cancel)
                     return;
                 Cursor.Current = Cursors.WaitCursor;
-                TxtExport tempTxtExport = new TxtExport(AppData); // 5.2 (4) a
-                tempTxtExport.ToCsv(saveFile.FileName, AppData.dbData.GetEntries(filterDlg.Filter.GetWhere()), csvDefDlg.CurDef); // 5.2 (4) b
+                TxtExport tempTxtExport = new TxtExport(AppData);
+                tempTxtExport.ToCsv(saveFile.FileName, AppData.dbData.GetEntries(filterDlg.Filter.GetWhere()), csvDefDlg.CurDef);
                 Cursor.Current = Cursors.Default;
             }
-            else if (string.CompareOrdinal(Key, "Import") == 0) // 5.2 (5)
+            else if (string.CompareOrdinal(Key, "Import") == 0)
             {
                 AppRes localizer = new AppRes();
 
@@ -155,9 +155,9 @@ namespace TimeBiller
 
                 XmlImport importXml = new XmlImport();
                 Cursor.Current = Cursors.WaitCursor;
-                if (importXml.ImportData(AppData, openFile.FileName)) // 5.2 (5) a
+                if (importXml.ImportData(AppData, openFile.FileName))
                 {                    
-                    MessageBox.Show( // 5.2 (5) b
+                    MessageBox.Show(
                         localizer.GetString("XmlImportMsg"),
                         Application.SafeTopLevelCaptionFormat,
                         MessageBoxButtons.OK,
@@ -166,7 +166,7 @@ namespace TimeBiller
                 }
                 Cursor.Current = Cursors.Default;
             }
-            else if (string.CompareOrdinal(Key, "LoadLayout") == 0) // 5.2 (6)
+            else if (string.CompareOrdinal(Key, "LoadLayout") == 0)
             {
                 FileDlgSupport.OpenFileDialog openFile = default(FileDlgSupport.OpenFileDialog);
                 AppRes localizer = default(AppRes);
@@ -183,14 +183,14 @@ namespace TimeBiller
                 AppData.AppConf.CurLayoutName = openFile.FileName;
                 LoadData(false);
             }
-            else if (string.CompareOrdinal(Key, "SaveLayout") == 0) // 5.2 (7)
+            else if (string.CompareOrdinal(Key, "SaveLayout") == 0)
             {
                 if (AppData.AppConf.CurLayoutName == null || AppData.AppConf.CurLayoutName.Length == 0)
-                    OnFileMenu("SaveAsLayout"); // 5.2 (7) a
+                    OnFileMenu("SaveAsLayout");
                 else                
-                    this.MainGrid.DisplayLayout.Save(AppData.AppConf.CurLayoutName); // 5.2 (7) b
+                    this.MainGrid.DisplayLayout.Save(AppData.AppConf.CurLayoutName);
             }
-            else if (string.CompareOrdinal(Key, "SaveAsLayout") == 0) // 5.2 (8)
+            else if (string.CompareOrdinal(Key, "SaveAsLayout") == 0)
             {
                 FileDlgSupport.SaveFileDialog saveFile = default(FileDlgSupport.SaveFileDialog);
                 AppRes localizer = default(AppRes);
@@ -207,11 +207,11 @@ namespace TimeBiller
                 this.MainGrid.DisplayLayout.Save(saveFile.FileName);
                 AppData.AppConf.CurLayoutName = saveFile.FileName;
             }
-            else if (string.CompareOrdinal(Key, "ResetLayout") == 0) // 5.2 (9)
+            else if (string.CompareOrdinal(Key, "ResetLayout") == 0)
             {
-                string path = Path.Combine(Application.StartupPath, "StdList.tbl"); // 5.2 (9) a
-                this.MainGrid.DisplayLayout.Load(path); // 5.2 (9) b
-                AppData.AppConf.CurLayoutName = null; // 5.2 (9) c
+                string path = Path.Combine(Application.StartupPath, "StdList.tbl");
+                this.MainGrid.DisplayLayout.Load(path);
+                AppData.AppConf.CurLayoutName = null;
             }
         }
 
@@ -240,14 +240,14 @@ namespace TimeBiller
             }
             else if (string.CompareOrdinal(Key, "MarkEntries") == 0)
             {
-                DataSet curSet; // 5.2 (11) b
+                DataSet curSet;
                 MarkEntriesForm setMarkDlg = default(MarkEntriesForm);
 
-                curSet = (DataSet)this.MainGrid.DataSource; // 5.2 (11) b
-                setMarkDlg = new MarkEntriesForm(AppData, curSet); // 5.2 (11) d
-                if (setMarkDlg.ShowDialog(this) == DialogResult.OK) // 5.2 (11) f
+                curSet = (DataSet)this.MainGrid.DataSource;
+                setMarkDlg = new MarkEntriesForm(AppData, curSet);
+                if (setMarkDlg.ShowDialog(this) == DialogResult.OK)
                 {
-                    LoadData(false); // 5.2 (11) g ii
+                    LoadData(false);
                 }
             }
             else if (string.CompareOrdinal(Key, "EditDropLists") == 0)
@@ -257,7 +257,7 @@ namespace TimeBiller
                 dropListDlg = new DropListForm(AppData);
                 dropListDlg.ShowDialog(this);
             }
-            else if (string.CompareOrdinal(Key, "CreateBackup") == 0) // 5.2 (12)
+            else if (string.CompareOrdinal(Key, "CreateBackup") == 0)
             {
                 FileDlgSupport.SaveFileDialog saveFile = default(FileDlgSupport.SaveFileDialog);
                 AppRes localizer = default(AppRes);
@@ -274,17 +274,17 @@ namespace TimeBiller
                     return;
                 Cursor.Current = Cursors.WaitCursor;
                 this.Refresh();
-                curBackup = new BackupFile(AppData); // 5.2 (12) a
-                curBackup.Create(saveFile.FileName, 1, AppData.dbData, null); // 5.2 (12) b
+                curBackup = new BackupFile(AppData);
+                curBackup.Create(saveFile.FileName, 1, AppData.dbData, null);
                 Cursor.Current = Cursors.Default;
             }
-            else if (string.CompareOrdinal(Key, "RestoreBackup") == 0) // 5.2 (13)
+            else if (string.CompareOrdinal(Key, "RestoreBackup") == 0)
             {
                 string errMsg = null;
                 AppRes localizer = default(AppRes);
                 FileDlgSupport.OpenFileDialog openFile = default(FileDlgSupport.OpenFileDialog);
                 BackupFile curBackup = default(BackupFile);
-                ArcFile.Code backupOK; // 5.2 (13) c
+                ArcFile.Code backupOK;
 
 
                 localizer = new AppRes();
@@ -297,19 +297,19 @@ namespace TimeBiller
                     return;
                 Cursor.Current = Cursors.WaitCursor;
                 this.Refresh();
-                bool bRemoveAll = MessageBox.Show( // 5.2 (13) a
+                bool bRemoveAll = MessageBox.Show(
                     localizer.GetString("RestoreAskDel"),
                     Application.SafeTopLevelCaptionFormat,
                     MessageBoxButtons.YesNo,
                     MessageBoxIcon.Exclamation,
-                    MessageBoxDefaultButton.Button1) == DialogResult.Yes; // 5.2 (13) a i
-                curBackup = new BackupFile(AppData); // 5.2 (13) a ii
-                backupOK = curBackup.Load(openFile.FileName, AppData.dbData, bRemoveAll); // 5.2 (13) b
+                    MessageBoxDefaultButton.Button1) == DialogResult.Yes;
+                curBackup = new BackupFile(AppData);
+                backupOK = curBackup.Load(openFile.FileName, AppData.dbData, bRemoveAll);
                 Cursor.Current = Cursors.Default;
-                switch (backupOK) // 5.2 (13) c
+                switch (backupOK)
                 {
                     case ArcFile.Code.Ok:
-                        LoadData(false); // 5.2 (13) d
+                        LoadData(false);
                         break;
 
                     case ArcFile.Code.WrongVersion:
@@ -323,7 +323,7 @@ namespace TimeBiller
                         break;
                 }
             }
-            else if (string.CompareOrdinal(Key, "LoadArc") == 0) // 5.2 (14)
+            else if (string.CompareOrdinal(Key, "LoadArc") == 0)
             {
                 AppRes localizer = default(AppRes);
                 FileDlgSupport.OpenFileDialog openFile = default(FileDlgSupport.OpenFileDialog);
@@ -340,19 +340,19 @@ namespace TimeBiller
                     return;
 
                 curArc = new Archive();
-                if (curArc.Load(AppData, openFile.FileName) == true) // 5.2 (14) a
+                if (curArc.Load(AppData, openFile.FileName) == true)
                 {
-                    LoadData(false); // 5.2 (14) b
+                    LoadData(false);
                 }
             }
-            else if (string.CompareOrdinal(Key, "ArcEntries") == 0) // 5.2 (15)
+            else if (string.CompareOrdinal(Key, "ArcEntries") == 0)
             {
                 ArcDataForm arcDlg = default(ArcDataForm);
                 AppRes localizer = default(AppRes);
                 FileDlgSupport.SaveFileDialog saveFile = default(FileDlgSupport.SaveFileDialog);
                 Archive curArchive = default(Archive);
-                DateTime startDate; // 5.2 (15) f
-                DateTime endDate; // 5.2 (15) f
+                DateTime startDate;
+                DateTime endDate;
                 
                 arcDlg = new ArcDataForm(DatePrd.GetStart(), DatePrd.GetEnd());
                 if (arcDlg.ShowDialog(this) == DialogResult.Cancel)
@@ -378,7 +378,7 @@ namespace TimeBiller
                 LoadData(false);
                 Cursor.Current = Cursors.Default;
             }
-            else if (string.CompareOrdinal(Key, "ArcClients") == 0) // 5.2 (16)
+            else if (string.CompareOrdinal(Key, "ArcClients") == 0)
             {
                 ArcClientForm arcDlg = default(ArcClientForm);
                 AppRes localizer = default(AppRes);
@@ -402,10 +402,10 @@ namespace TimeBiller
                 curArchive = new Archive(); // 16 c
                 curArchive.ExportClients(AppData, saveFile.FileName, arcDlg.Clients, arcDlg.DeleteAfter); // 16 e
             }
-            else if (string.CompareOrdinal(Key, "Options") == 0) // 5.2 (17)
+            else if (string.CompareOrdinal(Key, "Options") == 0)
             {
                 OptionForm optionDlg = default(OptionForm);
-                DateTime date; // 5.2 (17) d1
+                DateTime date;
 
 
                 SaveNote();
@@ -414,39 +414,39 @@ namespace TimeBiller
                 if (optionDlg.ShowDialog(this) == DialogResult.OK)
                 {
                     AppData.AppConf.Save();
-                    DropCal.ShowWeekNumbers = AppData.AppConf.IsShowWeekNum(); // 5.2 (17) d2
-                    DatePanel.Refresh(); // 5.2 (17) d3
-                    date = DatePrd.GetStart(); // 5.2 (17) d4a
-                    DatePrd.SetStart(date); // 5.2 (17) d4b
-                    TrayIcon.Visible = AppData.AppConf.UseSysTray; // 5.2 (17) d5
+                    DropCal.ShowWeekNumbers = AppData.AppConf.IsShowWeekNum();
+                    DatePanel.Refresh();
+                    date = DatePrd.GetStart();
+                    DatePrd.SetStart(date);
+                    TrayIcon.Visible = AppData.AppConf.UseSysTray;
 
-                    LoadData(false); // 5.2 (17) d7 ii - refreshes quicksum window as well
+                    LoadData(false); // refreshes quicksum window as well
                 }
             }
-            else if (string.CompareOrdinal(Key, "Report") == 0) // 5.2 (18)
+            else if (string.CompareOrdinal(Key, "Report") == 0)
             {
                 ReportForm reportDlg = default(ReportForm);
 
                 reportDlg = new ReportForm(AppData, DatePrd);
-                reportDlg.ShowDialog(this); // 5.2 (18) a - c
+                reportDlg.ShowDialog(this);
             }
-            else if (string.CompareOrdinal(Key, "DelEntries") == 0) // 5.2 (19)
+            else if (string.CompareOrdinal(Key, "DelEntries") == 0)
             {
                 FixEntriesForm fixDlg = default(FixEntriesForm);
 
 
                 fixDlg = new FixEntriesForm(AppData, false);
-                fixDlg.ShowDialog(this); // 5.2 (19) a - e
-                LoadData(false); // 5.2 (19) f
+                fixDlg.ShowDialog(this);
+                LoadData(false);
             }
-            else if (string.CompareOrdinal(Key, "DelExpenses") == 0) // 5.2 (20)
+            else if (string.CompareOrdinal(Key, "DelExpenses") == 0)
             {
                 FixEntriesForm fixDlg = default(FixEntriesForm);
 
                 
                 fixDlg = new FixEntriesForm(AppData, true);
-                fixDlg.ShowDialog(this); // 5.2 (20) a
-                LoadData(false); // 5.2 (20) b
+                fixDlg.ShowDialog(this);
+                LoadData(false);
             }
         }
 
@@ -624,7 +624,7 @@ namespace TimeBiller
                 if (!sumPane.Closed)
                     RefreshSumView(); // 8
             }
-            else if (string.CompareOrdinal(Key, "Delete") == 0) // 5.2 (23)
+            else if (string.CompareOrdinal(Key, "Delete") == 0)
             {
                 long curEntry = default(long);
                 DialogResult retVal = default(DialogResult);
@@ -644,16 +644,16 @@ namespace TimeBiller
                 if (retVal == DialogResult.No)
                     return;
 
-                curEntry = ((long)(this.MainGrid.ActiveRow.GetCellValue(this.MainGrid.ActiveRow.Band.Columns["EntryID"]))); // 5.2 (23) c
-                curSet = (DataSet)this.MainGrid.DataSource; // 5.2 (23) d
-                curTable = curSet.Tables[0]; // 5.2 (23) d
-                curRow = curTable.Rows.Find(curEntry); // 5.2 (23) d
-                if (AppData.dbData.DeleteEntry(curEntry)) // 5.2 (23) b
+                curEntry = ((long)(this.MainGrid.ActiveRow.GetCellValue(this.MainGrid.ActiveRow.Band.Columns["EntryID"])));
+                curSet = (DataSet)this.MainGrid.DataSource;
+                curTable = curSet.Tables[0];
+                curRow = curTable.Rows.Find(curEntry);
+                if (AppData.dbData.DeleteEntry(curEntry))
                 {
-                    LoadData(false); // 5.2 (23) e
+                    LoadData(false);
                 }
             }
-            else if (string.CompareOrdinal(Key, "ExpNotes") == 0) // 5.2 (24)
+            else if (string.CompareOrdinal(Key, "ExpNotes") == 0)
             {
                 AppRes localizer = default(AppRes);
                 FileDlgSupport.SaveFileDialog saveFile = default(FileDlgSupport.SaveFileDialog);
@@ -673,48 +673,48 @@ namespace TimeBiller
                 switch (formatIdx)
                 {
                     case 1:
-                        streamType = RichTextBoxStreamType.RichNoOleObjs; // 5.2 (24) at-1
+                        streamType = RichTextBoxStreamType.RichNoOleObjs;
                         break;
 
                     case 2:
-                        streamType = RichTextBoxStreamType.PlainText; // 5.2 (24) at-2
+                        streamType = RichTextBoxStreamType.PlainText;
                         break;
 
                     case 3:
-                        streamType = RichTextBoxStreamType.UnicodePlainText; // 5.2 (24) at-3
+                        streamType = RichTextBoxStreamType.UnicodePlainText;
                         break;
                 }
                 try
                 {
-                    NoteBox.SaveFile(saveFile.FileName, streamType); // 5.2 (24) a
+                    NoteBox.SaveFile(saveFile.FileName, streamType);
                 }
                 catch (Exception e)
                 {
                     MessageBox.Show(e.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
-            else if (string.CompareOrdinal(Key, "CopyEntry") == 0) // 5.2 (25)
+            else if (string.CompareOrdinal(Key, "CopyEntry") == 0)
             {
-                SaveNote(); // 5.2 (25) a
+                SaveNote();
                 System.Data.DataRow sourceRow = default(System.Data.DataRow);
-                sourceRow = GetSelectedEntry(); // 5.2 (25) b 
+                sourceRow = GetSelectedEntry();
                 DataRec dataRec = default(DataRec);
-                dataRec = new DataRec(sourceRow); // 5.2 (25) d
+                dataRec = new DataRec(sourceRow);
                 CopyEntryForm copyDlg = default(CopyEntryForm);
-                copyDlg = new CopyEntryForm(AppData, dataRec); // 5.2 (25) d
+                copyDlg = new CopyEntryForm(AppData, dataRec);
                 if (copyDlg.ShowDialog(this) == DialogResult.OK)
                 {
-                    LoadData(false); // 5.2 (25) f ii
+                    LoadData(false);
                 }
             }
-            else if (string.CompareOrdinal(Key, "CreateCopy") == 0) // 5.2 (26)
+            else if (string.CompareOrdinal(Key, "CreateCopy") == 0)
             {
-                SaveNote(); // 5.2 (26) a
+                SaveNote();
                 System.Data.DataRow sourceRow = default(System.Data.DataRow);
-                sourceRow = GetSelectedEntry(); // 5.2 (26) b 
+                sourceRow = GetSelectedEntry();
                 DataRec dataRec = default(DataRec);
-                dataRec = new DataRec(sourceRow); // 5.2 (26) c
-                sourceRow = AddEntry(dataRec); // 5.2 (26) d
+                dataRec = new DataRec(sourceRow);
+                sourceRow = AddEntry(dataRec);
             }
             else if (string.CompareOrdinal(Key, "ClearNote") == 0)
             {
@@ -733,16 +733,16 @@ namespace TimeBiller
                 LoadNote(NoteOrigin.EntryNote); // 5
 
             }
-            else if (string.CompareOrdinal(Key, "TimerFromEntry") == 0) // 5.2 (28)
+            else if (string.CompareOrdinal(Key, "TimerFromEntry") == 0)
             {
                 System.Data.DataRow curRow = default(System.Data.DataRow);
                 DataRec timerRec = default(DataRec);
 
                 curRow = GetSelectedEntry();
-                timerRec = new DataRec(curRow); // 5.2 (28) a
-                timerRec.SetDuration(0.0); // 5.2 (28) b
-                timerRec.SetBreakTime("0"); // 5.2 (28) c
-                AddTimer(timerRec); // 5.2 (28) d
+                timerRec = new DataRec(curRow);
+                timerRec.SetDuration(0.0);
+                timerRec.SetBreakTime("0");
+                AddTimer(timerRec);
             }
 
         }
