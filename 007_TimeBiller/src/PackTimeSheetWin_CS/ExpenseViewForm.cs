@@ -530,12 +530,9 @@ namespace TimeBiller
             {
                 ExpID = Convert.ToInt64(MainGrid.ActiveRow.GetCellValue(MainGrid.ActiveRow.Band.Columns["ExpenseID"]));
                 AppData.dbData.UpdateExpenseNote(ExpID, null);
-                System.Data.DataSet tempAssign195 = (System.Data.DataSet)MainGrid.DataSource;
-                MyDs = tempAssign195;
-                System.Data.DataTable tempAssign196 = MyDs.Tables[0];
-                DT = tempAssign196;
-                System.Data.DataRow tempAssign197 = DT.Rows.Find(ExpID);
-                ThisEntry = tempAssign197;
+                MyDs = (System.Data.DataSet)MainGrid.DataSource;
+                DT = MyDs.Tables[0];
+                ThisEntry = DT.Rows.Find(ExpID);
                 ThisEntry["Notes"] = DBNull.Value;
                 LoadNote();
             }
@@ -687,20 +684,16 @@ namespace TimeBiller
             functionReturnValue = null;
             if (this.MainGrid.ActiveRow == null)
                 return functionReturnValue;
-            object tempAssign198 = this.MainGrid.ActiveRow.Band.Columns["ExpenseID"];
-            Col = (UltraGridColumn)tempAssign198;
+            Col = this.MainGrid.ActiveRow.Band.Columns["ExpenseID"];
             if (Col == null)
                 return functionReturnValue;
-            object tempAssign199 = this.MainGrid.ActiveRow.GetCellValue(Col);
-            vPK = tempAssign199;
+            vPK = this.MainGrid.ActiveRow.GetCellValue(Col);
             if (vPK == null)
                 return functionReturnValue;
             long PKey = (long)vPK;
-            object tempAssign200 = this.MainGrid.DataSource;
-            MyDs = tempAssign200 as System.Data.DataSet;
+            MyDs = this.MainGrid.DataSource as System.Data.DataSet;
             DT = MyDs.Tables[0];
-            System.Data.DataRow tempAssign201 = DT.Rows.Find(PKey);
-            functionReturnValue = tempAssign201;
+            functionReturnValue = DT.Rows.Find(PKey);
             return functionReturnValue;
         }
 
@@ -759,10 +752,8 @@ namespace TimeBiller
             if (DatePrd.IsWithinPeriod(EDate) == false)
                 return null;
             Cursor.Current = Cursors.WaitCursor;
-            object tempAssign202 = this.MainGrid.DataSource;
-            MyDs = tempAssign202 as System.Data.DataSet;
-            System.Data.DataTable tempAssign203 = MyDs.Tables[0];
-            DT = tempAssign203;
+            MyDs = this.MainGrid.DataSource as System.Data.DataSet;
+            DT = MyDs.Tables[0];
             NewRow = DT.NewRow();
             SetEntryDataRow(NewRow, Rec);
             NewRow["ExpenseID"] = Rec.ExpenseID;
@@ -832,8 +823,7 @@ namespace TimeBiller
         void SetEntryDataRow(System.Data.DataRow ARow, ExpenseRec Rec)
         {
             DateTime EDate = Rec.EntryDate;
-            DateTime tempAssign204 = new System.DateTime(EDate.Year, EDate.Month, EDate.Day);
-            ARow["EntryDate"] = tempAssign204;
+            ARow["EntryDate"] = new System.DateTime(EDate.Year, EDate.Month, EDate.Day);
             ARow["Description"] = Rec.Description;
             ARow["Client"] = Rec.Client;
             ARow["Project"] = Rec.Project;
@@ -1232,8 +1222,7 @@ namespace TimeBiller
             diff = new int[] { 44, 32, 22 };
             int W;
             int SubW;
-            System.Drawing.Size tempAssign213 = SumView.Size;
-            W = tempAssign213.Width;
+            W = SumView.Size.Width;
             SubW = W - SystemInformation.VerticalScrollBarWidth;
             Index = 0;
             I = SumView.Columns.GetEnumerator();
