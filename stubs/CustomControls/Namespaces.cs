@@ -1,4 +1,4 @@
-// Stand-in for the namespaces UiSupport and FormHeader that the program imports (007/TimeBiller/MainForm.cs:23,26)
+// Stand-in for the namespaces UiSupport and FormHeader that the program imports (TimeBiller/MainForm.Menus.cs)
 // and uses nothing from: a namespace exists in metadata only with a type in it.
 namespace UiSupport
 {

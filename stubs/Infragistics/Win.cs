@@ -1,5 +1,5 @@
 // Stand-in for the core of Infragistics.Win (Appearance, FontData, ValueList, UIElement, the shared enums):
-// only the members TimeBiller and the parts of 003/004 call, written from their callers.
+// only the members TimeBiller and the first commit's Infragistics parts call, written from their callers.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace TimeBiller.Tests
 {
-	// The column's null-value rules of 003_Infragistics (its layout files: StartTests, through the File menu).
+	// The column's null-value rules of Infragistics/Win/UltraWinGrid (its layout files: StartTests, through the File menu).
 	public class GridLayoutTests
 	{
 		private static UltraGrid BoundGrid(Form form, DataTable table)

@@ -43,7 +43,7 @@ namespace TimeBiller.Tests
 			Assert.NotSame( interval, clone );
 		}
 
-		// 004's AppointmentsDataBinding and NotesDataBinding: the members named go to their fields, each row made an item
+		// AppointmentsDataBinding and NotesDataBinding: the members named go to their fields, each row made an item
 		// is kept only when valid (an appointment needs a start)
 		[Fact]
 		public void BindingsTurnRowsIntoAppointmentsAndNotes()
