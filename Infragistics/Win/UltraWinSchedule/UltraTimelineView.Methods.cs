@@ -237,7 +237,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <param name="firstRow">Indicates whether this owner will be the first owner in the display.</param>
 		/// <param name="activate">Indicates whether to make the owner active after making it visible.</param>
 		/// <returns>true if the owner is ensured visible; otherwise it returns false</returns>
-		/// <remarks>Specifying false for <paramref name="activate"/> is used to assist in coordinating the scrolling activity behavior between two UltraTimelineViews so that on scroll, the controls can both be modified without setting the active owner in turn causing the SelectedDateTimeRange to be cleared in one control leading to the scrolling of the 'synchronized' controls to cease. <div style="color: red">BR23500</div></remarks>
+		/// <remarks>Specifying false for <paramref name="activate"/> is used to assist in coordinating the scrolling activity behavior between two UltraTimelineViews so that on scroll, the controls can both be modified without setting the active owner in turn causing the SelectedDateTimeRange to be cleared in one control leading to the scrolling of the 'synchronized' controls to cease.</remarks>
 		public bool EnsureOwnerVisible(Owner owner, bool firstRow, bool activate)
 		{
 			return this.EnsureOwnerVisibleHelper( owner, firstRow, activate, UIAction.Programmatic );

@@ -280,7 +280,6 @@ namespace Infragistics.Win.UltraWinSchedule.TimelineView
 		private DefaultableBoolean showNavigateBackButton = DefaultableBoolean.Default;
 		private DefaultableBoolean showNavigateForwardButton = DefaultableBoolean.Default;
 
-		// TFS16032
 		// We need to prevent this element from trying to resize with its width if it was not actually adjusted.
 		private bool hasBeenAdjusted = false;
 
