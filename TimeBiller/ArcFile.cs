@@ -152,7 +152,7 @@ namespace TimeBiller
 				try
 				{
 					oWriter.Write ( iVersion );
-					oWriter.Write ( 4 );	// Client structure export
+					oWriter.Write ( Archive.BackupType.ClientOnly );	// Client structure export
 				}
 				finally
 				{
@@ -303,7 +303,7 @@ namespace TimeBiller
 
 					int	iType = dataIn.ReadInt32 ();
 
-					if ( 4 != iType )           // 4 is client structure export
+					if ( Archive.BackupType.ClientOnly != iType )           // client structure export
 						return ( Code.WrongType );
 				}
 				finally
@@ -418,7 +418,7 @@ namespace TimeBiller
 		protected virtual bool IsCorrectType ( int iType )
 		{
 			// Default is usually time entries
-			if ( 2 == iType )
+			if ( BackupType.ArchiveFile == iType )
 				return true;
 
 			return false;

@@ -36,7 +36,7 @@ namespace TimeBiller
   }
   protected override bool IsCorrectType(int iType)
   {
-   if(iType==1)
+   if(iType==BackupType.BackupFile)
     return true;
    return false;
   }

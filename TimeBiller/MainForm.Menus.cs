@@ -275,7 +275,7 @@ namespace TimeBiller
                 Cursor.Current = Cursors.WaitCursor;
                 this.Refresh();
                 curBackup = new BackupFile(AppData);
-                curBackup.Create(saveFile.FileName, 1, AppData.dbData, null);
+                curBackup.Create(saveFile.FileName, ArcFile.BackupType.BackupFile, AppData.dbData, null);
                 Cursor.Current = Cursors.Default;
             }
             else if (string.CompareOrdinal(Key, "RestoreBackup") == 0)
