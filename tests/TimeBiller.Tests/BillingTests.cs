@@ -161,6 +161,10 @@ namespace TimeBiller.Tests
 			Data.dbData.AddExpense(Drive);
 			Data.AppConf.SetExpenseViewStyle(ViewStyle.Week);
 
+			ExpenseViewForm Empty = new ExpenseViewForm(Data, DateTime.Today.AddDays(-60), 0xC000);
+			Empty.Show();
+			Call(Empty, "MainGrid_KeyUp", null, new KeyEventArgs(Keys.Apps));   // the context key on a period with no expense: no row, no menu
+			Empty.Dispose();
 			ExpenseViewForm View = new ExpenseViewForm(Data, DateTime.Today, 0xC000);
 			View.Show();
 			DataTable Shown = ((DataSet)((UltraGrid)Field(View, "MainGrid")).DataSource).Tables[0];

@@ -98,6 +98,32 @@ namespace TimeBiller.Tests
 		}
 
 		[Fact]
+		public void EntryEditedInCalendarStyleWhileATimerRuns()
+		{
+			CommonData data = StartData();
+			data.AppConf.SetListStyle(ListStyle.CalendarStyle);
+			data.dbData.AddEntry(Entry("Acme", DateTime.Today.AddHours(9), 2));
+			MainForm f = Show(data);
+			try
+			{
+				Answer<NewTimerForm>(() => Call(f, "OnTimerMenu", "AddTimer"), dlg =>
+				{
+					((ComboBox)Field(dlg, "ClientList")).Text = "Globex";
+					Click(dlg, "StartBtn");
+				});
+				Infragistics.Win.UltraWinSchedule.UltraCalendarInfo cal = (Infragistics.Win.UltraWinSchedule.UltraCalendarInfo)Field(f, "CalInfo");
+				cal.SelectedAppointments.Add(cal.Appointments[0]);   // the entry clicked in the calendar
+				Answer<EntryForm>(() => Call(f, "OnFileMenu", "EditEntry"), dlg =>
+				{
+					((ComboBox)Field(dlg, "DurList")).Text = "3";
+					Click(dlg, "OKBtn");
+				});
+			}
+			finally { f.Dispose(); }
+			Assert.Equal(3, Assert.Single(Entries(data.dbData, null)).GetDuration());
+		}
+
+		[Fact]
 		public void CopyOfAPaidEntryKeepsItsPaidDate()
 		{
 			CommonData data = StartData();
