@@ -442,7 +442,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				if (this.defaultPrimaryInterval == null)
 				{
-					this.defaultPrimaryInterval = new TimeInterval(0, TimeIntervalUnits.Minutes);
+					this.defaultPrimaryInterval = new TimeInterval(TimeInterval.defaultIntervalActual, TimeIntervalUnits.Minutes);
 					this.defaultPrimaryInterval.SetControl(this);
 					this.defaultPrimaryInterval.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 				}
