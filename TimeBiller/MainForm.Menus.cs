@@ -228,7 +228,7 @@ namespace TimeBiller
             {
                 SetRateForm setClientDlg = default(SetRateForm);
 
-                setClientDlg = new SetRateForm(AppData);
+                setClientDlg = new SetRateForm(AppData, iMsgDataChg);
                 setClientDlg.ShowDialog(this);
             }
             else if (string.CompareOrdinal(Key, "ClientSum") == 0)

@@ -406,8 +406,9 @@ namespace TimeBiller
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		public SetRateForm(CommonData AppDataIn)
+		public SetRateForm(CommonData AppDataIn, int iDataMsgIn)
 		{
+			iMsgDataChg = iDataMsgIn;
 			AppData = AppDataIn;
 			InitializeComponent();
 		}

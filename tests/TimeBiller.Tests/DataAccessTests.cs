@@ -80,6 +80,22 @@ namespace TimeBiller.Tests
 		}
 
 		[Fact]
+		public void SetupRatesReloadsOnTheDataChangedMessageOnly()
+		{
+			CommonData data = Start();
+			using (SetRateForm f = new SetRateForm(data, 0xC000))
+			{
+				f.Show();   // Default Rates
+				data.dbData.AddClient("Acme");   // another program changes the data
+				TreeView tree = (TreeView)Field(f, "TreeList");
+				Call(f, "WndProc", Message.Create(f.Handle, 0, IntPtr.Zero, IntPtr.Zero));
+				Assert.Single(tree.Nodes);
+				Call(f, "WndProc", Message.Create(f.Handle, 0xC000, IntPtr.Zero, IntPtr.Zero));
+				Assert.Equal("Acme", tree.Nodes[1].Text);
+			}
+		}
+
+		[Fact]
 		public void TimeEntryAddReadUpdateBillPayDelete()
 		{
 			using DataAccess db = TestDb.Create();
