@@ -59,6 +59,7 @@ namespace TimeBiller
 			mCustom1 = Info.GetString("Custom1");
 			mCustom2 = Info.GetString("Custom2");
 			mCategory = Info.GetString("Category");
+			mType = (ExpenseType)Info.GetInt16("Type");
 		}
 
 		public ExpenseFilter(ExpenseType TypeIn)
@@ -392,6 +393,7 @@ namespace TimeBiller
 			Info.AddValue("Custom1", mCustom1, typeof(String));
 			Info.AddValue("Custom2", mCustom2, typeof(String));
 			Info.AddValue("Category", mCategory, typeof(String));
+			Info.AddValue("Type", (Int16)mType);
 		}
 	}
 }

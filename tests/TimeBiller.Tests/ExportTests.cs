@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml;
 using Xunit;
 
@@ -140,6 +141,13 @@ namespace TimeBiller.Tests
 			string Html = System.IO.File.ReadAllText(File);
 			Assert.Contains(">Hotel<", Html);
 			Assert.Contains(Day.ToString(), Html);
+
+			// a filter kept by serialization asks for its own expense type: mileage, so not the hotel
+			ExpenseFilter Miles = new ExpenseFilter(ExpenseType.Mileage) { StartDate = Day, EndDate = Day.AddDays(1) };
+			MemoryStream Kept = new MemoryStream();
+			new BinaryFormatter().Serialize(Kept, Miles);
+			Kept.Position = 0;
+			Assert.Empty(RptGen2.GetExpenseData(Data, (ExpenseFilter)new BinaryFormatter().Deserialize(Kept)).Tables[0].Rows);
 		}
 	}
 }
